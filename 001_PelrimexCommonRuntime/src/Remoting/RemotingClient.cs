@@ -1,0 +1,80 @@
+using System;
+using System.Runtime.Remoting.Lifetime;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+using System.Collections;
+namespace Pelrimex.Common.Runtime.Remoting
+{
+
+    public class RemotingClient
+    {
+        const int PORT = 9905;
+        const string NAME = "PELRIMEXBackend";
+
+        BinaryServerFormatterSinkProvider ServerFormatter;
+        BinaryClientFormatterSinkProvider ClientFromatter;
+        TcpChannel ClientChannel;
+        Hashtable ClientConfig;
+        RemotingAccess ClientAccess;
+
+        public RemotingClient()
+        {
+            Lifetime.Init();
+            ServerFormatter = new BinaryServerFormatterSinkProvider();
+            ServerFormatter.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+            ClientFromatter = new BinaryClientFormatterSinkProvider();
+            ClientConfig = new Hashtable();
+            ClientConfig["name"] = NAME;
+            ClientConfig["port"] = 0;
+            ClientChannel = new TcpChannel(ClientConfig, ClientFromatter, ServerFormatter);
+            ChannelServices.RegisterChannel(ClientChannel, false);
+        }
+
+        public void Connect(IFrontend frontend)
+        {
+            Connect("127.0.0.1", frontend);
+        }
+
+        public void Connect(string host,IFrontend frontend)
+        {
+            string uri = string.Format("tcp://{0}:{1}/{2}", host, PORT, NAME);
+            try
+            {
+                ClientAccess = (RemotingAccess)Activator.GetObject(typeof(RemotingAccess), uri);
+                
+                while (!ClientAccess.MasterReady())
+                {
+                    System.Threading.Thread.Sleep(500);
+                }
+
+                ClientAccess.Register(frontend);
+            }
+            catch (Exception e)
+            {
+                Log.Write(LogType.Remoting, LogLevel.Warning, e);
+                throw e;
+            }
+        }
+
+        public void Disconnect()
+        {
+            if (ClientAccess != null)
+            {
+                try
+                {
+                    ClientAccess.Unregister();
+                }
+                catch (Exception e)
+                {
+                    Log.Write(LogType.Remoting, LogLevel.Warning, e);
+                }
+            }
+            ClientAccess = null;
+            if (ClientChannel != null)
+            {
+                ChannelServices.UnregisterChannel(ClientChannel);
+            }
+            ClientChannel = null;
+        }
+    }
+}

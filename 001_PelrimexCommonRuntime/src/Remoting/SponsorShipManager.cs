@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Remoting.Lifetime;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting;
+
+namespace Pelrimex.Common.Runtime.Remoting
+{
+    public class SponsorshipManager : EternalMarshalByRefObject, ISponsor
+    {
+        private List<ILease> LeaseOjects;
+        public SponsorshipManager()
+        {
+            LeaseOjects = new System.Collections.Generic.List<ILease>();
+        }
+        ~SponsorshipManager()
+        {
+            UnregisterAll();
+        }  
+        public void OnExit(object sender,EventArgs e)
+        {
+            UnregisterAll();
+        }
+        public TimeSpan Renewal(ILease lease)
+        {
+            LiveDebug.Write("SponsorshipManager.Renewal", 4);
+            return TimeSpan.FromSeconds(120);
+        }
+        public void Register(MarshalByRefObject obj)
+        {
+            ILease lease = (ILease)RemotingServices.GetLifetimeService(obj);
+            if (lease == null)
+                return;
+
+            lease.Register(this);
+            
+            lock (this)
+            {
+                LeaseOjects.Add(lease);
+            }
+        }
+        public void Unregister(MarshalByRefObject obj)
+        {     
+            ILease lease = (ILease)RemotingServices.GetLifetimeService(obj);
+            if (lease == null)
+                return;
+
+            lease.Unregister(this);
+
+            lock (this)
+            {
+                LeaseOjects.Remove(lease);
+            }
+            LiveDebug.Write("SponsorshipManager.Unregister", 1);
+        }
+        public void UnregisterAll()
+        {
+            if (LeaseOjects.Count == 0)
+                return;
+
+            lock (this)
+            {
+                int Counter = LeaseOjects.Count;
+                ILease[] Copy = LeaseOjects.ToArray();
+                foreach (ILease lease in Copy)
+                {
+                    try
+                    {
+                        lease.Unregister(this);
+                    }
+                    catch (Exception ex)
+                    {
+                        LiveDebug.Write("SponsorshipManager.UnregisterAll: " + ex.Message, 9);
+                    }
+                    finally
+                    {
+                        LeaseOjects.Remove(lease);
+                    }
+                }
+                LiveDebug.Write("SponsorshipManager.UnregisterAll: " + Counter.ToString(), 1);
+            }
+        }
+    }
+}

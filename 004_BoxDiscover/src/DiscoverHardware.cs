@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Net;
+using System.Net.NetworkInformation;
+
+namespace BoxDiscover {
+    /// <summary>
+    /// Object returned from enumeration of available hardware
+    /// </summary>
+    public class DiscoverHardware {
+        #region ctors
+        /// <summary>
+        /// Parses response containing hardware info
+        /// </summary>
+        /// <param name="lines">Response containing server configuration</param>
+        public DiscoverHardware(string[] lines) {
+            // Status starts as Success because the device just answered; only Ping changes it
+            // afterwards.
+            ParseResponse(lines);
+            status = IPStatus.Success;
+        }
+        #endregion
+
+        #region helpers
+        /// <summary>
+        /// Parses network response
+        /// </summary>
+        /// <param name="lines">Response containing server configuration</param>
+        private void ParseResponse(string[] lines) {
+            // Defaults
+            header = lines[0];
+            // Header is lines[0], so an empty array throws here before any field is read.
+            fields = new Dictionary<string, string>();
+        
+            // Keys are word characters only and the value runs to the end of the line, so
+            // "OS=Linux x=1" stores the whole "Linux x=1" under OS.
+            Regex line = new Regex(@"(?<key>[\w]+)=(?<value>.+)");
+
+            Match match;
+            foreach (string k in lines) {
+                match = line.Match(k);
+                if (match.Success) {                    
+                    // Add throws on a repeated key, so a reply with the same key twice makes the
+                    // constructor fail.
+                    fields.Add(match.Groups["key"].ToString(), match.Groups["value"].ToString());
+                }
+            }
+        }
+        #endregion
+
+        #region fields
+        private string header;
+        private Dictionary<string, string> fields;
+        private IPStatus status;
+        #endregion
+
+        #region properties
+
+        /// <summary>
+        /// Configured Hostname
+        /// </summary>
+        public string Name {
+            get {
+                if (fields.ContainsKey("NAME"))
+                    return fields["NAME"];
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Address in response
+        /// </summary>
+        public IPAddress Address {
+            get {
+                // IPAddress.Parse throws on a malformed ADDRESS value instead of returning null.
+                if (fields.ContainsKey("ADDRESS"))
+                    return IPAddress.Parse(fields["ADDRESS"]);
+                return null;
+            }
+        }
+
+        public int Code {
+            get {
+                // A missing CODE reads as 0, which is neither Discover nor Resolve; a non-numeric
+                // value makes int.Parse throw.
+                if (fields.ContainsKey("CODE"))
+                    return int.Parse(fields["CODE"]);
+                return 0;
+            }
+        }
+
+        /// <summary>
+        /// Configured Serial Number
+        /// </summary>
+        public string Serial {
+            get {
+                if (fields.ContainsKey("SERIAL"))
+                    return fields["SERIAL"];
+                return null;
+            }
+        }
+        /// <summary>
+        /// Configured Hardware ID
+        /// </summary>
+        public string Hardware {
+            get {
+                if (fields.ContainsKey("HARDWARE"))
+                    return fields["HARDWARE"];
+                return null;
+            }
+        }
+        /// <summary>
+        /// Configured pelriMex Product string<br />
+        /// Either:
+        /// <ul>
+        /// <li>iDStorage</li>
+        /// <li>fennoTro</li>
+        /// <li>pelriMexMini</li>
+        /// <li>pelriMexTower</li>
+        /// <li>pelriMexUnit</li>
+        /// </ul>
+        /// </summary>
+        public string Product {
+            get {
+                if (fields.ContainsKey("PRODUCT"))
+                    return fields["PRODUCT"];
+                return null;
+            }
+        }
+        /// <summary>
+        /// Hardware Capacity, or null if not relevant
+        /// </summary>
+        public string Capacity {
+            get {
+                if (fields.ContainsKey("CAPACITY"))
+                    return fields["CAPACITY"];
+                return null;
+            }
+        }
+        /// <summary>
+        /// Server Operating System
+        /// </summary>
+        public string OperatingSystem {
+            get {
+                if (fields.ContainsKey("OS"))
+                    return fields["OS"];
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The status of the Network Host
+        /// </summary>
+        public IPStatus ConnectionStatus {
+            get {
+                return status;
+            }
+        }
+        #endregion
+        #region methods
+
+        /// <summary>
+        /// Pings Server
+        /// </summary>
+        /// <returns>True if server pinged successfully</returns>
+        public bool Ping() {
+            return Ping(500);
+        }
+
+        /// <summary>
+        /// Pings Server
+        /// </summary>
+        /// <param name="timeout">
+        /// The number of milliseconds after which the ping times out.
+        /// </param>
+        /// <returns>True if server pinged successfully</returns>
+        public bool Ping(int timeout) {
+            Ping p = new Ping();
+
+            // Send throws if Address is null, since no ADDRESS field was parsed.
+            status = p.Send(Address, timeout).Status;
+            return (status == IPStatus.Success);
+        }
+
+        /// <summary>
+        /// Only keys this instance already has are refreshed, and each one must also exist in renew
+        /// or the indexer throws. HARDWARE is never copied, so the Equals identity stays fixed.
+        /// </summary>
+        public void Update(DiscoverHardware renew) {
+            if (fields.ContainsKey("NAME"))
+                fields["NAME"] = renew.fields["NAME"];
+            if (fields.ContainsKey("ADDRESS"))
+                fields["ADDRESS"] = renew.fields["ADDRESS"];
+            if (fields.ContainsKey("CODE"))
+                fields["CODE"] = renew.fields["CODE"];
+            if (fields.ContainsKey("SERIAL"))
+                fields["SERIAL"] = renew.fields["SERIAL"];
+            if (fields.ContainsKey("PRODUCT"))
+                fields["PRODUCT"] = renew.fields["PRODUCT"];
+            if (fields.ContainsKey("CAPACITY"))
+                fields["CAPACITY"] = renew.fields["CAPACITY"];
+            if (fields.ContainsKey("OS"))
+                fields["OS"] = renew.fields["OS"];
+        }
+        #endregion
+
+        #region overrides
+
+        public override string ToString() {
+            // Address.ToString() throws when the reply had no ADDRESS field.
+            return string.Format("Code: {4}, Name: {0}, IP: {1}, Hardware: {2}, OS: {3}", Name, Address.ToString(), Hardware, OperatingSystem, Code);
+        }
+
+        public override bool Equals(object obj) {
+            // The cast throws for a non-DiscoverHardware argument, and a null argument fails on
+            // h.Address.
+            DiscoverHardware h = (DiscoverHardware)obj;
+            // Two devices match on address plus hardware ID; name, serial and OS may differ.
+            return ((h.Address.Equals(Address)) && (h.Hardware == Hardware));
+        }
+
+        public override int GetHashCode() {
+            // This is the reference hash, so devices that are Equal can still hash differently and
+            // are not matched in hash-based collections.
+            return base.GetHashCode();
+        }
+        #endregion
+    }
+}

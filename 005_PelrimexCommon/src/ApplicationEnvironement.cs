@@ -1,0 +1,12 @@
+#region Using
+
+
+#endregion
+
+namespace Pelrimex.Common
+{
+    public enum ApplicationEnvironement
+    {
+        Standalone, Daemon
+    }
+}

@@ -1,0 +1,39 @@
+using System.Threading;
+using Pelrimex.Common.Configuration;
+
+namespace Pelrimex.Common.VFS
+{
+	public class BackupThread : BackupProcess
+	{
+		protected Thread thread;
+
+		//
+		// Lance le thread et exécute le copie
+		//
+		private void Start()
+		{
+			Run();
+		}
+
+		//
+		// Constructeur
+		//
+		public BackupThread(
+			BackupEvents	evts,
+			BackupNode		node,
+			BackupOperation	op,
+			Options			opts
+		): base(0, evts, node, op, opts) {
+			// Run starts on a lower-priority thread inside the constructor, before any subclass
+			// code runs.
+			thread = new Thread(new ThreadStart(Start));
+			thread.Priority = ThreadPriority.BelowNormal;
+			thread.Start();
+		}
+
+		//
+		// Thread courante
+		//
+		public Thread Thread { get { return thread; } }
+	}
+}
