@@ -100,6 +100,7 @@ namespace BoxDiscover
             foreach(IPAddress address in BroadcastAddresses())
             {
                 RequestClient = new UdpClient();
+                RequestClient.EnableBroadcast = true;
                 RequestClient.Send(bytes, bytes.Length, new IPEndPoint(address, Discover.DF_PORT));
                 RequestClient.Close();
                 RequestClient = null;
@@ -373,7 +374,7 @@ namespace BoxDiscover
             if (reqHash.Equals(calcHash))
                 return true;
 
-            throw new Exception("Response can not be certified.");
+            return false;
         }
     }
 
@@ -610,7 +611,7 @@ namespace BoxDiscover
             if (reqHash.Equals(calcHash))
                 return true;
 
-            throw new Exception("Response can not be certified.");
+            return false;
         }
 
         /// <summary>

@@ -88,6 +88,7 @@ namespace Pelrimex.Common
             foreach (IPAddress iba in BroadcastAddresses())
             {
                 RequestClient = new UdpClient();
+                RequestClient.EnableBroadcast = true;
                 RequestClient.Send(init, init.Length, new IPEndPoint(iba, iDiscover.DF_PORT));
                 RequestClient.Close();
                 RequestClient = null;
@@ -330,7 +331,7 @@ namespace Pelrimex.Common
             if (mhash.Equals(hash))
                 return true;
 
-            throw new Exception("Response can not be certified.");
+            return false;
         }
     }
 

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Pelrimex.Tests
+{
+    /// <summary>
+    /// The discovery datagrams of both versions (005 iDiscover, 004 BoxDiscover), answered by a box
+    /// played by the test on UDP 9904. Runs in the "pc" namespace of stubs/lan.sh, where the
+    /// broadcast reaches this process too.
+    /// </summary>
+    [Collection("udp9904")]
+    public class DiscoverTests
+    {
+        static string Md5(string text)
+        {
+            return BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLower();
+        }
+
+        /// <summary>Receives one request, checks its HASH line, and answers a forged reply, then a true one.</summary>
+        static Thread AnswerOnce(string expectedCode, string expectedProduct, Dictionary<string, string> seen)
+        {
+            UdpClient box = new UdpClient(new IPEndPoint(IPAddress.Any, 9904));
+            box.Client.ReceiveTimeout = 5000;
+            Thread t = new Thread(() =>
+            {
+                using (box)
+                {
+                    IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                    string request = Encoding.UTF8.GetString(box.Receive(ref from));
+                    int hashAt = request.LastIndexOf("HASH=");
+                    seen["hashOk"] = (Md5(request.Substring(0, hashAt)) == request.Substring(hashAt + 5)).ToString();
+                    foreach (string line in request.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Skip(1))
+                        seen[line.Split('=')[0]] = line.Substring(line.IndexOf('=') + 1);
+                    string body = "Box 1.0\r\nCODE=" + (int.Parse(expectedCode) + 100) + "\r\nNAME=TESTBOX\r\nADDRESS=10.77.0.1\r\nHARDWARE=hw\r\nPRODUCT=FennoTro\r\nOS=os\r\nCAPACITY=1\r\nSERIAL=42\r\n";
+                    IPEndPoint reply = new IPEndPoint(from.Address, int.Parse(seen["PORT"]));
+                    byte[] forged = Encoding.UTF8.GetBytes(body.Replace("TESTBOX", "FORGED") + "HASH=" + Md5(body));
+                    byte[] good = Encoding.UTF8.GetBytes(body + "HASH=" + Md5(body));
+                    box.Send(forged, forged.Length, reply);
+                    box.Send(good, good.Length, reply);
+                }
+            });
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void Discover005SendsHashedRequestAndSkipsForgedReply()
+        {
+            Dictionary<string, string> seen = new Dictionary<string, string>();
+            Thread box = AnswerOnce("101", "FennoTro", seen);
+            Pelrimex.Common.DicoverHardware[] found = Pelrimex.Common.iDiscover.Discover();
+            box.Join();
+
+            Assert.Equal("True", seen["hashOk"]);
+            Assert.Equal("101", seen["CODE"]);
+            Assert.Equal("FennoTro", seen["PRODUCT"]);
+            Pelrimex.Common.DicoverHardware hw = Assert.Single(found.Where(h => h.Name == "TESTBOX" || h.Name == "FORGED"));
+            Assert.Equal("TESTBOX", hw.Name);
+            Assert.Equal(IPAddress.Parse("10.77.0.1"), hw.Address);
+        }
+
+        [Fact]
+        public void Scan004SendsHashedRequestAndSkipsForgedReply()
+        {
+            Dictionary<string, string> seen = new Dictionary<string, string>();
+            Thread box = AnswerOnce("101", "All", seen);
+            BoxDiscover.DiscoverHardware[] found = BoxDiscover.Discover.Scan();
+            box.Join();
+
+            Assert.Equal("True", seen["hashOk"]);
+            Assert.Equal("101", seen["CODE"]);
+            Assert.Equal("All", seen["PRODUCT"]);
+            BoxDiscover.DiscoverHardware hw = Assert.Single(found.Where(h => h.Name == "TESTBOX" || h.Name == "FORGED"));
+            Assert.Equal("TESTBOX", hw.Name);
+            Assert.Equal("10.77.0.1", hw.Address.ToString());
+            Assert.Equal("FennoTro", hw.Product);
+        }
+    }
+}
