@@ -322,15 +322,15 @@ namespace Pelrimex.Common.Runtime
 				}
 				catch ( System.Runtime.Remoting.RemotingException e )
 				{
+					Unregister ( proxy );
 					Log.Write ( LogType.PubLog, LogLevel.Critical, e );
 					ReporException.CreateReport ( e );
-					Unregister ( proxy );
 				}
 				catch ( SocketException e )
 				{
+					Unregister ( proxy );
 					Log.Write ( LogType.PubLog, LogLevel.Critical, e );
 					ReporException.CreateReport ( e );
-					Unregister ( proxy );
 				}
 			}
 		}
