@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Pelrimex.Common.Zlib.GZip;
+using ICSharpCode.SharpZipLib.GZip;
 
 namespace Pelrimex.Common.VFS
 {

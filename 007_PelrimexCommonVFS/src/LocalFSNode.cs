@@ -259,5 +259,11 @@ namespace Pelrimex.Common.VFS {
 				return info.Exists;
 			}
 		}
+
+		public string Fullname {
+			get {
+				return info.FullName;
+			}
+		}
 	}
 }
