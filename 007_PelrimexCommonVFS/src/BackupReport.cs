@@ -75,7 +75,7 @@ namespace Pelrimex.Common.VFS
 				stop_time = DateTime.Now;
 				if (args.error == null)
 					terminate_mode = StopStatus.Complete;
-				else
+				else if (!(args.error is OperationInterrupedException))
 					terminate_mode = StopStatus.Failed;
 			}
 
@@ -92,7 +92,6 @@ namespace Pelrimex.Common.VFS
 			{
 				string errmsg = string.Format("{0}: {1}", bp.CurrentNode.NodePath, args.error.Message);
 				error[bp.CurrentNode.Type].Add(errmsg);
-				counters[type][BackupStatus.Error]++;
 				LiveDebug.Write("BackupReport.Finished: " + errmsg, 1);
 			}
 		}
