@@ -7,7 +7,7 @@ namespace Pelrimex.Common.Runtime
     /// <summary>
     /// Rotate and SysInfo are service tasks, while Profile runs a scheduled backup.
     /// </summary>
-    public enum CronOperation { Rotate, Profile, SysInfo }
+    public enum CronOperation { Rotate, Profile, SysInfo, Nothing }
 
     public delegate void EventCronTick(CronTick tick);
 }

@@ -363,19 +363,19 @@ namespace Pelrimex.Common.Runtime
 			// refused run does not fire again.
 			if ( tick.Operation == CronOperation.Profile )
 			{
-				if ( tick.Profile == BackupProfile.One )
+				if ( tick.Profile == BackupProfile.Profile1 )
 				{
 					s = MasterConfiguration.Schedule1;
 				}
-				else if ( tick.Profile == BackupProfile.Two )
+				else if ( tick.Profile == BackupProfile.Profile2 )
 				{
 					s = MasterConfiguration.Schedule2;
 				}
-				else if ( tick.Profile == BackupProfile.Three )
+				else if ( tick.Profile == BackupProfile.Profile3 )
 				{
 					s = MasterConfiguration.Schedule3;
 				}
-				else if ( tick.Profile == BackupProfile.Four )
+				else if ( tick.Profile == BackupProfile.Profile4 )
 				{
 					s = MasterConfiguration.Schedule4;
 				}
@@ -514,14 +514,14 @@ namespace Pelrimex.Common.Runtime
 			{
 				case Edition.Advanced:
 					#region profils
-					MasterCron.AddTick ( MasterConfiguration.Schedule1, BackupProfile.One );
-					MasterCron.AddTick ( MasterConfiguration.Schedule2, BackupProfile.Two );
-					MasterCron.AddTick ( MasterConfiguration.Schedule3, BackupProfile.Three );
-					MasterCron.AddTick ( MasterConfiguration.Schedule4, BackupProfile.Four );
+					MasterCron.AddTick ( MasterConfiguration.Schedule1, BackupProfile.Profile1 );
+					MasterCron.AddTick ( MasterConfiguration.Schedule2, BackupProfile.Profile2 );
+					MasterCron.AddTick ( MasterConfiguration.Schedule3, BackupProfile.Profile3 );
+					MasterCron.AddTick ( MasterConfiguration.Schedule4, BackupProfile.Profile4 );
 					#endregion
 					break;
 				case Edition.Standard:
-					MasterCron.AddTick ( MasterConfiguration.Schedule1, BackupProfile.One );
+					MasterCron.AddTick ( MasterConfiguration.Schedule1, BackupProfile.Profile1 );
 					break;
 			}
 		}

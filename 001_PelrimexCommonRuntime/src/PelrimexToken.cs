@@ -97,7 +97,7 @@ namespace Pelrimex.Common.Runtime
         public void Activate(string username, string password, string key)
         {
             LicenceWebService lic = new LicenceWebService();
-            LicenceToken token = lic.activateLicence(username, password, key, Pelrimex.Common.Runtime.Windows.GetProcessorHashID());
+            LicenceToken token = lic.activateLicence(username, password, key, Pelrimex.Common.Windows.GetProcessorHashID());
             TokenData = token.tokenSubject;
             TokenSign = token.tokenSign;
             ExistsToken = true;
@@ -123,7 +123,7 @@ namespace Pelrimex.Common.Runtime
         public void Update(string key)
         {
             LicenceWebService lic = new LicenceWebService();
-            LicenceToken token = lic.updateLicence(key, Pelrimex.Common.Runtime.Windows.GetProcessorHashID());
+            LicenceToken token = lic.updateLicence(key, Pelrimex.Common.Windows.GetProcessorHashID());
             if (token.tokenSign != null && token.tokenSubject != null)
             {
                 TokenData = token.tokenSubject;
@@ -227,7 +227,7 @@ namespace Pelrimex.Common.Runtime
 
         public string getActivationRequest(string key)
         {
-            string rawRequest = key + ";" + Pelrimex.Common.Runtime.Windows.GetProcessorHashID();
+            string rawRequest = key + ";" + Pelrimex.Common.Windows.GetProcessorHashID();
             return Convert.ToBase64String(Encoding.Default.GetBytes(rawRequest));
         }
         /// <summary>

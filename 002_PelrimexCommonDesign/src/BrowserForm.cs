@@ -152,7 +152,7 @@ namespace Pelrimex.Common.Design {
             // buttonRefresh
             // 
             this.buttonRefresh.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonRefresh.Image = global::Design.ico_refresh;
+            this.buttonRefresh.Image = Pelrimex.Common.Design.Design.ico_refresh;
             this.buttonRefresh.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.buttonRefresh.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonRefresh.Name = "buttonRefresh";
@@ -168,7 +168,7 @@ namespace Pelrimex.Common.Design {
             // buttonRestor
             // 
             this.buttonRestor.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonRestor.Image = global::Design.ico_restore;
+            this.buttonRestor.Image = Pelrimex.Common.Design.Design.ico_restore;
             this.buttonRestor.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.buttonRestor.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonRestor.Name = "buttonRestor";
@@ -179,7 +179,7 @@ namespace Pelrimex.Common.Design {
             // buttonExport
             // 
             this.buttonExport.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonExport.Image = global::Design.ico_check_restore;
+            this.buttonExport.Image = Pelrimex.Common.Design.Design.ico_check_restore;
             this.buttonExport.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.buttonExport.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonExport.Name = "buttonExport";
@@ -190,7 +190,7 @@ namespace Pelrimex.Common.Design {
             // buttonView
             // 
             this.buttonView.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonView.Image = global::Design.ico_log;
+            this.buttonView.Image = Pelrimex.Common.Design.Design.ico_log;
             this.buttonView.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.buttonView.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonView.Name = "buttonView";
@@ -207,7 +207,7 @@ namespace Pelrimex.Common.Design {
             // buttonDelete
             // 
             this.buttonDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonDelete.Image = global::Design.ico_delete;
+            this.buttonDelete.Image = Pelrimex.Common.Design.Design.ico_delete;
             this.buttonDelete.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.buttonDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonDelete.Name = "buttonDelete";
@@ -223,7 +223,7 @@ namespace Pelrimex.Common.Design {
             // buttonHelp
             // 
             this.buttonHelp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.buttonHelp.Image = global::Design.ico_help;
+            this.buttonHelp.Image = Pelrimex.Common.Design.Design.ico_help;
             this.buttonHelp.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.buttonHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.buttonHelp.Name = "buttonHelp";
@@ -363,7 +363,7 @@ namespace Pelrimex.Common.Design {
             // 
             this.ButtonParent.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.ButtonParent.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.ButtonParent.Image = global::Design.folder;
+            this.ButtonParent.Image = Pelrimex.Common.Design.Design.folder;
             this.ButtonParent.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.ButtonParent.Name = "ButtonParent";
             this.ButtonParent.Size = new System.Drawing.Size(23, 27);

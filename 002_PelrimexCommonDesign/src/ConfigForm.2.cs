@@ -7,8 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Pelrimex.Common.Runtime.Security;
-using ZedGraph;
 namespace Pelrimex.Common.Design
 {
     /// <summary>
@@ -144,21 +142,21 @@ namespace Pelrimex.Common.Design
 
 			
 			Dictionary<BackupProfile, Control[]> availableProfilePart  = new Dictionary<BackupProfile, Control[]>();
-			availableProfilePart.Add(BackupProfile._1, new Control[]{checkProfileSchedule1});
-			availableProfilePart.Add(BackupProfile._2, new Control[]{checkProfileSchedule2});
+			availableProfilePart.Add(BackupProfile.Profile1, new Control[]{checkProfileSchedule1});
+			availableProfilePart.Add(BackupProfile.Profile2, new Control[]{checkProfileSchedule2});
 			// The profile values are bit flags (1, 2, 4, 8) mapped to schedules 1 to 4, so _4 is
 			// the third schedule and _8 the fourth.
-			availableProfilePart.Add(BackupProfile._4, new Control[]{checkProfileSchedule3});
-			availableProfilePart.Add(BackupProfile._8, new Control[]{checkProfileSchedule4});
+			availableProfilePart.Add(BackupProfile.Profile3, new Control[]{checkProfileSchedule3});
+			availableProfilePart.Add(BackupProfile.Profile4, new Control[]{checkProfileSchedule4});
 			// Null maps to an empty array so that any lookup of it succeeds and changes nothing.
-			availableProfilePart.Add(BackupProfile.Null, new Control[]{});
+			availableProfilePart.Add(BackupProfile.None, new Control[]{});
 
 			Dictionary<BackupProfile, Control[]> availableShowProfileArray  = new Dictionary<BackupProfile, Control[]>();
-			availableShowProfileArray.Add(BackupProfile._1, new Control[]{panelSchedule1Title, panelSchedule1Main});
-			availableShowProfileArray.Add(BackupProfile._2, new Control[]{panelSchedule2Title, panelSchedule2Main});
-			availableShowProfileArray.Add(BackupProfile._4, new Control[]{panelSchedule3Title, panelSchedule3Main});
-			availableShowProfileArray.Add(BackupProfile._8, new Control[]{panelSchedule4Title, panelSchedule4Main});
-			availableShowProfileArray.Add(BackupProfile.Null, new Control[]{});
+			availableShowProfileArray.Add(BackupProfile.Profile1, new Control[]{panelSchedule1Title, panelSchedule1Main});
+			availableShowProfileArray.Add(BackupProfile.Profile2, new Control[]{panelSchedule2Title, panelSchedule2Main});
+			availableShowProfileArray.Add(BackupProfile.Profile3, new Control[]{panelSchedule3Title, panelSchedule3Main});
+			availableShowProfileArray.Add(BackupProfile.Profile4, new Control[]{panelSchedule4Title, panelSchedule4Main});
+			availableShowProfileArray.Add(BackupProfile.None, new Control[]{});
 			
 			// Every enum value is first disabled and hidden, then only the edition's profiles are
 			// switched back on, so a profile left out of the edition stays off.
@@ -714,7 +712,7 @@ namespace Pelrimex.Common.Design
 				// it starts in the first profile with no options and no scripts.
 				alias.Name = Path.GetFileName(alias.Localpath);
 				alias.Options = BackupOption.Null;
-				alias.Profiles = BackupProfile._1;
+				alias.Profiles = BackupProfile.Profile1;
 				alias.Type = NodeType.Folder;
 				alias.BeforeScript = "";
 				alias.AfterScript = "";
@@ -788,7 +786,7 @@ namespace Pelrimex.Common.Design
 				alias.Name = Path.GetFileName(path);
 				alias.Localpath = path;
 				alias.Options = BackupOption.Null;
-				alias.Profiles = BackupProfile._1;
+				alias.Profiles = BackupProfile.Profile1;
 				// When the path is neither a folder nor a file, Type keeps its default value.
 				if (Directory.Exists(path)) {
 					alias.Type = NodeType.Folder;

@@ -8,9 +8,7 @@ using System.Collections.Generic;
 using Pelrimex.Common;
 using Pelrimex.Common.Runtime;
 using Pelrimex.Common.Configuration;
-using Pelrimex.Common.PelrimexServer;
 
-using ZedGraph;
 
 namespace Pelrimex.Common.Design {
     public partial class ConfigForm : System.Windows.Forms.Form {
@@ -198,22 +196,22 @@ namespace Pelrimex.Common.Design {
                 );
 
                 this.InitStatement(
-                    this.CheckFlagProfile(alias.Profiles, BackupProfile.First),
+                    this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile1),
                     this.checkAliasProfile1
                 );
 
                 this.InitStatement(
-                    this.CheckFlagProfile(alias.Profiles, BackupProfile.Second),
+                    this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile2),
                     this.checkAliasProfile2
                 );
 
                 this.InitStatement(
-                    this.CheckFlagProfile(alias.Profiles, BackupProfile.Third),
+                    this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile3),
                     this.checkAliasProfile3
                 );
 
                 this.InitStatement(
-                    this.CheckFlagProfile(alias.Profiles, BackupProfile.Quarter),
+                    this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile4),
                     this.checkAliasProfile4
                 );
 
@@ -266,22 +264,22 @@ namespace Pelrimex.Common.Design {
                         );
 
                         this.InitStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.First),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile1),
                             this.checkAliasProfile1
                         );
 
                         this.InitStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Second),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile2),
                             this.checkAliasProfile2
                         );
 
                         this.InitStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Third),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile3),
                             this.checkAliasProfile3
                         );
 
                         this.InitStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Quarter),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile4),
                             this.checkAliasProfile4
                         );
                     }
@@ -307,22 +305,22 @@ namespace Pelrimex.Common.Design {
                         );
 
                         this.CheckStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.First),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile1),
                             this.checkAliasProfile1
                         );
 
                         this.CheckStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Second),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile2),
                             this.checkAliasProfile2
                         );
 
                         this.CheckStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Third),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile3),
                             this.checkAliasProfile3
                         );
 
                         this.CheckStatement(
-                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Quarter),
+                            this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile4),
                             this.checkAliasProfile4
                         );
                     }
@@ -398,28 +396,28 @@ namespace Pelrimex.Common.Design {
                 BackupProfile Profile = 0;
                 if (
                         this.checkAliasProfile1.CheckState == CheckState.Checked ||
-                        (this.checkAliasProfile1.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.First))
+                        (this.checkAliasProfile1.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile1))
                 ) {
-                    Profile |= BackupProfile.First;
+                    Profile |= BackupProfile.Profile1;
                 }
                 if (
                         this.checkAliasProfile2.CheckState == CheckState.Checked ||
-                        (this.checkAliasProfile2.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.Second))
+                        (this.checkAliasProfile2.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile2))
                 ) {
-                    Profile |= BackupProfile.Second;
+                    Profile |= BackupProfile.Profile2;
                 }
                 if (
                         this.checkAliasProfile3.CheckState == CheckState.Checked ||
-                        (this.checkAliasProfile3.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.Third))
+                        (this.checkAliasProfile3.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile3))
                 ) {
-                    Profile |= BackupProfile.Third;
+                    Profile |= BackupProfile.Profile3;
                 }
 
                 if (
                         this.checkAliasProfile4.CheckState == CheckState.Checked ||
-                        (this.checkAliasProfile4.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.Quarter))
+                        (this.checkAliasProfile4.CheckState == CheckState.Indeterminate && this.CheckFlagProfile(alias.Profiles, BackupProfile.Profile4))
                 ) {
-                    Profile |= BackupProfile.Quarter;
+                    Profile |= BackupProfile.Profile4;
                 }
 
                 alias.Profiles = Profile;

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using Pelrimex.Common.Configuration;
-using Pelrimex.Common.I18N;
 using Pelrimex.Common.Runtime;
 using Pelrimex.Common.VFS;
 
@@ -299,7 +298,7 @@ namespace Pelrimex.Common.Design
 			InitializeGlobalization();
 			
 			Frontend = frontend;
-			OFDScript.InitialDirectory = Pelrimex.Common.Runtime.Settings.SupportPath;
+			OFDScript.InitialDirectory = Pelrimex.Common.Settings.SupportPath;
 			// The licence token must be read before LoadConfiguration, which uses Token.Edition to
 			// enable the encryption buttons.
 			Token = ((IFrontend)Frontend).Master.License;

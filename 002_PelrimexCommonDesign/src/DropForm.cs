@@ -4,7 +4,6 @@ using System.Resources;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using ZedGraph;
 
 using Pelrimex.Common.Configuration;
 using Pelrimex.Common.Runtime;

@@ -10,7 +10,6 @@ using Pelrimex.Common.Runtime;
 using Pelrimex.Common.Runtime.Remoting;
 using Pelrimex.Common.VFS;
 
-using ZedGraph;
 
 namespace Pelrimex.Common.Design
 {
@@ -556,9 +555,9 @@ namespace Pelrimex.Common.Design
 			// to the rotated archive "backup.log.n.gz", so the combo order must match the rotation
 			// numbering.
 			if (comboBoxLogHistory.SelectedIndex == 0)
-				Readinglog(Pelrimex.Common.Runtime.Settings.LogFile("backup.log"));
+				Readinglog(Pelrimex.Common.Settings.LogFile("backup.log"));
 			else
-				Readinglog(Pelrimex.Common.Runtime.Settings.LogFile("backup.log.")+comboBoxLogHistory.SelectedIndex.ToString()+".gz");
+				Readinglog(Pelrimex.Common.Settings.LogFile("backup.log.")+comboBoxLogHistory.SelectedIndex.ToString()+".gz");
 		}
 
 		private void buttonLogRefresh_Click(object sender, EventArgs e) {
@@ -567,9 +566,9 @@ namespace Pelrimex.Common.Design
 
 			
 			if (comboBoxLogHistory.SelectedIndex == 0)
-				Readinglog(Pelrimex.Common.Runtime.Settings.LogFile("backup.log"));
+				Readinglog(Pelrimex.Common.Settings.LogFile("backup.log"));
 			else
-				Readinglog(Pelrimex.Common.Runtime.Settings.LogFile("backup.log.")+comboBoxLogHistory.SelectedIndex.ToString()+".gz");
+				Readinglog(Pelrimex.Common.Settings.LogFile("backup.log.")+comboBoxLogHistory.SelectedIndex.ToString()+".gz");
 			return ;
 		}
 

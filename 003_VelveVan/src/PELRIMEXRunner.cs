@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Pelrimex.Common;
 using Pelrimex.Common.Design;
-using Pelrimex.Common.Io;
 using Pelrimex.Common.Runtime;
 using Pelrimex.Common.Runtime.Remoting;
 

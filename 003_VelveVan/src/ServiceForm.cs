@@ -5,7 +5,6 @@ using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
 using Pelrimex.Common;
-using Pelrimex.Common.Io;
 
 namespace VelveVan
 {

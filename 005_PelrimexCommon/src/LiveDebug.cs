@@ -36,6 +36,11 @@ namespace Pelrimex.Common
             WriteUdp(trace);
         }
 
+        public static void Write(string line)
+        {
+            Write(line, 1);
+        }
+
         public static void Write(Exception err, int vlevel)
         {
             Write(err, vlevel, false);

@@ -54,6 +54,11 @@ namespace Pelrimex.Common
             Write(type, level, err.Message, err.Source + "\r\n\r\n" + err.StackTrace);
         }
 
+        public static void Write(LogType type, LogLevel level, string message)
+        {
+            Write(type, level, message, "");
+        }
+
 
         private static EventWriteLog c;
         /// <summary>

@@ -16,7 +16,9 @@ namespace Pelrimex.Common
         Compress = 1,
         Crypt = 2,
         Versionning = 4,
-        ShadowCopy = 8
+        ShadowCopy = 8,
+        NONE = None, Null = None, Compressing = Compress, Encrypt = Crypt, Encryption = Crypt,
+        Versioning = Versionning, Snapshot = Versionning, VolumeShadowCopy = ShadowCopy
     };
 
     [Flags]
@@ -28,7 +30,8 @@ namespace Pelrimex.Common
         Profile3 = 4,
         Profile4 = 8,
         IDCenter = 16,
-        Archive = 32
+        Archive = 32,
+        Undefined = 64, Unlocked = 128, Mail = 256, default_backup = 512
     };
 
     public enum BackupFileAttributes
@@ -58,7 +61,10 @@ namespace Pelrimex.Common
     {
         File = 1,
         Directory = 2,
-        Version = 4
+        Version = 4,
+        Root = 8,
+        FILE = File, BackupFile = File, Item = File,
+        DIRECTORY = Directory, Folder = Directory, Filesystem = Directory, VERSION = Version
     }
 
     [Serializable]
@@ -66,7 +72,8 @@ namespace Pelrimex.Common
     {
         OnTime,
         Delay,
-        Manual
+        Manual,
+        Auto = OnTime, Late = Delay
     }
 
     [Serializable]
@@ -74,7 +81,9 @@ namespace Pelrimex.Common
     {
         Complete,
         Cancel,
-        Error
+        Error,
+        Warning = 3,
+        Success = Complete, Terminate = Complete, Aborted = Cancel, Failed = Error
     }
 
     [Serializable]
@@ -82,7 +91,9 @@ namespace Pelrimex.Common
     {
         NotRequired,
         Tested,
-        Required
+        Required,
+        Failed = 3,
+        Untested = Required, Passed = Tested, Pass = Tested, Success = Tested, Error = Failed
     }
 
     public enum LogLevel
@@ -91,7 +102,10 @@ namespace Pelrimex.Common
         Warning,
         Error,
         Critical,
-        Debug
+        Debug,
+        Information = Notice, LOG_INFO = Notice, Normal = Notice, Message = Notice, Succeed = Notice,
+        Cycle = Debug, WARN = Warning, LOG_ERROR = Error, Fail = Error, Exception = Error,
+        Fatal = Critical, Highest = Critical
     }
 
     public enum LogType
@@ -105,7 +119,11 @@ namespace Pelrimex.Common
         Master,
         Admin,
         Remoting,
-        WebService
+        WebService,
+        TH = 10, Debug = 11, Console = 12, FileAndConsole = 13,
+        Kernel = Cron, Runtime = Master, General = Admin, InternalError = Admin, Frontend = Admin,
+        Internal = Remoting, PubLog = Log, Mail = Network, BackupProcess = Backup, app_agent = Backup,
+        FILE = File
     }
 
     #endregion
@@ -134,7 +152,10 @@ namespace Pelrimex.Common
         Stop,
         Configuration,
         Idle,
-        Operation
+        Operation,
+        Bypassed = 5, Locked = 6, Conflict = 7, Falied = 8,
+        Started = Idle, RunningBackup = Operation, Performing = Operation, Running = Operation,
+        Configuring = Configuration, InConfig = Configuration, Stopped = Stop
     }
 
     #endregion

@@ -14,7 +14,9 @@ namespace Pelrimex.Common
     public enum ResolveMode
     {
         iDiscover = 1,
-        Standart = 2
+        Standart = 2,
+        LSAssigned = 3,
+        IDiscover = iDiscover, Manual = Standart
     }
 
     public enum WebCertificateStore

@@ -17,6 +17,7 @@ namespace Pelrimex.Common.Configuration
 		Ready		= 1<<0,			// enable disable remove
 		RemovePrivate = 1<<1,		// bool
 		Load		= 1<<2,			// return value - Load operation
+		On			= Ready,
 	}
 
 	/// <summary>

@@ -183,7 +183,7 @@ namespace Pelrimex.Common.Configuration
 			Settings.ssl = UseSSL;
 			Settings.unicode = UseUnicode;
 
-			return(Pelrimex.FtpConnection.GetConnection(Settings));
+			return(Pelrimex.Common.FtpConnection.GetConnection(Settings));
 		}
 		
 		public FtpConnection GetFtpConnection()

@@ -14,7 +14,9 @@ namespace Pelrimex.Common.VFS
 		Restor,
 		Export,
 		Purge,
-		Sync
+		Sync,
+		Unknown = 5,
+		Restore = Restor, BackupNode = Backup
 	}
 
 	//
@@ -41,6 +43,8 @@ namespace Pelrimex.Common.VFS
 		Deleted,
 		Updated,
 		Unchanged,
-		Error
+		Error,
+		Running = 6, Local = 7, Approachable = 8, Protected = 9,
+		OK = Added, NoChange = Unchanged
 	}
 }

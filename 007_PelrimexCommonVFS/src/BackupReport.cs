@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Pelrimex.Common.VFS
 {
@@ -110,7 +111,7 @@ namespace Pelrimex.Common.VFS
 		public long Counter(NodeType type)
 		{
 			long cnt = 0;
-			foreach (object obj in Enum.GetValues(typeof(BackupStatus)))
+			foreach (object obj in Enum.GetValues(typeof(BackupStatus)).Cast<BackupStatus>().Distinct())
 				cnt += Counter(type, (BackupStatus)obj);
 
 			return cnt;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Linq;
 using Pelrimex.Common.Configuration;
 using System.Xml;
 
@@ -52,7 +53,7 @@ namespace Pelrimex.Common.VFS
 			// changing this code.
 			get {
 				int cnt = 0;
-				foreach (NodeType nt in Enum.GetValues(typeof(NodeType))) {
+				foreach (NodeType nt in Enum.GetValues(typeof(NodeType)).Cast<NodeType>().Distinct()) {
 					cnt += report.Error(nt).Count;
 				}
 				return cnt;
@@ -177,7 +178,7 @@ namespace Pelrimex.Common.VFS
 			}
 
 			// Add every other errors
-			foreach (NodeType nt in Enum.GetValues(typeof(NodeType))) {
+			foreach (NodeType nt in Enum.GetValues(typeof(NodeType)).Cast<NodeType>().Distinct()) {
 				if (nt == NodeType.Directory || nt == NodeType.Version) continue;
 				if ( (fileList = report.Error(nt)) != null ) {
 					foreach( string e in fileList ) {
