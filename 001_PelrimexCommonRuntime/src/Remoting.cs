@@ -68,8 +68,17 @@ namespace Pelrimex.Common.Runtime
     {
         NotFound = 0,
         Running = 1, Stopped = 2, Paused = 4, Pending = 8,
-        Working = 16, Pausing = 32, Resuming = 64, Stopping = 128, Configuring = 256, Locked = 512, Failed = 1024,
-        Starting = Pending, Unknow = NotFound, Started = Running, Idle = Stopped
+        Working = 16,
+        Pausing = 32,
+        Resuming = 64,
+        Stopping = 128,
+        Configuring = 256,
+        Locked = 512,
+        Failed = 1024,
+        Starting = Pending,
+        Unknow = NotFound,
+        Started = Running,
+        Idle = Stopped
     }
 }
 

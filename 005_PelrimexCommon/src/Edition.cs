@@ -12,6 +12,10 @@ namespace Pelrimex.Common
         Standard = 0,
         Advanced = 1,
         Server = 2,
-        Free = Standard, Basic = Standard, Professional = Standard, Advenced = Advanced, Pro = Advanced
+        Free = Standard,
+        Basic = Standard,
+        Professional = Standard,
+        Advenced = Advanced,
+        Pro = Advanced
     }
 }

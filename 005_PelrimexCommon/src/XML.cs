@@ -17,8 +17,14 @@ namespace Pelrimex.Common
         Crypt = 2,
         Versionning = 4,
         ShadowCopy = 8,
-        NONE = None, Null = None, Compressing = Compress, Encrypt = Crypt, Encryption = Crypt,
-        Versioning = Versionning, Snapshot = Versionning, VolumeShadowCopy = ShadowCopy
+        NONE = None,
+        Null = None,
+        Compressing = Compress,
+        Encrypt = Crypt,
+        Encryption = Crypt,
+        Versioning = Versionning,
+        Snapshot = Versionning,
+        VolumeShadowCopy = ShadowCopy
     };
 
     [Flags]
@@ -31,7 +37,10 @@ namespace Pelrimex.Common
         Profile4 = 8,
         IDCenter = 16,
         Archive = 32,
-        Undefined = 64, Unlocked = 128, Mail = 256, default_backup = 512
+        Undefined = 64,
+        Unlocked = 128,
+        Mail = 256,
+        default_backup = 512
     };
 
     public enum BackupFileAttributes
@@ -63,8 +72,13 @@ namespace Pelrimex.Common
         Directory = 2,
         Version = 4,
         Root = 8,
-        FILE = File, BackupFile = File, Item = File,
-        DIRECTORY = Directory, Folder = Directory, Filesystem = Directory, VERSION = Version
+        FILE = File,
+        BackupFile = File,
+        Item = File,
+        DIRECTORY = Directory,
+        Folder = Directory,
+        Filesystem = Directory,
+        VERSION = Version
     }
 
     [Serializable]
@@ -73,7 +87,8 @@ namespace Pelrimex.Common
         OnTime,
         Delay,
         Manual,
-        Auto = OnTime, Late = Delay
+        Auto = OnTime,
+        Late = Delay
     }
 
     [Serializable]
@@ -83,7 +98,10 @@ namespace Pelrimex.Common
         Cancel,
         Error,
         Warning = 3,
-        Success = Complete, Terminate = Complete, Aborted = Cancel, Failed = Error
+        Success = Complete,
+        Terminate = Complete,
+        Aborted = Cancel,
+        Failed = Error
     }
 
     [Serializable]
@@ -93,7 +111,11 @@ namespace Pelrimex.Common
         Tested,
         Required,
         Failed = 3,
-        Untested = Required, Passed = Tested, Pass = Tested, Success = Tested, Error = Failed
+        Untested = Required,
+        Passed = Tested,
+        Pass = Tested,
+        Success = Tested,
+        Error = Failed
     }
 
     public enum LogLevel
@@ -103,9 +125,18 @@ namespace Pelrimex.Common
         Error,
         Critical,
         Debug,
-        Information = Notice, LOG_INFO = Notice, Normal = Notice, Message = Notice, Succeed = Notice,
-        Cycle = Debug, WARN = Warning, LOG_ERROR = Error, Fail = Error, Exception = Error,
-        Fatal = Critical, Highest = Critical
+        Information = Notice,
+        LOG_INFO = Notice,
+        Normal = Notice,
+        Message = Notice,
+        Succeed = Notice,
+        Cycle = Debug,
+        WARN = Warning,
+        LOG_ERROR = Error,
+        Fail = Error,
+        Exception = Error,
+        Fatal = Critical,
+        Highest = Critical
     }
 
     public enum LogType
@@ -120,9 +151,20 @@ namespace Pelrimex.Common
         Admin,
         Remoting,
         WebService,
-        TH = 10, Debug = 11, Console = 12, FileAndConsole = 13,
-        Kernel = Cron, Runtime = Master, General = Admin, InternalError = Admin, Frontend = Admin,
-        Internal = Remoting, PubLog = Log, Mail = Network, BackupProcess = Backup, app_agent = Backup,
+        TH = 10,
+        Debug = 11,
+        Console = 12,
+        FileAndConsole = 13,
+        Kernel = Cron,
+        Runtime = Master,
+        General = Admin,
+        InternalError = Admin,
+        Frontend = Admin,
+        Internal = Remoting,
+        PubLog = Log,
+        Mail = Network,
+        BackupProcess = Backup,
+        app_agent = Backup,
         FILE = File
     }
 
@@ -153,9 +195,17 @@ namespace Pelrimex.Common
         Configuration,
         Idle,
         Operation,
-        Bypassed = 5, Locked = 6, Conflict = 7, Falied = 8,
-        Started = Idle, RunningBackup = Operation, Performing = Operation, Running = Operation,
-        Configuring = Configuration, InConfig = Configuration, Stopped = Stop
+        Bypassed = 5,
+        Locked = 6,
+        Conflict = 7,
+        Falied = 8,
+        Started = Idle,
+        RunningBackup = Operation,
+        Performing = Operation,
+        Running = Operation,
+        Configuring = Configuration,
+        InConfig = Configuration,
+        Stopped = Stop
     }
 
     #endregion

@@ -16,7 +16,8 @@ namespace Pelrimex.Common
         iDiscover = 1,
         Standart = 2,
         LSAssigned = 3,
-        IDiscover = iDiscover, Manual = Standart
+        IDiscover = iDiscover,
+        Manual = Standart
     }
 
     public enum WebCertificateStore

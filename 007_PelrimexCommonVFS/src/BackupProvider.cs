@@ -16,7 +16,8 @@ namespace Pelrimex.Common.VFS
 		Purge,
 		Sync,
 		Unknown = 5,
-		Restore = Restor, BackupNode = Backup
+		Restore = Restor,
+		BackupNode = Backup
 	}
 
 	//
@@ -44,7 +45,11 @@ namespace Pelrimex.Common.VFS
 		Updated,
 		Unchanged,
 		Error,
-		Running = 6, Local = 7, Approachable = 8, Protected = 9,
-		OK = Added, NoChange = Unchanged
+		Running = 6,
+		Local = 7,
+		Approachable = 8,
+		Protected = 9,
+		OK = Added,
+		NoChange = Unchanged
 	}
 }
