@@ -61,7 +61,7 @@ namespace Pelrimex.Tests
             Assert.Equal("True", seen["hashOk"]);
             Assert.Equal("101", seen["CODE"]);
             Assert.Equal("FennoTro", seen["PRODUCT"]);
-            Pelrimex.Common.DicoverHardware hw = Assert.Single(found.Where(h => h.Name == "TESTBOX" || h.Name == "FORGED"));
+            Pelrimex.Common.DicoverHardware hw = Assert.Single(found, h => h.Name == "TESTBOX" || h.Name == "FORGED");
             Assert.Equal("TESTBOX", hw.Name);
             Assert.Equal(IPAddress.Parse("10.77.0.1"), hw.Address);
         }
@@ -77,7 +77,7 @@ namespace Pelrimex.Tests
             Assert.Equal("True", seen["hashOk"]);
             Assert.Equal("101", seen["CODE"]);
             Assert.Equal("All", seen["PRODUCT"]);
-            BoxDiscover.DiscoverHardware hw = Assert.Single(found.Where(h => h.Name == "TESTBOX" || h.Name == "FORGED"));
+            BoxDiscover.DiscoverHardware hw = Assert.Single(found, h => h.Name == "TESTBOX" || h.Name == "FORGED");
             Assert.Equal("TESTBOX", hw.Name);
             Assert.Equal("10.77.0.1", hw.Address.ToString());
             Assert.Equal("FennoTro", hw.Product);
