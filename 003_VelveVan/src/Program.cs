@@ -28,7 +28,7 @@ namespace VelveVan
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
                     Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
-                    Application.Run(new MainForm());
+                    Application.Run(new PELRIMEXRunner());
                     // Released on the owning thread after the message loop ends, so a later launch
                     // in this session can take it.
                     m.ReleaseMutex();
