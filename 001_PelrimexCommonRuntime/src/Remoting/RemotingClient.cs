@@ -24,7 +24,8 @@ namespace Pelrimex.Common.Runtime.Remoting
             ServerFormatter.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
             ClientFromatter = new BinaryClientFormatterSinkProvider();
             ClientConfig = new Hashtable();
-            ClientConfig["name"] = NAME;
+            // Unnamed, so that the tray and the monitor it opens can each register a client channel.
+            ClientConfig["name"] = String.Empty;
             ClientConfig["port"] = 0;
             ClientChannel = new TcpChannel(ClientConfig, ClientFromatter, ServerFormatter);
             ChannelServices.RegisterChannel(ClientChannel, false);
