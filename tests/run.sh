@@ -1,8 +1,9 @@
 #!/bin/bash
 # Builds everything and runs all tests: inside the "pc" namespace of stubs/lan.sh (the discovery
-# tests broadcast), under Xvfb for Windows Forms. Run as root from the repository root.
+# tests broadcast) with the box stand-in started in "box", under Xvfb for Windows Forms. Run as
+# root.
 set -e
 cd "$(dirname "$0")/.."
 dotnet build Pelrimex.sln -nologo -v q
-bash stubs/lan.sh up
+bash stubs/box/box.sh start
 ip netns exec pc xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe bin/Pelrimex.Tests.dll -noshadow "$@"
