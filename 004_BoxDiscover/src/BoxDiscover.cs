@@ -533,7 +533,9 @@ namespace BoxDiscover
                 }
             }
 
-            // Add
+            // Add, unless an unknown box says it is going away
+            if (hardware.Code == 301)
+                return;
             cache_update = DateTime.Now;
             cache.Add(hardware);
         }
