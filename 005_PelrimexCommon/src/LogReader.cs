@@ -148,7 +148,10 @@ namespace Pelrimex.Common
             List<string> list = new List<string>();
 
             DirectoryInfo di = new DirectoryInfo(path);
-            foreach (FileInfo fi in di.GetFiles("backup.*"))
+            FileInfo[] files = di.GetFiles("backup.*");
+            // Entry n opens backup.log.n.gz: the current log first, then the archives by number.
+            Array.Sort(files, (a, b) => a.Name.Length != b.Name.Length ? a.Name.Length - b.Name.Length : String.CompareOrdinal(a.Name, b.Name));
+            foreach (FileInfo fi in files)
             {
                 if (fi.Name == "backup.log")
                     list.Add(i18n.GetString("Current"));
