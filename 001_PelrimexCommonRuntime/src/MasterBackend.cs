@@ -66,10 +66,11 @@ namespace Pelrimex.Common.Runtime
 			MasterToken = new PelrimexToken ( MasterConfiguration.License );
 
 			MasterBackupEvents = new BackupEvents ();			
+			// The report subscribes first, so a run's end and stop status are recorded before
+			// BackupFinished builds its report from them.
+			MasterBackupReport = new BackupReport ( this.BackupEvents );
 			MasterBackupEvents.Started += new BackupEvents.Event ( this.BackupStarted );
 			MasterBackupEvents.Finished += new BackupEvents.Event ( this.BackupFinished );
-
-			MasterBackupReport = new BackupReport ( this.BackupEvents );
 
 			InitializeCron ();
 			ChangeStatus ( MasterState.Started );

@@ -219,7 +219,7 @@ namespace Pelrimex.Common.VFS
 			report.ErrorCount = TotalError;
 
 			// Profile
-			report.Profile = "" + BackupProfile.default_backup;
+			report.Profile = "" + info.profileName;
 
 			// Heure
 			report.Start = this.report.Start;

@@ -43,8 +43,12 @@ namespace Pelrimex.Common.VFS
 		{
 			try
 			{
-				this.CrStream.Close();
-				this.CrStream.Flush();
+				// An empty file writes no header, so there is no CrStream to close.
+				if (this.CrStream != null)
+				{
+					this.CrStream.Close();
+					this.CrStream.Flush();
+				}
 				this.BaseStream.Close();
 			}
 			catch (Exception e)
@@ -92,7 +96,8 @@ namespace Pelrimex.Common.VFS
 
 		public override void Flush()
 		{
-			this.CrStream.Flush();
+			if (this.CrStream != null)
+				this.CrStream.Flush();
 		}
 
 		public override long Seek(long offset, System.IO.SeekOrigin origin)

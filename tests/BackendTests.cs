@@ -1,0 +1,237 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+using System.Threading;
+using ICSharpCode.SharpZipLib.GZip;
+using Pelrimex.Common;
+using Pelrimex.Common.Configuration;
+using Pelrimex.Common.Runtime;
+using Pelrimex.Common.Runtime.Remoting;
+using Pelrimex.Common.VFS;
+using Xunit;
+
+namespace Pelrimex.Tests
+{
+	/// <summary>
+	/// Starts the service exe as the tray does and connects a frontend, once for the class; stops it
+	/// at the end.
+	/// </summary>
+	public class ServiceFixture : IDisposable
+	{
+		public ServiceController Service = new ServiceController("PELRIMEX Backup Service");
+		public RemotingClient Client = new RemotingClient();
+		public KeyFrontend Frontend = new KeyFrontend();
+
+		public ServiceFixture()
+		{
+			foreach (string f in new[] { "idsbackup.conf", "public.pck", "private.rpk" })
+				File.Delete(Settings.ConfigurationFile(f));
+			Service.Start();
+			Service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(60));
+			Client.Connect(Frontend);
+		}
+
+		public void Dispose()
+		{
+			Client.Disconnect();
+			Service.Stop();
+			Service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(60));
+		}
+	}
+
+	/// <summary>Answers the key request with the file a user would pick in GuiFrontend's dialog.</summary>
+	public class KeyFrontend : GuiFrontend
+	{
+		public string KeyFile;
+		public override string RequestPrivateKey() { return KeyFile; }
+	}
+
+	class Reporter : IConfigurationTestReporter
+	{
+		public ManualResetEvent Done = new ManualResetEvent(false);
+		public Exception Error;
+		public void Progress(string message) { }
+		public void Complete(Exception err) { Error = err; Done.Set(); }
+	}
+
+	public class BackendTests : IClassFixture<ServiceFixture>
+	{
+		const string Box = "/tmp/fennotro/FennoTro1", Work = "/tmp/pelrimex-backend";
+		readonly ServiceFixture fx;
+		IBackend Master { get { return ((IFrontend)fx.Frontend).Master; } }
+
+		public BackendTests(ServiceFixture fx)
+		{
+			this.fx = fx;
+			foreach (string d in new[] { Box, Work })
+			{
+				Directory.CreateDirectory(d);
+				foreach (string e in Directory.GetFileSystemEntries(d))
+					if (Directory.Exists(e)) Directory.Delete(e, true); else File.Delete(e);
+			}
+		}
+
+		/// <summary>
+		/// Checks out, sets the box as the dialog does (its test must pass) and one alias a0, a1... per
+		/// option set in profile 1, and commits.
+		/// </summary>
+		string[] Configure(string host, Action<ConfigurationProvider> edit, params BackupOption[] opts)
+		{
+			ConfigurationProvider c = Master.CheckoutConfiguration();
+			Assert.Equal(MasterState.Configuring, Master.Status);
+			c.FennoTro.Mode = ResolveMode.Manual;
+			c.FennoTro.Host = host;
+			c.FennoTro.Username = "backup";
+			c.FennoTro.Password = "backup";
+			Reporter r = new Reporter();
+			c.FennoTro.CreateTest().Start(r);
+			Assert.True(r.Done.WaitOne(30000));
+			Assert.Null(r.Error);
+			c.FennoTro.Test = TestState.Success;
+			if (edit != null) edit(c);
+			c.Aliases.Clear();
+			string[] dirs = opts.Select((o, i) => Directory.CreateDirectory(Path.Combine(Work, "a" + i)).FullName).ToArray();
+			for (int i = 0; i < dirs.Length; i++)
+				c.Aliases.AddValid(new AliasItem { Name = "a" + i, Localpath = dirs[i], Type = NodeType.Folder, Options = opts[i],
+					Profiles = BackupProfile.Profile1, BeforeScript = "", AfterScript = "" });
+			Master.CommitConfiguration(c, true);
+			Assert.Equal(MasterState.Idle, Master.Status);
+			Assert.Equal(BackupProfile.Profile1, Master.UsedProfiles);
+			return dirs;
+		}
+
+		void Run(BackupNode node, BackupOperation op)
+		{
+			BackupProcess p = Master.BackupOperation(node, op);
+			Stopwatch w = Stopwatch.StartNew();
+			while (!float.IsPositiveInfinity(p.Progress))
+			{
+				Assert.True(w.Elapsed.TotalSeconds < 120, "operation still running");
+				Thread.Sleep(200);
+			}
+			// The thread ends just after the run.
+			Thread.Sleep(500);
+		}
+
+		/// <summary>Backs up profile 1 as the monitor's menu does; returns the run's report card.</summary>
+		ReportItem Backup(BackupNode profile = null)
+		{
+			BackupContextInformation ctx = new BackupContextInformation { profile = BackupProfile.Profile1, profileName = "Daily" };
+			Run(profile ?? Master.RootNode.ProfileNode(BackupProfile.Profile1), BackupOperation.TBackup(ctx));
+			ReportItem m = Master.Messages[0];
+			Assert.Equal("Daily", m.Profile);
+			Assert.True(File.Exists(m.ReportFile));
+			return m;
+		}
+
+		BackupNode Node(params string[] path)
+		{
+			BackupNode n = Master.RootNode.ProfileNode(BackupProfile.Profile1);
+			foreach (string name in path) n = n.Lookup(name);
+			return n;
+		}
+
+		static string[] Stored(string dir, string name)
+		{
+			return Directory.GetFiles(Path.Combine(Box, "P1", dir), name + ".*").Where(f => !f.EndsWith(".meta")).OrderBy(f => f).ToArray();
+		}
+
+		/// <summary>Starts or stops the second box of stubs/box (10.77.0.3) and waits until its FTP port follows.</summary>
+		static void Box2(string cmd)
+		{
+			string box = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../stubs/box/");
+			Process.Start("bash", box + "box.sh " + cmd + " " + box + "box2.conf").WaitForExit(60000);
+			for (int i = 0; i < 50; i++, Thread.Sleep(100))
+				try { new System.Net.Sockets.TcpClient("10.77.0.3", 7021).Close(); if (cmd == "start") return; }
+				catch { if (cmd == "stop") return; }
+		}
+
+		[Fact]
+		public void BackupKeepsVersionsRestoresExportsAndPurges()
+		{
+			string dir = Configure("10.77.0.2", null, BackupOption.Versioning)[0];
+			string a = Path.Combine(dir, "a.txt");
+			File.WriteAllText(a, "one");
+			File.SetLastWriteTime(a, DateTime.Now.AddHours(-1));
+			Directory.CreateDirectory(Path.Combine(dir, "old"));
+			File.WriteAllText(Path.Combine(dir, "old", "b.txt"), "bee");
+			ReportItem m = Backup();
+			Assert.True(m.StopStat == StopStatus.Complete && m.ErrorCount == 0);
+			Assert.Equal("one", File.ReadAllText(Stored("a0", "a.txt").Single()));
+			Assert.Equal("bee", File.ReadAllText(Stored("a0/old", "b.txt").Single()));
+
+			File.WriteAllText(a, "two");
+			Assert.Equal(0, Backup().ErrorCount);
+			Assert.Equal(new[] { "one", "two" }, Stored("a0", "a.txt").Select(File.ReadAllText));
+
+			File.Delete(a);
+			Run(Node("a0", "a.txt"), BackupOperation.Restore);
+			Assert.Equal("two", File.ReadAllText(a));
+			Run(Node("a0", "a.txt").Children.Last(), BackupOperation.Restore);
+			Assert.Equal("one", File.ReadAllText(a));
+			string export = Directory.CreateDirectory(Path.Combine(Work, "export")).FullName;
+			Run(Node("a0", "a.txt"), BackupOperation.Export(new SingleVersionFilterNode(new LocalFSNode(export, BackupOption.None))));
+			Assert.Equal("two", File.ReadAllText(Path.Combine(export, "a.txt")));
+
+			Directory.Delete(Path.Combine(dir, "old"), true);
+			BackupNode gone = Node("a0", "old");
+			Assert.Null(gone.Local);
+			Run(gone, BackupOperation.Purge);
+			Assert.False(Directory.Exists(Path.Combine(Box, "P1/a0/old")));
+		}
+
+		[Fact]
+		public void CompressedAndEncryptedAliasesRestoreOriginalBytes()
+		{
+			string key = Path.Combine(Work, "key.pvk");
+			// As the dialog's key button: SecureProvider makes the keys, the hashes are kept and the
+			// private key leaves the configuration folder.
+			string[] dirs = Configure("10.77.0.2", c =>
+			{
+				SecureProvider.Create();
+				c.Options.PrivateKeyHash = iTools.HashSHA512(Settings.ConfigurationFile("private.pvk"));
+				c.Options.PublicKeyHash = iTools.HashSHA512(Settings.ConfigurationFile("public.pck"));
+				c.Options.EncryptionStatus = EncryptionStatus.On;
+				c.Options.EncryptionEnable = true;
+				File.Move(Settings.ConfigurationFile("private.pvk"), key);
+			}, BackupOption.Compress, BackupOption.Encrypt);
+			fx.Frontend.KeyFile = key;
+			string text = string.Concat(Enumerable.Repeat("secret line\n", 2000));
+			foreach (string d in dirs)
+			{
+				File.WriteAllText(Path.Combine(d, "t.txt"), text);
+				File.WriteAllText(Path.Combine(d, "empty"), "");
+			}
+			ReportItem m = Backup();
+			Assert.True(m.StopStat == StopStatus.Complete && m.ErrorCount == 0);
+			string gz = Stored("a0", "t.txt").Single(), cr = Stored("a1", "t.txt").Single();
+			Assert.EndsWith(".gz", gz);
+			Assert.Equal(text, new StreamReader(new GZipInputStream(File.OpenRead(gz))).ReadToEnd());
+			Assert.EndsWith(".cr", cr);
+			Assert.DoesNotContain("secret", File.ReadAllText(cr));
+
+			foreach (string d in dirs)
+			{
+				File.Delete(Path.Combine(d, "t.txt"));
+				Run(Node(Path.GetFileName(d), "t.txt"), BackupOperation.Restore);
+				Assert.Equal(text, File.ReadAllText(Path.Combine(d, "t.txt")));
+			}
+		}
+
+		[Fact]
+		public void UnreachableBoxEndsBackupAsFailed()
+		{
+			Box2("start");
+			File.WriteAllText(Path.Combine(Configure("10.77.0.3", null, BackupOption.None)[0], "a.txt"), "a");
+			// The box goes away: its FTP server stops and refuses connections.
+			Box2("stop");
+			// The scheduled run's node, which the cron takes when the box does not answer.
+			ReportItem m = Backup(Master.RootNode.ErrLaterProfileNode(BackupProfile.Profile1));
+			Assert.Equal(StopStatus.Failed, m.StopStat);
+			Assert.NotEqual("None", m.Error);
+			Assert.Contains("<TerminateError>" + m.Error, File.ReadAllText(m.ReportFile));
+		}
+	}
+}
