@@ -13,7 +13,12 @@ run=/tmp/fennotro-run/$NAME
 # PAM looks service names up in lower case.
 pam=fennotro-${NAME,,}
 
+announce() {
+	(set -a; . "$conf"; ip netns exec box python3 "$dir/discover.py" $1) || true
+}
+
 stop() {
+	[ -f "$run/discover.pid" ] && announce 301
 	for p in "$run"/*.pid; do
 		[ -f "$p" ] && kill "$(cat "$p")" 2>/dev/null || true
 		rm -f "$p"
@@ -67,6 +72,7 @@ start)
 	done
 	(set -a; . "$conf"; exec ip netns exec box python3 "$dir/discover.py") </dev/null >>"$run/box.log" 2>&1 &
 	echo $! > "$run/discover.pid"
+	announce 201
 	;;
 stop)
 	stop

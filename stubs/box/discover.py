@@ -2,7 +2,9 @@
 # The box's answer to iDiscover datagrams (005 iDiscover.cs, 004 BoxDiscover.cs) on UDP 9904:
 # CODE=101 (discover) is answered with 201, CODE=151 (resolve) with 251 when NAME is this box's.
 # Values come from the box's settings, which box.sh puts into the environment.
-import hashlib, os, socket
+# "discover.py CODE" instead announces the box once to the LAN's broadcast address on UDP 9904:
+# box.sh sends 201 (here I am) at start and 301 (going away) at stop.
+import hashlib, os, socket, sys
 
 CRLF = b"\r\n"
 HEADER = "iDiscover Server 0.2 FennoTro stand-in"
@@ -47,4 +49,14 @@ def main():
         send.sendto(reply(code), (host, int(req["PORT"])))
 
 
-main()
+def announce(code):
+    s = socket.socket(socket.AF_INET, socket.SOCK_DGRAM)
+    s.setsockopt(socket.SOL_SOCKET, socket.SO_BROADCAST, 1)
+    s.bind((os.environ["ADDRESS"], 0))
+    s.sendto(reply(code), (os.environ["ADDRESS"].rsplit(".", 1)[0] + ".255", 9904))
+
+
+if len(sys.argv) > 1:
+    announce(int(sys.argv[1]))
+else:
+    main()
