@@ -6,4 +6,4 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build Pelrimex.sln -nologo -v q
 bash stubs/box/box.sh start
-ip netns exec pc xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe bin/Pelrimex.Tests.dll -noshadow "$@"
+ip netns exec pc$LAN xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe bin/Pelrimex.Tests.dll -noshadow "$@"

@@ -11,10 +11,10 @@ conf=$(realpath "${2:-$dir/box.conf}")
 . "$conf"
 run=/tmp/fennotro-run/$NAME
 # PAM looks service names up in lower case.
-pam=fennotro-${NAME,,}
+pam=fennotro$LAN-${NAME,,}
 
 announce() {
-	(set -a; . "$conf"; ip netns exec box python3 "$dir/discover.py" $1) || true
+	(set -a; . "$conf"; ip netns exec box$LAN python3 "$dir/discover.py" $1) || true
 }
 
 stop() {
@@ -30,7 +30,7 @@ case "$1" in
 start)
 	stop
 	"$dir/../lan.sh" up
-	ip -n box addr show dev veth-box | grep -qw "$ADDRESS" || ip -n box addr add "$ADDRESS/24" dev veth-box
+	ip -n box$LAN addr show dev veth-box | grep -qw "$ADDRESS" || ip -n box$LAN addr add "$ADDRESS/24" dev veth-box
 	mkdir -p "$run/empty" "$STORE"
 	chown ftp "$STORE"
 	openssl req -x509 -newkey rsa:2048 -nodes -days 365 -subj "/CN=$NAME" \
@@ -67,10 +67,10 @@ start)
 	ssl_ciphers=HIGH
 	END
 	for c in ftp ftps; do
-		ip netns exec box vsftpd "$run/$c.conf" </dev/null >>"$run/box.log" 2>&1 &
+		ip netns exec box$LAN vsftpd "$run/$c.conf" </dev/null >>"$run/box.log" 2>&1 &
 		echo $! > "$run/$c.pid"
 	done
-	(set -a; . "$conf"; exec ip netns exec box python3 "$dir/discover.py") </dev/null >>"$run/box.log" 2>&1 &
+	(set -a; . "$conf"; exec ip netns exec box$LAN python3 "$dir/discover.py") </dev/null >>"$run/box.log" 2>&1 &
 	echo $! > "$run/discover.pid"
 	announce 201
 	;;
