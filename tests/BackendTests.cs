@@ -56,7 +56,7 @@ namespace Pelrimex.Tests
 		public void Complete(Exception err) { Error = err; Done.Set(); }
 	}
 
-	public class BackendTests : IClassFixture<ServiceFixture>
+	public partial class BackendTests : IClassFixture<ServiceFixture>
 	{
 		const string Box = "/tmp/fennotro/FennoTro1", Work = "/tmp/pelrimex-backend";
 		readonly ServiceFixture fx;
@@ -90,8 +90,8 @@ namespace Pelrimex.Tests
 			Assert.True(r.Done.WaitOne(30000));
 			Assert.Null(r.Error);
 			c.FennoTro.Test = TestState.Success;
-			if (edit != null) edit(c);
 			c.Aliases.Clear();
+			if (edit != null) edit(c);
 			string[] dirs = opts.Select((o, i) => Directory.CreateDirectory(Path.Combine(Work, "a" + i)).FullName).ToArray();
 			for (int i = 0; i < dirs.Length; i++)
 				c.Aliases.AddValid(new AliasItem { Name = "a" + i, Localpath = dirs[i], Type = NodeType.Folder, Options = opts[i],
