@@ -39,6 +39,17 @@ namespace Pelrimex.Tests
 			Service.Stop();
 			Service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(60));
 		}
+
+		/// <summary>Stops the service, runs what is given while it is down, starts it and connects again.</summary>
+		public void Restart(Action stopped)
+		{
+			Dispose();
+			stopped();
+			Service.Start();
+			Service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(60));
+			Client = new RemotingClient();
+			Client.Connect(Frontend);
+		}
 	}
 
 	/// <summary>Answers the key request with the file a user would pick in GuiFrontend's dialog.</summary>

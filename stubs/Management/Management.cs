@@ -2,7 +2,7 @@
 // It answers the Win32_Processor, Win32_OperatingSystem and Win32_ComputerSystem properties that
 // 005 reads from this machine's /proc/cpuinfo, /etc/os-release and /etc/machine-id. The Windows
 // edition caption is the stand-in's own setting, since the product knows no other. A method call
-// (Win32Shutdown) is written to the standard error stream and never carried out.
+// (Win32Shutdown) is appended to the stand-in's log, /tmp/wmi-stand-in.log, and never carried out.
 // Only the members that 005 calls are present.
 using System;
 using System.Collections;
@@ -63,7 +63,7 @@ namespace System.Management
             if (inParameters != null)
                 foreach (PropertyData p in inParameters.Properties)
                     args += " " + p.Name + "=" + p.Value;
-            Console.Error.WriteLine("{0:u} WMI stand-in: {1}.{2}{3} requested, not carried out", DateTime.Now, className, methodName, args);
+            File.AppendAllText("/tmp/wmi-stand-in.log", String.Format("{0:u} WMI stand-in: {1}.{2}{3} requested, not carried out\n", DateTime.Now, className, methodName, args));
             return 0u;
         }
     }
