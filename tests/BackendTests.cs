@@ -2,11 +2,15 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
+using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.GZip;
 using Pelrimex.Common;
 using Pelrimex.Common.Configuration;
+using Pelrimex.Common.Design;
 using Pelrimex.Common.Runtime;
 using Pelrimex.Common.Runtime.Remoting;
 using Pelrimex.Common.VFS;
@@ -81,7 +85,7 @@ namespace Pelrimex.Tests
 		{
 			ConfigurationProvider c = Master.CheckoutConfiguration();
 			Assert.Equal(MasterState.Configuring, Master.Status);
-			c.FennoTro.Mode = ResolveMode.Manual;
+			c.FennoTro.Mode = IPAddress.TryParse(host, out IPAddress ip) ? ResolveMode.Manual : ResolveMode.iDiscover;
 			c.FennoTro.Host = host;
 			c.FennoTro.Username = "backup";
 			c.FennoTro.Password = "backup";
@@ -139,7 +143,7 @@ namespace Pelrimex.Tests
 		}
 
 		/// <summary>Starts or stops the second box of stubs/box (10.77.0.3) and waits until its FTP port follows.</summary>
-		static void Box2(string cmd)
+		internal static void Box2(string cmd)
 		{
 			string box = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../stubs/box/");
 			Process.Start("bash", box + "box.sh " + cmd + " " + box + "box2.conf").WaitForExit(60000);
@@ -232,6 +236,49 @@ namespace Pelrimex.Tests
 			Assert.Equal(StopStatus.Failed, m.StopStat);
 			Assert.NotEqual("None", m.Error);
 			Assert.Contains("<TerminateError>" + m.Error, File.ReadAllText(m.ReportFile));
+		}
+
+		/// <summary>The configuration dialog's iDiscover list, filled by the backend, shows both boxes; picking one fills the host.</summary>
+		[Fact]
+		public void DialogListsBoxesAndPickingFillsHost()
+		{
+			Box2("start");
+			ConfigForm f = new ConfigForm(fx.Frontend, ConfigurationProvider.Open());
+			Func<string, object> field = n => typeof(ConfigForm).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+			((RadioButton)field("radioPELRIMEXBoxiDiscover")).Checked = true;
+			ComboBox names = (ComboBox)field("valueFennoTroName");
+			Assert.Equal(new[] { "FennoTro1", "FennoTro2" }, names.Items.Cast<DicoverHardware>().Select(h => h.Name).OrderBy(n => n));
+			names.SelectedItem = names.Items.Cast<DicoverHardware>().Single(h => h.Name == "FennoTro2");
+			Assert.Equal("10.77.0.3", ((TextBox)field("valueFennoTroAddress")).Text);
+			Assert.Equal("FennoTro2", names.Text);
+			Assert.Equal(ResolveMode.IDiscover, f.GetFennoTroMode());
+			f.Dispose();
+			Assert.Equal(IPAddress.Parse("10.77.0.3"), Master.ResolveBox("FennoTro2").Address);
+			Assert.Contains("FennoTro9 not found", Assert.ThrowsAny<Exception>(() => Master.ResolveBox("FennoTro9")).Message);
+			Box2("stop");
+		}
+
+		/// <summary>A box set by name is resolved when the backend connects; a name no box answers fails the box test, and stops the backup once the box is gone.</summary>
+		[Fact]
+		public void BoxByNameIsResolvedForBackup()
+		{
+			string store = "/tmp/fennotro/FennoTro2/P1";
+			if (Directory.Exists(store)) Directory.Delete(store, true);
+			Box2("start");
+			File.WriteAllText(Path.Combine(Configure("FennoTro2", null, BackupOption.None)[0], "a.txt"), "a");
+			Assert.Equal(StopStatus.Complete, Backup().StopStat);
+			Assert.NotEmpty(Directory.GetFiles(Path.Combine(store, "a0"), "a.txt*"));
+			Box2("stop");
+			ReportItem m = Backup(Master.RootNode.ErrLaterProfileNode(BackupProfile.Profile1));
+			// FatalOperationExecption is an OperationInterrupedException, which the report counts as Aborted.
+			Assert.Equal(StopStatus.Aborted, m.StopStat);
+			Assert.Contains("FennoTro2 not found on the network", m.Error);
+
+			Reporter r = new Reporter();
+			new FennoTro { Mode = ResolveMode.iDiscover, Host = "FennoTro9", Username = "backup", Password = "backup" }.CreateTest().Start(r);
+			Assert.True(r.Done.WaitOne(10000));
+			Assert.IsType<FatalOperationExecption>(r.Error);
+			Assert.Contains("FennoTro9 not found on the network", r.Error.Message);
 		}
 	}
 }

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -81,6 +84,56 @@ namespace Pelrimex.Tests
             Assert.Equal("TESTBOX", hw.Name);
             Assert.Equal("10.77.0.1", hw.Address.ToString());
             Assert.Equal("FennoTro", hw.Product);
+        }
+
+        /// <summary>Sends the second box's announcement CODE from the box namespace, with settings overridden by env.</summary>
+        static void Announce(int code, string env = "")
+        {
+            string box = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../stubs/box/");
+            Process.Start("bash", "-c \"set -a; . " + box + "box2.conf; " + env + " ip netns exec box$LAN python3 " + box + "discover.py " + code + "\"").WaitForExit();
+        }
+
+        static BoxDiscover.DiscoverHardware Cached(BoxDiscover.DiscoverListner l, string name, bool present = true)
+        {
+            for (int i = 0; i < 30 && l.Cache.Any(h => h.Name == name) != present; i++)
+                Thread.Sleep(100);
+            return l.Cache.SingleOrDefault(h => h.Name == name);
+        }
+
+        /// <summary>iDiscover.exe's listener: a scan lists the box, 201 adds, a later code updates, 301 removes, a 301 from an unknown box adds nothing, a silent box fails the ping.</summary>
+        [Fact]
+        public void ListenerFollowsAnnouncements()
+        {
+            BoxDiscover.DiscoverListner l = new BoxDiscover.DiscoverListner();
+            l.Start();
+            try
+            {
+                l.Clear();
+                Assert.NotNull(Cached(l, "FennoTro1"));
+                BackendTests.Box2("start");
+                Assert.Equal("10.77.0.3", Cached(l, "FennoTro2").Address.ToString());
+                Announce(202, "OS=Updated");
+                for (int i = 0; i < 30 && Cached(l, "FennoTro2").Code != 202; i++) Thread.Sleep(100);
+                Assert.Equal("Updated", Cached(l, "FennoTro2").OperatingSystem);
+                BackendTests.Box2("stop");
+                Assert.Null(Cached(l, "FennoTro2", false));
+                Announce(301);
+                Thread.Sleep(1000);
+                Assert.Null(Cached(l, "FennoTro2", false));
+
+                string ip = "-n box" + Environment.GetEnvironmentVariable("LAN") + " addr {0} 10.77.0.9/24 dev veth-box";
+                Process.Start("ip", string.Format(ip, "add")).WaitForExit();
+                Announce(201, "NAME=Silent ADDRESS=10.77.0.9");
+                Process.Start("ip", string.Format(ip, "del")).WaitForExit();
+                BoxDiscover.DiscoverHardware silent = Cached(l, "Silent");
+                typeof(BoxDiscover.DiscoverListner).GetMethod("TestHardware", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(l, null);
+                Assert.NotEqual(System.Net.NetworkInformation.IPStatus.Success, silent.ConnectionStatus);
+                Assert.Equal(new[] { "FennoTro1" }, l.Cache.Select(h => h.Name));
+            }
+            finally
+            {
+                l.Stop();
+            }
         }
     }
 }
