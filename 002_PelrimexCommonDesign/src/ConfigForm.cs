@@ -404,7 +404,7 @@ namespace Pelrimex.Common.Design
 			}
 			buttonFennoTroTest.Enabled = true;
 			
-			if(Config.FennoTro.Mode==ResolveMode.Manual)
+			if(Config.FennoTro.Mode!=ResolveMode.IDiscover)
 			{
 				valueFennoTroAddress.Enabled = true;
 				valueFennoTroName.Enabled = false;
