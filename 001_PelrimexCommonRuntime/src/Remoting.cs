@@ -76,7 +76,6 @@ namespace Pelrimex.Common.Runtime
         Locked = 512,
         Failed = 1024,
         Starting = Pending,
-        Unknow = NotFound,
         Started = Running,
         Idle = Stopped
     }

@@ -140,7 +140,7 @@ namespace VelveVan
                 case BackupServiceState.Starting:
                 // While the state is transitional or unknown, every service operation is disabled
                 // until a stable state comes back.
-                case BackupServiceState.Unknow:
+                case BackupServiceState.NotFound:
                     ToogleEnableServiceOperation(false);
                     break;
                 case BackupServiceState.Running:
