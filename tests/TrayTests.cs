@@ -1,0 +1,295 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.ServiceProcess;
+using System.Threading;
+using System.Windows.Forms;
+using Pelrimex.Common;
+using Pelrimex.Common.Design;
+using Pelrimex.Common.Runtime;
+using Xunit;
+using S = Pelrimex.Common.Runtime.BackupServiceState;
+using M = Pelrimex.Common.MasterState;
+using I = System.Windows.Forms.ToolTipIcon;
+
+namespace Pelrimex.Tests
+{
+	// The tray (003's PELRIMEXRunner) on an STA thread with its own message loop; its menu
+	// handlers and the forms they open are driven on that thread, with bounded waits.
+	public class Tray : VelveVan.PELRIMEXRunner
+	{
+		const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+		public Control Ui;
+		public IBackend Master { get { return Backend; } }
+		public NotifyIcon Icon { get { return (NotifyIcon)typeof(ApplicationRunner).GetField("notify", Any).GetValue(this); } }
+		public string Tip { get { return Icon.BalloonTipText; } }
+		public void Balloon(S s) { ShowServiceNotification(s); }
+		public void Balloon(M s) { ShowMasterNotification(s); }
+		public void Click(string item) { Do(() => Call(this, "notify_menu_" + item + "_Click")); }
+		// For handlers that open a modal window: they return only once it is answered.
+		public void Post(object o, string handler) { Ui.BeginInvoke((Action)(() => Call(o, handler))); }
+		static void Call(object o, string m) { o.GetType().GetMethod(m, Any).Invoke(o, new object[] { o, null }); }
+
+		public T Do<T>(Func<T> f)
+		{
+			IAsyncResult r = Ui.BeginInvoke(f);
+			Assert.True(r.AsyncWaitHandle.WaitOne(60000), "UI thread blocked");
+			return (T)Ui.EndInvoke(r);
+		}
+		public void Do(Action a) { Do(() => { a(); return 0; }); }
+		public Form Open(string type) { return Do(() => Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == type && x.Visible)); }
+		public Form Find(string type) { TrayTests.Until(() => Open(type) != null); return Open(type); }
+		public string Text(Form f, string name) { return Do(() => f.Controls.Find(name, true)[0].Text); }
+		public void Answer(DialogResult a) { Form m = Find("MessageBoxForm"); Do(() => m.DialogResult = a); TrayTests.Until(() => Do(() => !m.Visible)); }
+	}
+
+	// Starts the service, and a tray connected to it on an STA thread that starts a new tray
+	// whenever one quits; stops both at the end.
+	public class TrayFixture : IDisposable
+	{
+		public BackupService Svc = new BackupService();
+		public volatile Tray R;
+		Thread loop;
+		bool done;
+
+		public TrayFixture()
+		{
+			Svc.StartWatcher();
+			loop = new Thread(() => { Control ui = new Control(); IntPtr h = ui.Handle; while (!done) Application.Run(R = new Tray { Ui = ui }); });
+			loop.SetApartmentState(ApartmentState.STA);
+			loop.IsBackground = true;
+			loop.Start();
+			TrayTests.Until(() => R != null && R.Tip != null);
+			Up();
+			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
+		}
+
+		// Each test starts with the service running, also after one that failed midway.
+		public void Up()
+		{
+			if (Svc.Status == S.Running)
+				return;
+			Svc.Start();
+			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
+		}
+
+		public void Dispose()
+		{
+			done = true;
+			R.Click("quit");
+			loop.Join(20000);
+			if (Svc.Status == S.Running)
+				Svc.Stop();
+			TrayTests.Until(() => Svc.Status == S.Stopped);
+			Svc.Dispose();
+		}
+	}
+
+	public class TrayTests : IClassFixture<TrayFixture>
+	{
+		TrayFixture F;
+		Tray R;
+
+		public TrayTests(TrayFixture f) { F = f; f.Up(); R = f.R; }
+
+		internal static void Until(Func<bool> ok, int seconds = 60)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!ok())
+			{
+				Assert.True(DateTime.Now < end, "timed out");
+				Thread.Sleep(100);
+			}
+		}
+
+		// The tray connects again once the service it watches is back to Running.
+		void Reconnected() { Until(() => R.Tip == "Service: " + S.Running); }
+
+		[Fact]
+		public void ServiceStatusMapsToBackupServiceState()
+		{
+			List<S> seen = new List<S>();
+			BackupService svc = new BackupService();
+			svc.StateChange += s => { lock (seen) seen.Add(s); };
+			svc.StartWatcher();
+			Until(() => seen.Contains(S.Running));
+			R.Do(() => R.Balloon(S.Locked));
+			svc.Stop();
+			Assert.Equal(S.Pending, svc.Status);
+			Until(() => seen.Last() == S.Stopped);
+			svc.Start();
+			Assert.Equal(S.Pending, svc.Status);
+			Until(() => seen.Last() == S.Running);
+			svc.Dispose();
+			Reconnected();
+
+			// A service that cannot be queried is reported NotFound once, then taken as stopped.
+			seen.Clear();
+			svc = new BackupService();
+			typeof(BackupService).GetField("Controller", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(svc, new ServiceController("PELRIMEX No Service", "."));
+			svc.StateChange += s => { lock (seen) seen.Add(s); };
+			svc.StartWatcher();
+			Thread.Sleep(2000);
+			svc.Dispose();
+			Assert.Equal(S.NotFound, Assert.Single(seen));
+		}
+
+		[Fact]
+		public void BalloonIconFollowsState()
+		{
+			S[] ss = { S.Stopped, S.Started, S.Pending, S.Locked, S.Configuring, S.Failed };
+			I[] si = { I.Error, I.Info, I.Info, I.Error, I.Info, I.Error };
+			for (int i = 0; i < ss.Length; i++)
+			{
+				R.Do(() => R.Balloon(ss[i]));
+				Assert.Equal(si[i], R.Icon.BalloonTipIcon);
+				Assert.Equal("Service: " + ss[i], R.Tip);
+				Assert.DoesNotContain(",", R.Tip);
+			}
+			M[] ms = { M.Locked, M.Idle, M.Falied, M.Configuring, M.Running, M.Conflict, M.Bypassed };
+			I[] mi = { I.Warning, I.Warning, I.Error, I.Error, I.Info, I.Info, I.Info };
+			for (int i = 0; i < ms.Length; i++)
+			{
+				R.Do(() => R.Balloon(ms[i]));
+				Assert.Equal(mi[i], R.Icon.BalloonTipIcon);
+				Assert.Equal("Master: " + ms[i], R.Tip);
+			}
+		}
+
+		[Fact]
+		public void ServiceStopClosesWindowsAndStartBringsTrayBack()
+		{
+			R.Click("browser");
+			R.Click("about");
+			R.Find("AboutForm");
+			R.Click("service_stop");
+			Until(() => F.Svc.Status == S.Stopped);
+			Until(() => R.Tip == "Service: " + S.Stopped);
+			Assert.Equal(I.Error, R.Icon.BalloonTipIcon);
+			Assert.Null(R.Open("AboutForm") ?? R.Open("BrowserForm"));
+
+			// Service > Start runs the tray's exe with /start (PELRIMEXRunner.cs:118); here that exe
+			// would be the test runner, so VelveVan.exe /start is run as the handler would.
+			Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Settings.StartupFile("VelveVan.exe") + "\" /start") { UseShellExecute = false });
+			Assert.True(p.WaitForExit(120000));
+			Assert.Equal(S.Running, F.Svc.Status);
+			Reconnected();
+			Assert.Equal(I.Info, R.Icon.BalloonTipIcon);
+			R.Master.Refresh();
+			Until(() => R.Tip == "Master: " + M.Idle);
+		}
+
+		[Fact]
+		public void MonitorConnectsAndShowsMasterState()
+		{
+			R.Click("monitor");
+			Form m = R.Find("MainForm");
+			Until(() => R.Text(m, "valueMasterStatus") == M.Idle.ToString());
+			Assert.Equal(S.Running.ToString(), R.Text(m, "valueServiceStatus"));
+			R.Do(() => m.Close());
+		}
+
+		[Fact]
+		public void ExplorerShowsBackupRootAndRefusesToOpenItWithoutBox()
+		{
+			R.Click("browser");
+			Form b = R.Find("BrowserForm");
+			TreeView tv = (TreeView)b.Controls.Find("treeViewFolder", true)[0];
+			Assert.Equal("Backup", R.Do(() => tv.Nodes[0].Text));
+			R.Ui.BeginInvoke((Action)(() => tv.Nodes[0].Expand()));
+			R.Answer(DialogResult.OK);
+			Assert.False(R.Do(() => tv.Nodes[0].IsExpanded));
+			R.Do(() => b.Close());
+		}
+
+		[Fact]
+		public void ConfigurationChecksOutCancelDiscardsSaveValidatesAndCommits()
+		{
+			string file = Settings.ConfigurationFile("idsbackup.conf");
+			byte[] kept = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			string host = R.Master.Configuration.FennoTro.Host;
+			try
+			{
+				R.Post(R, "notify_menu_configuration_Click");
+				Form c = R.Find("ConfigForm");
+				Assert.Equal(M.Configuring, R.Master.Status);
+				R.Post(R, "notify_menu_quit_Click");
+				R.Answer(DialogResult.OK);
+				Assert.True(R.Icon.Visible);
+				R.Do(() => c.Controls.Find("valueFennoTroAddress", true)[0].Text = "10.77.0.9");
+				R.Post(c, "linkCancel_LinkClicked");
+				R.Answer(DialogResult.Yes);
+				Until(() => R.Master.Status == M.Idle);
+				Assert.Equal(host, R.Master.Configuration.FennoTro.Host);
+
+				R.Post(R, "notify_menu_configuration_Click");
+				c = R.Find("ConfigForm");
+				R.Do(() => c.Controls.Find("valueFennoTroAddress", true)[0].Text = "");
+				R.Post(c, "linkSave_LinkClicked");
+				R.Answer(DialogResult.OK);
+				Assert.NotNull(R.Open("ConfigForm"));
+				R.Do(() => c.Controls.Find("valueFennoTroAddress", true)[0].Text = "10.77.0.9");
+				R.Post(c, "linkSave_LinkClicked");
+				R.Answer(DialogResult.Yes);
+				Until(() => R.Master.Status == M.Idle);
+				Assert.Equal("10.77.0.9", R.Master.Configuration.FennoTro.Host);
+			}
+			finally
+			{
+				if (kept != null) File.WriteAllBytes(file, kept); else File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void AboutShowsStandardEditionWithoutLicence()
+		{
+			R.Click("about");
+			Form a = R.Find("AboutForm");
+			Assert.Equal("PELRIMEXBackup " + Edition.Standard + " Ed.", R.Text(a, "valueTitle"));
+			Assert.False(R.Master.License.HasToken);
+			Assert.Equal(Edition.Standard, R.Master.License.Edition);
+			R.Do(() => AboutForm.HideAbout());
+		}
+
+		[Fact]
+		public void HelpOpensOneSharedWebForm()
+		{
+			R.Click("help");
+			Form w = R.Find("WebForm");
+			// One shared window: a second click reuses it. Mono's WebBrowser has no engine, so
+			// the address it is sent to cannot be seen here.
+			R.Click("help");
+			Assert.Same(w, R.Find("WebForm"));
+			Assert.Equal(1, R.Do(() => Application.OpenForms.OfType<WebForm>().Count()));
+			R.Do(() => w.Close());
+		}
+
+		[Fact]
+		public void IDiscoverStartsItsProgram()
+		{
+			string me = "PPid:\t" + Process.GetCurrentProcess().Id;
+			Func<int> child = () => Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(n => n.All(char.IsDigit)).Select(int.Parse)
+				.FirstOrDefault(n => { try { return File.ReadAllText("/proc/" + n + "/cmdline").Contains("iDiscover.exe") && File.ReadAllLines("/proc/" + n + "/status").Contains(me); } catch (IOException) { return false; } });
+			R.Click("idiscover");
+			Until(() => child() != 0, 10);
+			Process p = Process.GetProcessById(child());
+			Thread.Sleep(3000);
+			Assert.False(p.HasExited);
+			p.Kill();
+		}
+
+		[Fact]
+		public void QuitEndsTheTray()
+		{
+			Tray old = R;
+			old.Click("quit");
+			Until(() => F.R != old);
+			Assert.False(old.Icon.Visible);
+			R = F.R;
+			Reconnected();
+		}
+	}
+}
