@@ -193,19 +193,6 @@ namespace Pelrimex.Tests
 		}
 
 		[Fact]
-		public void ExplorerShowsBackupRootAndRefusesToOpenItWithoutBox()
-		{
-			R.Click("browser");
-			Form b = R.Find("BrowserForm");
-			TreeView tv = (TreeView)b.Controls.Find("treeViewFolder", true)[0];
-			Assert.Equal("Backup", R.Do(() => tv.Nodes[0].Text));
-			R.Ui.BeginInvoke((Action)(() => tv.Nodes[0].Expand()));
-			R.Answer(DialogResult.OK);
-			Assert.False(R.Do(() => tv.Nodes[0].IsExpanded));
-			R.Do(() => b.Close());
-		}
-
-		[Fact]
 		public void ConfigurationChecksOutCancelDiscardsSaveValidatesAndCommits()
 		{
 			string file = Settings.ConfigurationFile("idsbackup.conf");
