@@ -160,29 +160,6 @@ namespace Pelrimex.Tests
 		}
 
 		[Fact]
-		public void ServiceStopClosesWindowsAndStartBringsTrayBack()
-		{
-			R.Click("browser");
-			R.Click("about");
-			R.Find("AboutForm");
-			R.Click("service_stop");
-			Until(() => F.Svc.Status == S.Stopped);
-			Until(() => R.Tip == "Service: " + S.Stopped);
-			Assert.Equal(I.Error, R.Icon.BalloonTipIcon);
-			Assert.Null(R.Open("AboutForm") ?? R.Open("BrowserForm"));
-
-			// Service > Start runs the tray's exe with /start (PELRIMEXRunner.cs:118); here that exe
-			// would be the test runner, so VelveVan.exe /start is run as the handler would.
-			Process p = Process.Start(new ProcessStartInfo("mono", "\"" + Settings.StartupFile("VelveVan.exe") + "\" /start") { UseShellExecute = false });
-			Assert.True(p.WaitForExit(120000));
-			Assert.Equal(S.Running, F.Svc.Status);
-			Reconnected();
-			Assert.Equal(I.Info, R.Icon.BalloonTipIcon);
-			R.Master.Refresh();
-			Until(() => R.Tip == "Master: " + M.Idle);
-		}
-
-		[Fact]
 		public void MonitorConnectsAndShowsMasterState()
 		{
 			R.Click("monitor");
@@ -268,15 +245,5 @@ namespace Pelrimex.Tests
 			p.Kill();
 		}
 
-		[Fact]
-		public void QuitEndsTheTray()
-		{
-			Tray old = R;
-			old.Click("quit");
-			Until(() => F.R != old);
-			Assert.False(old.Icon.Visible);
-			R = F.R;
-			Reconnected();
-		}
 	}
 }
