@@ -93,9 +93,9 @@ namespace Pelrimex.Common
 
             string time = "[TIME]" + DateTime.Now.ToShortDateString() + " - " + DateTime.Now.ToLongTimeString() + "[/TIME]";
             string txt = "[TYPE]" + type.ToString() + "[/TYPE]" + "[LEVEL]" + level.ToString() + "[/LEVEL]" + "[MSG]" + message + "[/MSG]" + "[TRACE]" + trace + "[/TRACE]";
-            // CRLF pairs are escaped so every entry stays on one line; a lone "\n" is left as it
-            // is.
-            txt = txt.Replace("\r\n", "\\r\\n");
+            // CRLF pairs are escaped so every entry stays on one line; so is a lone "\n", which
+            // ends the lines of Mono's stack traces.
+            txt = txt.Replace("\r\n", "\\r\\n").Replace("\n", "\\r\\n");
 
             try
             {
