@@ -49,7 +49,9 @@ namespace Pelrimex.Common.Runtime.Remoting
 
             lock (this)
             {
-                LeaseOjects.Remove(lease);
+                // By reference: Equals on a lease proxy is a remote call, and under Mono the
+                // proxies kept here expire with the lease objects' own leases.
+                LeaseOjects.RemoveAll(l => ReferenceEquals(l, lease));
             }
             LiveDebug.Write("SponsorshipManager.Unregister", 1);
         }
@@ -74,7 +76,7 @@ namespace Pelrimex.Common.Runtime.Remoting
                     }
                     finally
                     {
-                        LeaseOjects.Remove(lease);
+                        LeaseOjects.RemoveAll(l => ReferenceEquals(l, lease));
                     }
                 }
                 LiveDebug.Write("SponsorshipManager.UnregisterAll: " + Counter.ToString(), 1);
