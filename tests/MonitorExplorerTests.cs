@@ -142,6 +142,8 @@ namespace Pelrimex.Tests
 				Assert.Contains("<TerminateMode>" + StopStatus.Aborted, File.ReadAllText(m.ReportFile));
 				Assert.Contains(F<ListView>(f, "listViewInstantLog").Items.Cast<ListViewItem>(), i => i.SubItems[1].Text.StartsWith("Operation interrupted"));
 
+				// Read once the service's last entries are written: a line half written is no entry.
+				Until(() => File.GetLastWriteTime(Settings.LogFile("backup.log")) < DateTime.Now.AddSeconds(-2));
 				Click(f, "linkAdminLogs_LinkClicked");
 				ComboBox combo = F<ComboBox>(f, "comboBoxLogHistory");
 				ListView log = F<ListView>(f, "listViewLog");

@@ -146,7 +146,8 @@ namespace Pelrimex.Tests
 		public void LogRotationAtStartKeepsNumberedGzippedArchives()
 		{
 			string log = Settings.LogFile("backup.log");
-			string text = string.Concat(Enumerable.Repeat(new string('x', 99) + "\n", 53000));
+			// Whole entries, so that a log left unrotated still reads in the monitor.
+			string text = string.Concat(Enumerable.Repeat("[TIME][/TIME][TYPE]General[/TYPE][LEVEL]Notice[/LEVEL][MSG]" + new string('x', 21) + "[/MSG][TRACE][/TRACE]\n", 53000));
 			fx.Restart(() =>
 			{
 				Log.DeleteLog(Settings.LogPath);

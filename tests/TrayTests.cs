@@ -24,7 +24,8 @@ namespace Pelrimex.Tests
 		const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
 		public Control Ui;
 		public IBackend Master { get { return Backend; } }
-		public NotifyIcon Icon { get { return (NotifyIcon)typeof(ApplicationRunner).GetField("notify", Any).GetValue(this); } }
+		public NotifyIcon Icon { get { return (NotifyIcon)Field("notify"); } }
+		public object Field(string name) { return typeof(ApplicationRunner).GetField(name, Any).GetValue(this); }
 		public string Tip { get { return Icon.BalloonTipText; } }
 		public void Balloon(S s) { ShowServiceNotification(s); }
 		public void Balloon(M s) { ShowMasterNotification(s); }
@@ -46,25 +47,31 @@ namespace Pelrimex.Tests
 		public void Answer(DialogResult a) { Form m = Find("MessageBoxForm"); Do(() => m.DialogResult = a); TrayTests.Until(() => Do(() => !m.Visible)); }
 	}
 
-	// Starts the service, and a tray connected to it on an STA thread that starts a new tray
-	// whenever one quits; stops both at the end.
+	// Starts the service, and a tray connected to it on an STA thread (a new one after the Quit
+	// test); stops both at the end.
 	public class TrayFixture : IDisposable
 	{
 		public BackupService Svc = new BackupService();
 		public volatile Tray R;
-		Thread loop;
-		bool done;
+		public Thread Loop;
 
 		public TrayFixture()
 		{
 			Svc.StartWatcher();
-			loop = new Thread(() => { Control ui = new Control(); IntPtr h = ui.Handle; while (!done) Application.Run(R = new Tray { Ui = ui }); });
-			loop.SetApartmentState(ApartmentState.STA);
-			loop.IsBackground = true;
-			loop.Start();
-			TrayTests.Until(() => R != null && R.Tip != null);
 			Up();
-			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
+			Run();
+		}
+
+		// A new tray on its own STA thread, once it reports the service Running.
+		public void Run()
+		{
+			Tray r = null;
+			Loop = new Thread(() => { Control ui = new Control(); IntPtr h = ui.Handle; Application.Run(r = new Tray { Ui = ui }); });
+			Loop.SetApartmentState(ApartmentState.STA);
+			Loop.IsBackground = true;
+			Loop.Start();
+			TrayTests.Until(() => r != null && r.Tip == "Service: " + S.Running);
+			R = r;
 		}
 
 		// Each test starts with the service running, also after one that failed midway.
@@ -73,14 +80,15 @@ namespace Pelrimex.Tests
 			if (Svc.Status == S.Running)
 				return;
 			Svc.Start();
-			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
+			TrayTests.Until(() => Svc.Status == S.Running);
+			if (R != null)
+				TrayTests.Until(() => R.Tip == "Service: " + S.Running);
 		}
 
 		public void Dispose()
 		{
-			done = true;
 			R.Click("quit");
-			loop.Join(20000);
+			Loop.Join(20000);
 			if (Svc.Status == S.Running)
 				Svc.Stop();
 			TrayTests.Until(() => Svc.Status == S.Stopped);
@@ -205,6 +213,41 @@ namespace Pelrimex.Tests
 			{
 				if (kept != null) File.WriteAllBytes(file, kept); else File.Delete(file);
 			}
+		}
+
+		[Fact]
+		public void ExplorerListsTheBackupTree()
+		{
+			R.Click("browser");
+			Form b = R.Find("BrowserForm");
+			// The backend's root; its profiles are read from the box once expanded (MonitorExplorerTests).
+			Assert.Equal(new[] { "Backup" }, R.Do(() => ((TreeView)b.Controls.Find("treeViewFolder", true)[0]).Nodes.Cast<TreeNode>().Select(n => n.Text)).ToArray());
+			R.Do(() => b.Close());
+		}
+
+		[Fact]
+		public void ServiceStopClosesWindowsAndStartRunsServiceForm()
+		{
+			Func<string, bool> on = item => R.Do(() => ((ToolStripItem)R.Field("notify_menu_service_" + item)).Enabled);
+			R.Click("monitor");
+			R.Find("MainForm");
+			Until(() => on("stop") && !on("start"));
+			R.Click("service_stop");
+			Until(() => R.Tip == "Service: " + S.Stopped);
+			Assert.Null(R.Open("MainForm"));
+			Until(() => on("start") && !on("stop"));
+			// What the Start entry runs: this program again with /start, which opens ServiceForm.
+			UACButton.RunAs(Settings.StartupFile("VelveVan.exe"), Path.GetDirectoryName(Settings.StartupFile("VelveVan.exe")), "/start");
+			Reconnected();
+		}
+
+		[Fact]
+		public void QuitEndsTheTray()
+		{
+			R.Click("quit");
+			Assert.True(F.Loop.Join(20000));
+			Assert.False(R.Icon.Visible);
+			F.Run();
 		}
 
 		[Fact]
