@@ -151,10 +151,9 @@ namespace Pelrimex.Tests
 		public void NotificationTestSendsMailAndNeedsFirstAddress()
 		{
 			string box = Path.Combine(Work, "mail" + DateTime.Now.Ticks);
-			Process smtp = Process.Start("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:8025 -c aiosmtpd.handlers.Mailbox " + box);
+			Process smtp = ScheduleTests.Smtp(box, 8025);
 			try
 			{
-				Until(() => { try { new System.Net.Sockets.TcpClient("127.0.0.1", 8025).Close(); } catch { return false; } return true; });
 				Dialog(() =>
 				{
 					Click("linkNotification");

@@ -107,18 +107,22 @@ namespace Pelrimex.Tests
 			Assert.False(File.Exists(Wmi));
 		}
 
+		// A loopback SMTP server (Debian's aiosmtpd) that keeps each mail it receives as a file in mailbox/new.
+		internal static Process Smtp(string mailbox, int port)
+		{
+			Process smtp = Process.Start("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:" + port + " -c aiosmtpd.handlers.Mailbox " + mailbox);
+			for (int i = 0; ; i++, Thread.Sleep(100))
+				try { new TcpClient("127.0.0.1", port).Close(); return smtp; } catch { Assert.True(i < 100); }
+		}
+
 		[Fact]
 		public void ReportIsIndexedAndMailedWithItsStatus()
 		{
-			StringBuilder mail = new StringBuilder();
-			Process smtp = Process.Start(new ProcessStartInfo("python3", "-u -W ignore -m smtpd -n -c DebuggingServer 127.0.0.1:2525")
-				{ UseShellExecute = false, RedirectStandardOutput = true });
-			smtp.OutputDataReceived += (o, e) => { lock (mail) mail.AppendLine(e.Data); };
-			smtp.BeginOutputReadLine();
+			string box = Path.Combine(Work, "mail" + DateTime.Now.Ticks);
+			Func<string> mail = () => Directory.Exists(box + "/new") ? string.Concat(Directory.GetFiles(box + "/new").Select(File.ReadAllText)) : "";
+			Process smtp = Smtp(box, 2525);
 			try
 			{
-				for (int i = 0; ; i++, Thread.Sleep(100))
-					try { new TcpClient("127.0.0.1", 2525).Close(); break; } catch { Assert.True(i < 100); }
 				// As the dialog: the test mail must pass.
 				ReportItem m = Ran(Plan(c =>
 				{
@@ -136,8 +140,8 @@ namespace Pelrimex.Tests
 				}, 1));
 				Assert.True(File.Exists(m.ReportFile));
 				string subject = "Subject: IDSbackup [ " + m.StopStat + " ]";
-				for (int i = 0; i < 50 && !mail.ToString().Contains(subject); i++) Thread.Sleep(100);
-				Assert.Contains(subject, mail.ToString());
+				for (int i = 0; i < 50 && !mail().Contains(subject); i++) Thread.Sleep(100);
+				Assert.Contains(subject, mail());
 			}
 			finally { smtp.Kill(); }
 		}

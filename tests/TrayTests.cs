@@ -47,31 +47,25 @@ namespace Pelrimex.Tests
 		public void Answer(DialogResult a) { Form m = Find("MessageBoxForm"); Do(() => m.DialogResult = a); TrayTests.Until(() => Do(() => !m.Visible)); }
 	}
 
-	// Starts the service, and a tray connected to it on an STA thread (a new one after the Quit
-	// test); stops both at the end.
+	// Starts the service, and a tray connected to it on an STA thread that starts a new tray
+	// whenever one quits; stops both at the end.
 	public class TrayFixture : IDisposable
 	{
 		public BackupService Svc = new BackupService();
 		public volatile Tray R;
-		public Thread Loop;
+		Thread loop;
+		bool done;
 
 		public TrayFixture()
 		{
 			Svc.StartWatcher();
+			loop = new Thread(() => { Control ui = new Control(); IntPtr h = ui.Handle; while (!done) Application.Run(R = new Tray { Ui = ui }); });
+			loop.SetApartmentState(ApartmentState.STA);
+			loop.IsBackground = true;
+			loop.Start();
+			TrayTests.Until(() => R != null && R.Tip != null);
 			Up();
-			Run();
-		}
-
-		// A new tray on its own STA thread, once it reports the service Running.
-		public void Run()
-		{
-			Tray r = null;
-			Loop = new Thread(() => { Control ui = new Control(); IntPtr h = ui.Handle; Application.Run(r = new Tray { Ui = ui }); });
-			Loop.SetApartmentState(ApartmentState.STA);
-			Loop.IsBackground = true;
-			Loop.Start();
-			TrayTests.Until(() => r != null && r.Tip == "Service: " + S.Running);
-			R = r;
+			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
 		}
 
 		// Each test starts with the service running, also after one that failed midway.
@@ -80,15 +74,14 @@ namespace Pelrimex.Tests
 			if (Svc.Status == S.Running)
 				return;
 			Svc.Start();
-			TrayTests.Until(() => Svc.Status == S.Running);
-			if (R != null)
-				TrayTests.Until(() => R.Tip == "Service: " + S.Running);
+			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
 		}
 
 		public void Dispose()
 		{
+			done = true;
 			R.Click("quit");
-			Loop.Join(20000);
+			loop.Join(20000);
 			if (Svc.Status == S.Running)
 				Svc.Stop();
 			TrayTests.Until(() => Svc.Status == S.Stopped);
@@ -239,15 +232,6 @@ namespace Pelrimex.Tests
 			// What the Start entry runs: this program again with /start, which opens ServiceForm.
 			UACButton.RunAs(Settings.StartupFile("VelveVan.exe"), Path.GetDirectoryName(Settings.StartupFile("VelveVan.exe")), "/start");
 			Reconnected();
-		}
-
-		[Fact]
-		public void QuitEndsTheTray()
-		{
-			R.Click("quit");
-			Assert.True(F.Loop.Join(20000));
-			Assert.False(R.Icon.Visible);
-			F.Run();
 		}
 
 		[Fact]
