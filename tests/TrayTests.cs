@@ -81,7 +81,10 @@ namespace Pelrimex.Tests
 		{
 			done = true;
 			R.Click("quit");
-			loop.Join(20000);
+			// After other classes' windows Mono may keep the quit tray's loop running; a second
+			// loop on the one X display would hang the next class's windows.
+			if (!loop.Join(20000))
+				loop.Abort();
 			if (Svc.Status == S.Running)
 				Svc.Stop();
 			TrayTests.Until(() => Svc.Status == S.Stopped);
