@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using ICSharpCode.SharpZipLib.GZip;
 using Pelrimex.Common;

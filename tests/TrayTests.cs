@@ -233,7 +233,8 @@ namespace Pelrimex.Tests
 			Assert.Null(R.Open("MainForm"));
 			Until(() => on("start") && !on("stop"));
 			// What the Start entry runs: this program again with /start, which opens ServiceForm.
-			UACButton.RunAs(Settings.StartupFile("VelveVan.exe"), Path.GetDirectoryName(Settings.StartupFile("VelveVan.exe")), "/start");
+			string exe = Settings.StartupFile("VelveVan.exe");
+			UACButton.RunAs(exe, Path.GetDirectoryName(exe), "/start");
 			Reconnected();
 		}
 
