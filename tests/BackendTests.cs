@@ -32,6 +32,8 @@ namespace Pelrimex.Tests
 		{
 			foreach (string f in new[] { "idsbackup.conf", "public.pck", "private.rpk" })
 				File.Delete(Settings.ConfigurationFile(f));
+			// The report index keeps 120 reports; the tests wait for one more.
+			File.Delete(Settings.ReportFile("index.dat"));
 			Service.Start();
 			Service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(60));
 			Client.Connect(Frontend);

@@ -45,6 +45,18 @@ namespace Pelrimex.Tests
 		public Form Find(string type) { TrayTests.Until(() => Open(type) != null); return Open(type); }
 		public string Text(Form f, string name) { return Do(() => f.Controls.Find(name, true)[0].Text); }
 		public void Answer(DialogResult a) { Form m = Find("MessageBoxForm"); Do(() => m.DialogResult = a); TrayTests.Until(() => Do(() => !m.Visible)); }
+		// The monitor once it has loaded, that is its title names the edition and its service
+		// watcher, which loads it, sleeps between polls: closed sooner, the watcher is aborted in
+		// a remote call, and Mono's remoting hands the half-read answer to the next call.
+		public Form Monitor()
+		{
+			Click("monitor");
+			Form m = Find("MainForm");
+			Thread w = (Thread)typeof(BackupService).GetField("ThreadController", Any).GetValue(m.GetType().GetField("Service", Any).GetValue(m));
+			Func<bool> idle = () => (w.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0;
+			TrayTests.Until(() => Do(() => m.Text).EndsWith(" Ed.") && idle() && !w.Join(200) && idle());
+			return m;
+		}
 	}
 
 	// Starts the service, and a tray connected to it on an STA thread that starts a new tray
@@ -166,8 +178,7 @@ namespace Pelrimex.Tests
 		[Fact]
 		public void MonitorConnectsAndShowsMasterState()
 		{
-			R.Click("monitor");
-			Form m = R.Find("MainForm");
+			Form m = R.Monitor();
 			Until(() => R.Text(m, "valueMasterStatus") == M.Idle.ToString());
 			Assert.Equal(S.Running.ToString(), R.Text(m, "valueServiceStatus"));
 			R.Do(() => m.Close());
@@ -225,8 +236,7 @@ namespace Pelrimex.Tests
 		public void ServiceStopClosesWindowsAndStartRunsServiceForm()
 		{
 			Func<string, bool> on = item => R.Do(() => ((ToolStripItem)R.Field("notify_menu_service_" + item)).Enabled);
-			R.Click("monitor");
-			R.Find("MainForm");
+			R.Monitor();
 			Until(() => on("stop") && !on("start"));
 			R.Click("service_stop");
 			Until(() => R.Tip == "Service: " + S.Stopped);

@@ -66,6 +66,10 @@ namespace System.ServiceProcess
 
         public void Start()
         {
+            // A service that died leaves mono-service's lock file, and mono-service refuses to
+            // start while it exists; the control manager keeps no such file.
+            if (File.Exists(this.lockFile) && !File.Exists("/proc/" + this.LockPid() + "/status"))
+                File.Delete(this.lockFile);
             // Detached with no console, as the mono-service script runs it; the script itself
             // cannot take a path with spaces.
             string service = Path.Combine(Path.GetDirectoryName(typeof(object).Assembly.Location), "mono-service.exe");
