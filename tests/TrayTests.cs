@@ -125,7 +125,7 @@ namespace Pelrimex.Tests
 		void Reconnected() { Until(() => R.Tip == "Service: " + S.Running); }
 
 		[Fact]
-		public void ServiceStatusMapsToBackupServiceState()
+		public void ServiceStatusMapsToBackupServiceStateAndItsBalloonsClose()
 		{
 			List<S> seen = new List<S>();
 			BackupService svc = new BackupService();
@@ -141,6 +141,10 @@ namespace Pelrimex.Tests
 			Until(() => seen.Last() == S.Running);
 			svc.Dispose();
 			Reconnected();
+			// The tray's balloons of these changes, shown on its own thread, close after their 5 s.
+			Func<int> balloons = () => R.Do(() => Application.OpenForms.Cast<Form>().Count(f => f.GetType().Name == "BalloonWindow" && f.Visible));
+			Until(() => balloons() > 0, 5);
+			Until(() => balloons() == 0, 12);
 
 			// A service that cannot be queried is reported NotFound once, then taken as stopped.
 			seen.Clear();

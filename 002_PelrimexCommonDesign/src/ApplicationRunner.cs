@@ -158,6 +158,14 @@ namespace Pelrimex.Common.Design
 
 		protected void ShowMasterNotification( MasterState status )
 		{
+			// A balloon is a window of the thread that shows it, so one asked for by a watcher or
+			// remoting thread is shown on the tray's thread, which draws it and closes it in time.
+			if( notify_menu.InvokeRequired )
+			{
+				notify_menu.BeginInvoke( new Action<MasterState>( ShowMasterNotification ), status );
+				return;
+			}
+
 			// Statuses not listed here keep the previous balloon icon.
 			switch( status )
 			{
@@ -190,6 +198,12 @@ namespace Pelrimex.Common.Design
 
 		protected void ShowServiceNotification( BackupServiceState status )
 		{
+			if( notify_menu.InvokeRequired )
+			{
+				notify_menu.BeginInvoke( new Action<BackupServiceState>( ShowServiceNotification ), status );
+				return;
+			}
+
 			switch( status )
 			{
 				case BackupServiceState.Stopped:
