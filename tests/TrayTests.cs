@@ -52,10 +52,30 @@ namespace Pelrimex.Tests
 		{
 			Click("monitor");
 			Form m = Find("MainForm");
-			Thread w = (Thread)typeof(BackupService).GetField("ThreadController", Any).GetValue(m.GetType().GetField("Service", Any).GetValue(m));
+			Thread w = Watcher(m);
 			Func<bool> idle = () => (w.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0;
 			TrayTests.Until(() => Do(() => m.Text).EndsWith(" Ed.") && idle() && !w.Join(200) && idle());
 			return m;
+		}
+		public Thread Watcher(Form m) { return (Thread)typeof(BackupService).GetField("ThreadController", Any).GetValue(m.GetType().GetField("Service", Any).GetValue(m)); }
+	}
+
+	// A tray in an application domain of its own, whose thread is the first there to use Windows
+	// Forms, as in the program: Mono posts an application context's quit to that first thread.
+	public class QuitProbe : MarshalByRefObject
+	{
+		// Opens the monitor, quits; whether the tray's loop and the monitor's watcher have ended.
+		public bool[] MonitorThenQuit()
+		{
+			Tray r = null;
+			Thread loop = new Thread(() => { Control ui = new Control(); IntPtr h = ui.Handle; Application.Run(r = new Tray { Ui = ui }); });
+			loop.SetApartmentState(ApartmentState.STA);
+			loop.IsBackground = true;
+			loop.Start();
+			TrayTests.Until(() => r != null && r.Tip == "Service: " + S.Running);
+			Thread w = r.Watcher(r.Monitor());
+			r.Click("quit");
+			return new[] { loop.Join(20000), w.Join(5000) };
 		}
 	}
 
@@ -224,6 +244,15 @@ namespace Pelrimex.Tests
 			{
 				if (kept != null) File.WriteAllBytes(file, kept); else File.Delete(file);
 			}
+		}
+
+		[Fact]
+		public void QuitWithTheMonitorOpenEndsTheLoopAndTheMonitorsWatcher()
+		{
+			AppDomain d = AppDomain.CreateDomain("tray", null, AppDomain.CurrentDomain.SetupInformation);
+			QuitProbe p = (QuitProbe)d.CreateInstanceAndUnwrap(typeof(QuitProbe).Assembly.FullName, typeof(QuitProbe).FullName);
+			try { Assert.Equal(new[] { true, true }, p.MonitorThenQuit()); }
+			finally { AppDomain.Unload(d); }
 		}
 
 		[Fact]

@@ -120,6 +120,13 @@ namespace Pelrimex.Common.Design
 		/// </summary>
 		protected virtual void notify_menu_service_stop_Click( object sender, EventArgs e )
 		{
+			CloseWindows();
+
+			AboutForm.HideAbout();
+		}
+
+		private void CloseWindows()
+		{
 			if( files_form != null )
 				if( !files_form.IsDisposed )
 					files_form.Close();
@@ -127,8 +134,6 @@ namespace Pelrimex.Common.Design
 			if( master_form != null )
 				if( !master_form.IsDisposed )
 					master_form.Close();
-
-			AboutForm.HideAbout();
 		}
 		
 		protected virtual void notify_menu_idiscover_Click( object sender, EventArgs e )
@@ -148,6 +153,9 @@ namespace Pelrimex.Common.Design
 
 		protected virtual void notify_menu_quit_Click( object sender, EventArgs e )
 		{
+			// The monitor's service watcher and the windows' connections end only when they
+			// close, and that watcher would keep the program running after the tray.
+			CloseWindows();
 			ExitThread();
 		}
 		
