@@ -199,6 +199,39 @@ namespace Pelrimex.Tests
 			Assert.False(Directory.Exists(Path.Combine(Box, "P1/a0/old")));
 		}
 
+		/// <summary>
+		/// Backups, restores and purges started while the frontend is connected (and asks for the
+		/// running operation, as the monitor's cancel button does) each bring it their events, and the
+		/// service still answers after them.
+		/// </summary>
+		[Fact]
+		public void OperationsWithFrontendConnectedKeepService()
+		{
+			int started = 0;
+			fx.Frontend.OnBackupStarted += (s, e) => started++;
+			Exception asked = null;
+			bool done = false;
+			Thread ask = new Thread(() => { try { while (!done) { BackupProcess p = Master.BackupProcess; } } catch (Exception e) { asked = e; } });
+			ask.Start();
+			string a = Path.Combine(Configure("10.77.0.2", null, BackupOption.None)[0], "a.txt");
+			for (int i = 0; i < 8; i++)
+			{
+				int n = started;
+				File.WriteAllText(a, "v" + i);
+				Backup();
+				File.Delete(a);
+				Run(Node("a0", "a.txt"), BackupOperation.Restore);
+				Assert.Equal("v" + i, File.ReadAllText(a));
+				Run(Node("a0", "a.txt"), BackupOperation.Purge);
+				Assert.Empty(Stored("a0", "a.txt"));
+				Assert.True(started >= n + 3, "the frontend missed BackupStarted");
+			}
+			done = true;
+			ask.Join();
+			Assert.Null(asked);
+			Assert.Equal(MasterState.Idle, Master.Status);
+		}
+
 		[Fact]
 		public void CompressedAndEncryptedAliasesRestoreOriginalBytes()
 		{
