@@ -150,7 +150,7 @@ namespace Pelrimex.Common.Runtime
 			// proxy from Proxyes during the loop.
 			foreach ( ProxyAccess proxy in Proxyes.ToArray() )
 			{
-				try { proxy.Frontend.BackupStarted ( sender, args ); } catch ( SocketException ) { Unregister ( proxy ); }
+				try { proxy.Frontend.BackupStarted ( sender, args ); } catch ( Exception e ) { Unregister ( proxy ); Log.Write ( LogType.Remoting, LogLevel.Error, e ); }
 			}
 
 			// premier démarrage uniquement
@@ -165,7 +165,7 @@ namespace Pelrimex.Common.Runtime
 		{
 			foreach ( ProxyAccess proxy in Proxyes.ToArray() )
 			{
-				try { proxy.Frontend.BackupFinished ( sender, args ); } catch ( SocketException ) { Unregister ( proxy ); }
+				try { proxy.Frontend.BackupFinished ( sender, args ); } catch ( Exception e ) { Unregister ( proxy ); Log.Write ( LogType.Remoting, LogLevel.Error, e ); }
 			}
 
 			// dernière opération
