@@ -214,7 +214,7 @@ namespace Pelrimex.Common.Runtime
 		{
 			foreach ( ProxyAccess proxy in Proxyes.ToArray() )
 			{
-				try { proxy.Frontend.BackupProgress ( BackupProcess, null ); } catch ( SocketException ) { Unregister ( proxy ); }
+				try { proxy.Frontend.BackupProgress ( BackupProcess, null ); } catch ( Exception e ) { Unregister ( proxy ); Log.Write ( LogType.Remoting, LogLevel.Error, e ); }
 			}
 		}
 
@@ -266,7 +266,7 @@ namespace Pelrimex.Common.Runtime
 
 			foreach ( ProxyAccess proxy in Proxyes.ToArray() )
 			{
-				try { proxy.Frontend.ChangeState	( MasterStatus, MasterInformation ); } catch ( SocketException ) { Unregister ( proxy ); }
+				try { proxy.Frontend.ChangeState	( MasterStatus, MasterInformation ); } catch ( Exception e ) { Unregister ( proxy ); Log.Write ( LogType.Remoting, LogLevel.Error, e ); }
 			}
 		}
 

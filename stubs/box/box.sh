@@ -72,6 +72,11 @@ start)
 	done
 	(set -a; . "$conf"; exec ip netns exec box$LAN python3 "$dir/discover.py") </dev/null >>"$run/box.log" 2>&1 &
 	echo $! > "$run/discover.pid"
+	# The box is up once its discovery responder listens (up to 5 s).
+	for i in $(seq 50); do
+		ip netns exec box$LAN ss -ulnp | grep -q "pid=$(cat "$run/discover.pid")," && break
+		sleep 0.1
+	done
 	announce 201
 	;;
 stop)
