@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Pelrimex.Common;
 using Pelrimex.Common.Design;
 using Pelrimex.Common.Runtime;
+using Pelrimex.Common.Runtime.Remoting;
 using Xunit;
 using S = Pelrimex.Common.Runtime.BackupServiceState;
 using M = Pelrimex.Common.MasterState;
@@ -100,10 +101,12 @@ namespace Pelrimex.Tests
 			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
 		}
 
-		// Each test starts with the service running, also after one that failed midway.
+		// Each test starts with the service running, also after one that failed midway. Asked of a
+		// new controller: Svc's keeps the status its watcher last read, and a second start then
+		// brings up another service as soon as a test stops the first.
 		public void Up()
 		{
-			if (Svc.Status == S.Running)
+			if (new BackupService().Status == S.Running)
 				return;
 			Svc.Start();
 			TrayTests.Until(() => R.Tip == "Service: " + S.Running);
@@ -263,6 +266,39 @@ namespace Pelrimex.Tests
 			// The backend's root; its profiles are read from the box once expanded (MonitorExplorerTests).
 			Assert.Equal(new[] { "Backup" }, R.Do(() => ((TreeView)b.Controls.Find("treeViewFolder", true)[0]).Nodes.Cast<TreeNode>().Select(n => n.Text)).ToArray());
 			R.Do(() => b.Close());
+		}
+
+		// The service restarts and another frontend (as the monitor) takes its one registration
+		// before the tray connects: the tray's Explorer still reaches the new service.
+		[Fact]
+		public void ExplorerReachesARestartedServiceWhoseRegistrationAnotherFrontendHolds()
+		{
+			const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+			BackupService w = (BackupService)typeof(VelveVan.PELRIMEXRunner).GetField("Service", Any).GetValue(R);
+			FieldInfo pause = typeof(BackupService).GetField("BreakController", Any);
+			RemotingClient other = new RemotingClient();
+			Assert.NotNull(R.Master);
+			F.Svc.Stop();
+			Until(() => R.Tip == "Service: " + S.Stopped);
+			// The tray's watcher pauses while the service restarts and the other frontend registers.
+			pause.SetValue(w, true);
+			((Thread)typeof(BackupService).GetField("ThreadController", Any).GetValue(w)).Join();
+			try
+			{
+				F.Svc.Start();
+				Until(() => F.Svc.Status == S.Running);
+				other.Connect(new GuiFrontend());
+			}
+			finally
+			{
+				pause.SetValue(w, false);
+				w.StartWatcher();
+			}
+			Reconnected();
+			R.Click("browser");
+			Form b = R.Find("BrowserForm");
+			R.Do(() => b.Close());
+			other.Disconnect();
 		}
 
 		[Fact]

@@ -221,6 +221,8 @@ namespace VelveVan
             if (Client == null)
                 return;
             Client.Disconnect();
+            // The stopped service's master goes too, so that CheckService connects again.
+            ((IFrontend)Frontend).RegisterBackend(null);
         }
         private void BackendReconnect()
         {
