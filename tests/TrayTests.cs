@@ -22,7 +22,7 @@ namespace Pelrimex.Tests
 	// handlers and the forms they open are driven on that thread, with bounded waits.
 	public class Tray : VelveVan.PELRIMEXRunner
 	{
-		const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+		internal const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
 		public Control Ui;
 		public IBackend Master { get { return Backend; } }
 		public NotifyIcon Icon { get { return (NotifyIcon)Field("notify"); } }
@@ -58,7 +58,8 @@ namespace Pelrimex.Tests
 			TrayTests.Until(() => Do(() => m.Text).EndsWith(" Ed.") && idle() && !w.Join(200) && idle());
 			return m;
 		}
-		public Thread Watcher(Form m) { return (Thread)typeof(BackupService).GetField("ThreadController", Any).GetValue(m.GetType().GetField("Service", Any).GetValue(m)); }
+		public Thread Watcher(Form m) { return Watcher((BackupService)m.GetType().GetField("Service", Any).GetValue(m)); }
+		public static Thread Watcher(BackupService s) { return (Thread)typeof(BackupService).GetField("ThreadController", Any).GetValue(s); }
 	}
 
 	// A tray in an application domain of its own, whose thread is the first there to use Windows
@@ -273,16 +274,15 @@ namespace Pelrimex.Tests
 		[Fact]
 		public void ExplorerReachesARestartedServiceWhoseRegistrationAnotherFrontendHolds()
 		{
-			const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-			BackupService w = (BackupService)typeof(VelveVan.PELRIMEXRunner).GetField("Service", Any).GetValue(R);
-			FieldInfo pause = typeof(BackupService).GetField("BreakController", Any);
+			BackupService w = (BackupService)typeof(VelveVan.PELRIMEXRunner).GetField("Service", Tray.Any).GetValue(R);
+			FieldInfo pause = typeof(BackupService).GetField("BreakController", Tray.Any);
 			RemotingClient other = new RemotingClient();
 			Assert.NotNull(R.Master);
 			F.Svc.Stop();
 			Until(() => R.Tip == "Service: " + S.Stopped);
 			// The tray's watcher pauses while the service restarts and the other frontend registers.
 			pause.SetValue(w, true);
-			((Thread)typeof(BackupService).GetField("ThreadController", Any).GetValue(w)).Join();
+			Tray.Watcher(w).Join();
 			try
 			{
 				F.Svc.Start();
