@@ -26,8 +26,9 @@ namespace Pelrimex.Tests
             return BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLower();
         }
 
-        /// <summary>Receives one request, checks its HASH line, and answers a forged reply, then a true one.</summary>
-        static Thread AnswerOnce(string expectedCode, string expectedProduct, Dictionary<string, string> seen)
+        /// <summary>Receives one request, checks its HASH line, and answers a forged reply, then a true one;
+        /// empty sends a zero-length datagram before them.</summary>
+        static Thread AnswerOnce(string expectedCode, string expectedProduct, Dictionary<string, string> seen, bool empty = false)
         {
             UdpClient box = new UdpClient(new IPEndPoint(IPAddress.Any, 9904));
             box.Client.ReceiveTimeout = 5000;
@@ -43,6 +44,8 @@ namespace Pelrimex.Tests
                         seen[line.Split('=')[0]] = line.Substring(line.IndexOf('=') + 1);
                     string body = "Box 1.0\r\nCODE=" + (int.Parse(expectedCode) + 100) + "\r\nNAME=TESTBOX\r\nADDRESS=10.77.0.1\r\nHARDWARE=hw\r\nPRODUCT=FennoTro\r\nOS=os\r\nCAPACITY=1\r\nSERIAL=42\r\n";
                     IPEndPoint reply = new IPEndPoint(from.Address, int.Parse(seen["PORT"]));
+                    if (empty)
+                        box.Send(new byte[0], 0, reply);
                     byte[] forged = Encoding.UTF8.GetBytes(body.Replace("TESTBOX", "FORGED") + "HASH=" + Md5(body));
                     byte[] good = Encoding.UTF8.GetBytes(body + "HASH=" + Md5(body));
                     box.Send(forged, forged.Length, reply);
@@ -70,10 +73,10 @@ namespace Pelrimex.Tests
         }
 
         [Fact]
-        public void Scan004SendsHashedRequestAndSkipsForgedReply()
+        public void Scan004SendsHashedRequestAndSkipsEmptyAndForgedReplies()
         {
             Dictionary<string, string> seen = new Dictionary<string, string>();
-            Thread box = AnswerOnce("101", "All", seen);
+            Thread box = AnswerOnce("101", "All", seen, true);
             BoxDiscover.DiscoverHardware[] found = BoxDiscover.Discover.Scan();
             box.Join();
 
@@ -129,6 +132,33 @@ namespace Pelrimex.Tests
                 typeof(BoxDiscover.DiscoverListner).GetMethod("TestHardware", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(l, null);
                 Assert.NotEqual(System.Net.NetworkInformation.IPStatus.Success, silent.ConnectionStatus);
                 Assert.Equal(new[] { "FennoTro1" }, l.Cache.Select(h => h.Name));
+            }
+            finally
+            {
+                l.Stop();
+            }
+        }
+
+        /// <summary>iDiscover.exe's listener skips what is no box's announcement (a zero-length datagram, text without HASH, a CODE or ADDRESS that is no number or address) and takes one that repeats a key.</summary>
+        [Fact]
+        public void ListenerSkipsForeignDatagrams()
+        {
+            BoxDiscover.DiscoverListner l = new BoxDiscover.DiscoverListner();
+            l.Start();
+            try
+            {
+                l.Clear();
+                using (UdpClient pc = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    foreach (string body in new[] { "", "hello", "Box\r\nCODE=abc\r\nNAME=BadCode\r\nADDRESS=127.0.0.1\r\n",
+                        "Box\r\nCODE=201\r\nNAME=BadAddress\r\nADDRESS=box.local\r\n", "Box\r\nCODE=201\r\nNAME=Twice\r\nADDRESS=127.0.0.1\r\nHARDWARE=hw\r\nNAME=Twice\r\n" })
+                    {
+                        byte[] data = Encoding.UTF8.GetBytes(body.StartsWith("Box") ? body + "HASH=" + Md5(body) : body);
+                        pc.Send(data, data.Length, new IPEndPoint(IPAddress.Loopback, 9904));
+                    }
+                }
+                Assert.NotNull(Cached(l, "Twice"));
+                Assert.DoesNotContain(l.Cache, h => h.Name.StartsWith("Bad"));
             }
             finally
             {

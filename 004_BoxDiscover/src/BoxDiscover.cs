@@ -261,7 +261,7 @@ namespace BoxDiscover
                 Thread.Sleep(2000);
 
             // Discover Loop
-            while (ResponseClient.Available > 0)
+            while (ResponseClient.Client.Poll(0, SelectMode.SelectRead))
             {
                 try
                 {
@@ -430,7 +430,7 @@ namespace BoxDiscover
             while (thread_continue)
             {
                 // Idle
-                if (listner.Available == 0)
+                if (!listner.Client.Poll(0, SelectMode.SelectRead))
                 {
                     // Sleep
                     Thread.Sleep(100);
@@ -626,10 +626,10 @@ namespace BoxDiscover
             foreach (String line in lines)
             {
                 if (line.StartsWith("ADDRESS="))
-                    resAddress = IPAddress.Parse(line.Substring(8));
+                    IPAddress.TryParse(line.Substring(8), out resAddress);
             }
 
-            return resAddress.Equals(address);
+            return address.Equals(resAddress);
         }
 
         /// <summary>
@@ -641,7 +641,7 @@ namespace BoxDiscover
             foreach (String line in lines)
             {
                 if (line.StartsWith("CODE="))
-                    code = Convert.ToInt32(line.Substring(5));
+                    Int32.TryParse(line.Substring(5), out code);
             }
             return (code > 200);
         }

@@ -41,9 +41,8 @@ namespace BoxDiscover {
             foreach (string k in lines) {
                 match = line.Match(k);
                 if (match.Success) {                    
-                    // Add throws on a repeated key, so a reply with the same key twice makes the
-                    // constructor fail.
-                    fields.Add(match.Groups["key"].ToString(), match.Groups["value"].ToString());
+                    // A repeated key keeps its last value, as the listener's checks read it.
+                    fields[match.Groups["key"].ToString()] = match.Groups["value"].ToString();
                 }
             }
         }
