@@ -26,9 +26,9 @@ namespace Pelrimex.Tests
             return BitConverter.ToString(MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLower();
         }
 
-        /// <summary>Receives one request, checks its HASH line, and answers a forged reply, then a true one;
-        /// empty sends a zero-length datagram before them.</summary>
-        static Thread AnswerOnce(string expectedCode, string expectedProduct, Dictionary<string, string> seen, bool empty = false)
+        /// <summary>Receives one request, checks its HASH line, and answers a forged reply, then a true one
+        /// (without the line omit); empty sends a zero-length datagram before them.</summary>
+        static Thread AnswerOnce(string expectedCode, string expectedProduct, Dictionary<string, string> seen, bool empty = false, string omit = null)
         {
             UdpClient box = new UdpClient(new IPEndPoint(IPAddress.Any, 9904));
             box.Client.ReceiveTimeout = 5000;
@@ -43,6 +43,8 @@ namespace Pelrimex.Tests
                     foreach (string line in request.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Skip(1))
                         seen[line.Split('=')[0]] = line.Substring(line.IndexOf('=') + 1);
                     string body = "Box 1.0\r\nCODE=" + (int.Parse(expectedCode) + 100) + "\r\nNAME=TESTBOX\r\nADDRESS=10.77.0.1\r\nHARDWARE=hw\r\nPRODUCT=FennoTro\r\nOS=os\r\nCAPACITY=1\r\nSERIAL=42\r\n";
+                    if (omit != null)
+                        body = body.Replace(omit, "");
                     IPEndPoint reply = new IPEndPoint(from.Address, int.Parse(seen["PORT"]));
                     if (empty)
                         box.Send(new byte[0], 0, reply);
@@ -164,6 +166,23 @@ namespace Pelrimex.Tests
             {
                 l.Stop();
             }
+        }
+
+        /// <summary>A box whose reply has no ADDRESS: the listener's scan lists it once however often it answers, and the ping drops it.</summary>
+        [Fact]
+        public void ListenerScanTakesBoxWithoutAddress()
+        {
+            BoxDiscover.DiscoverListner l = new BoxDiscover.DiscoverListner();
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+            for (int i = 0; i < 2; i++)
+            {
+                Thread box = AnswerOnce("101", "All", new Dictionary<string, string>(), false, "ADDRESS=10.77.0.1\r\n");
+                typeof(BoxDiscover.DiscoverListner).GetMethod("OldDiscover", flags).Invoke(l, null);
+                box.Join();
+                Assert.Null(l.Cache.Single(h => h.Name == "TESTBOX").Address);
+            }
+            typeof(BoxDiscover.DiscoverListner).GetMethod("TestHardware", flags).Invoke(l, null);
+            Assert.DoesNotContain(l.Cache, h => h.Name == "TESTBOX");
         }
     }
 }

@@ -177,7 +177,9 @@ namespace BoxDiscover {
         public bool Ping(int timeout) {
             Ping p = new Ping();
 
-            // Send throws if Address is null, since no ADDRESS field was parsed.
+            // A device whose reply had no ADDRESS field cannot be pinged.
+            if (Address == null)
+                return false;
             status = p.Send(Address, timeout).Status;
             return (status == IPStatus.Success);
         }
@@ -207,16 +209,14 @@ namespace BoxDiscover {
         #region overrides
 
         public override string ToString() {
-            // Address.ToString() throws when the reply had no ADDRESS field.
-            return string.Format("Code: {4}, Name: {0}, IP: {1}, Hardware: {2}, OS: {3}", Name, Address.ToString(), Hardware, OperatingSystem, Code);
+            return string.Format("Code: {4}, Name: {0}, IP: {1}, Hardware: {2}, OS: {3}", Name, Address, Hardware, OperatingSystem, Code);
         }
 
         public override bool Equals(object obj) {
-            // The cast throws for a non-DiscoverHardware argument, and a null argument fails on
-            // h.Address.
-            DiscoverHardware h = (DiscoverHardware)obj;
+            // Null or another type is not equal; a missing ADDRESS equals only a missing one.
+            DiscoverHardware h = obj as DiscoverHardware;
             // Two devices match on address plus hardware ID; name, serial and OS may differ.
-            return ((h.Address.Equals(Address)) && (h.Hardware == Hardware));
+            return ((h != null) && (object.Equals(h.Address, Address)) && (h.Hardware == Hardware));
         }
 
         public override int GetHashCode() {

@@ -62,7 +62,7 @@ namespace BoxDiscover
                     ListViewItem item = new ListViewItem(hardware.Product);
                     item.ImageIndex = 0;
                     item.SubItems.Add(hardware.Name);
-                    item.SubItems.Add(hardware.Address.ToString());
+                    item.SubItems.Add(Convert.ToString(hardware.Address));
                     item.SubItems.Add(hardware.Hardware);
                     item.SubItems.Add(hardware.OperatingSystem);
                     item.SubItems.Add(hardware.Capacity);
