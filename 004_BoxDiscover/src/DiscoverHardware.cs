@@ -185,23 +185,23 @@ namespace BoxDiscover {
         }
 
         /// <summary>
-        /// Only keys this instance already has are refreshed, and each one must also exist in renew
-        /// or the indexer throws. HARDWARE is never copied, so the Equals identity stays fixed.
+        /// Only keys this instance already has are refreshed, and only from those renew has too; the
+        /// others keep their value. HARDWARE is never copied, so the Equals identity stays fixed.
         /// </summary>
         public void Update(DiscoverHardware renew) {
-            if (fields.ContainsKey("NAME"))
+            if (fields.ContainsKey("NAME") && renew.fields.ContainsKey("NAME"))
                 fields["NAME"] = renew.fields["NAME"];
-            if (fields.ContainsKey("ADDRESS"))
+            if (fields.ContainsKey("ADDRESS") && renew.fields.ContainsKey("ADDRESS"))
                 fields["ADDRESS"] = renew.fields["ADDRESS"];
-            if (fields.ContainsKey("CODE"))
+            if (fields.ContainsKey("CODE") && renew.fields.ContainsKey("CODE"))
                 fields["CODE"] = renew.fields["CODE"];
-            if (fields.ContainsKey("SERIAL"))
+            if (fields.ContainsKey("SERIAL") && renew.fields.ContainsKey("SERIAL"))
                 fields["SERIAL"] = renew.fields["SERIAL"];
-            if (fields.ContainsKey("PRODUCT"))
+            if (fields.ContainsKey("PRODUCT") && renew.fields.ContainsKey("PRODUCT"))
                 fields["PRODUCT"] = renew.fields["PRODUCT"];
-            if (fields.ContainsKey("CAPACITY"))
+            if (fields.ContainsKey("CAPACITY") && renew.fields.ContainsKey("CAPACITY"))
                 fields["CAPACITY"] = renew.fields["CAPACITY"];
-            if (fields.ContainsKey("OS"))
+            if (fields.ContainsKey("OS") && renew.fields.ContainsKey("OS"))
                 fields["OS"] = renew.fields["OS"];
         }
         #endregion
@@ -220,9 +220,9 @@ namespace BoxDiscover {
         }
 
         public override int GetHashCode() {
-            // This is the reference hash, so devices that are Equal can still hash differently and
-            // are not matched in hash-based collections.
-            return base.GetHashCode();
+            // The hardware ID, which Equals compares and Update never changes, so devices that are
+            // Equal hash alike.
+            return (Hardware == null) ? 0 : Hardware.GetHashCode();
         }
         #endregion
     }
