@@ -70,7 +70,10 @@ namespace Pelrimex.Common
                 string line = sr.ReadLine();
                 if (line != "")
                 {
-                    LogEntry entry = new LogEntry(line);
+                    LogEntry entry;
+                    // A line that is no whole entry, such as one cut short, is skipped.
+                    try { entry = new LogEntry(line); }
+                    catch (ArgumentOutOfRangeException) { continue; }
                     fire_ReadLog(entry);
                 }
             }
@@ -94,7 +97,10 @@ namespace Pelrimex.Common
                 string line = sr.ReadLine();
                 if (line != "")
                 {
-                    LogEntry entry = new LogEntry(line);
+                    LogEntry entry;
+                    // A line that is no whole entry, such as one cut short, is skipped.
+                    try { entry = new LogEntry(line); }
+                    catch (ArgumentOutOfRangeException) { continue; }
                     if (entry.Level != LogLevel.Notice)
                         fire_ReadLog(entry);
                     else
@@ -116,7 +122,7 @@ namespace Pelrimex.Common
                 {
                     ISynchronizeInvoke SyncInvoke = en.Target as ISynchronizeInvoke;
                     if (SyncInvoke != null)
-                        SyncInvoke.Invoke(ReadLogStatChange, new object[] { processing });
+                        SyncInvoke.Invoke(en, new object[] { processing });
                     else
                         en.DynamicInvoke(new object[] { processing });
                 }
@@ -129,7 +135,7 @@ namespace Pelrimex.Common
                 {
                     ISynchronizeInvoke SyncInvoke = en.Target as ISynchronizeInvoke;
                     if (SyncInvoke != null)
-                        SyncInvoke.Invoke(ReadLog, new object[] { entry });
+                        SyncInvoke.Invoke(en, new object[] { entry });
                     else
                         en.DynamicInvoke(new object[] { entry });
                 }
