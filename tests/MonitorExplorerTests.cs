@@ -144,6 +144,8 @@ namespace Pelrimex.Tests
 
 				// Read once the service's last entries are written: a line half written is no entry.
 				Until(() => File.GetLastWriteTime(Settings.LogFile("backup.log")) < DateTime.Now.AddSeconds(-2));
+				// The end of a line that another writer cut short is no entry, and is skipped.
+				File.AppendAllText(Settings.LogFile("backup.log"), "ssage[/MSG][TRACE][/TRACE]\r\n");
 				Click(f, "linkAdminLogs_LinkClicked");
 				ComboBox combo = F<ComboBox>(f, "comboBoxLogHistory");
 				ListView log = F<ListView>(f, "listViewLog");
@@ -177,6 +179,11 @@ namespace Pelrimex.Tests
 				mc.GoLast();
 				Assert.Equal("3 / 3", mc.GetPosition);
 				Assert.Equal(4, items.Controls.Count);
+				// Twenty reports, as the full index's hundred and twenty, end on a full page.
+				idx.RemoveRange(20, 3);
+				mc.GoLast();
+				Assert.Equal("2 / 2", mc.GetPosition);
+				Assert.Equal(11, items.Controls.Count);
 			});
 		}
 

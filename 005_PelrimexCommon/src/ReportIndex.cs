@@ -27,11 +27,11 @@ namespace Pelrimex.Common
         }
 
         /// <summary>
-        /// Cantidad de Paginas
+        /// Indice de la ultima pagina (la primera es 0)
         /// </summary>
         public int CountPage
         {
-            get { return this.Count / ReportIndex.ITEM_PAGE; }
+            get { return (this.Count - 1) / ReportIndex.ITEM_PAGE; }
             
         }
 
@@ -96,8 +96,8 @@ namespace Pelrimex.Common
                 FileStream read = new FileStream(Settings.ReportFile("index.dat"), FileMode.Open, FileAccess.Read);
                 BinaryFormatter reader = new BinaryFormatter();
                 reader.Binder = new ReportIndexBinder();
-                index = (ReportIndex)reader.Deserialize(read);
-                read.Close();
+                try { index = (ReportIndex)reader.Deserialize(read); }
+                finally { read.Close(); }
             }
 
             ReportIndex.main_message = index;
@@ -113,8 +113,8 @@ namespace Pelrimex.Common
                 writer = new FileStream(Settings.ReportFile("index.dat"), FileMode.Create, FileAccess.Write);
 
             BinaryFormatter format = new BinaryFormatter();
-            format.Serialize(writer, ReportIndex.main_message);
-            writer.Close();
+            try { format.Serialize(writer, ReportIndex.main_message); }
+            finally { writer.Close(); }
         }
 
         /// <summary>
