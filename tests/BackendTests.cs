@@ -304,7 +304,7 @@ namespace Pelrimex.Tests
 			Box2("stop");
 		}
 
-		/// <summary>A box set by name is resolved when the backend connects; a name no box answers fails the box test, and stops the backup once the box is gone.</summary>
+		/// <summary>A box set by name is resolved when the backend connects; a name no box answers fails the box test, and stops the backup once the box is gone; a host name that the name service does not know fails the box test with the lookup's error.</summary>
 		[Fact]
 		public void BoxByNameIsResolvedForBackup()
 		{
@@ -325,6 +325,23 @@ namespace Pelrimex.Tests
 			Assert.True(r.Done.WaitOne(10000));
 			Assert.IsType<FatalOperationExecption>(r.Error);
 			Assert.Contains("FennoTro9 not found on the network", r.Error.Message);
+
+			r = new Reporter();
+			new FennoTro { Mode = ResolveMode.Manual, Host = "FennoTro9", Username = "backup", Password = "backup" }.CreateTest().Start(r);
+			Assert.True(r.Done.WaitOne(30000));
+			Assert.IsAssignableFrom<System.Net.Sockets.SocketException>(r.Error);
+		}
+
+		/// <summary>After a file is written through the box's connection, FileClose takes the transfer's reply and the connection goes on.</summary>
+		[Fact]
+		public void FileCloseTakesTheTransferReply()
+		{
+			FtpConnection ftp = new FennoTro { Mode = ResolveMode.Manual, Host = "10.77.0.2", Username = "backup", Password = "backup", Test = TestState.Success }.GetFtpConnection();
+			Stream s = ftp.FileOpen("/closed", FileAccess.Write);
+			s.Write(new byte[] { 1, 2, 3 }, 0, 3);
+			s.Close();
+			Assert.True(new Action(ftp.FileClose).BeginInvoke(null, null).AsyncWaitHandle.WaitOne(10000), "FileClose still waits");
+			Assert.Equal(3, ftp.FileSize("/closed"));
 		}
 	}
 }

@@ -128,7 +128,7 @@ namespace Pelrimex.Common
 
         public void FileClose()
         {
-            readMessage();
+            readMessage(false);
         }
 
         public bool DirectoryExists(string remotepath)
@@ -244,7 +244,7 @@ namespace Pelrimex.Common
             ControlReader = new StreamReader(ControlStream, enc);
         }
 
-        private int readMessage()
+        private int readMessage(bool skipComplete = true)
         {
             string line;
             do
@@ -259,7 +259,9 @@ namespace Pelrimex.Common
             int r = int.Parse(line.Substring(0, 3));
             CmdLastline = line.Substring(4);
 
-            if (r == 226)
+            // A transfer-complete reply left by an earlier transfer is skipped, but not the one
+            // FileClose waits for.
+            if (r == 226 && skipComplete)
                 return readMessage();
             else
                 return r;
@@ -487,9 +489,11 @@ namespace Pelrimex.Common
             }
         }
 
+        private static System.Threading.Timer cleanupTimer;
+
         static FtpConnection()
         {
-            System.Threading.Timer cleanupTimer = new System.Threading.Timer( 
+            cleanupTimer = new System.Threading.Timer( 
                 new System.Threading.TimerCallback(cleanupPool),
                     null, cleanupInterval, cleanupInterval);
         }

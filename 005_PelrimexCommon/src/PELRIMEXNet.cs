@@ -30,6 +30,7 @@ namespace Pelrimex.Common
                 catch (Exception ex)
                 {
                     Log.Write(LogType.Network, LogLevel.Error, ex);
+                    throw;
                 }
             }
 
