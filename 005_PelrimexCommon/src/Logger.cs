@@ -45,7 +45,9 @@ namespace Pelrimex.Common
          {
             try
             {
-               Write("Fermeture du fichier journal");
+               // A failed write has locked the log already: its closing line is not written.
+               if(! _locked)
+                  Write("Fermeture du fichier journal");
                // Set after the closing line is written, so that line still goes through.
                _locked  = true;
                _writer.Flush();
@@ -55,6 +57,9 @@ namespace Pelrimex.Common
             catch(Exception ex)
             {
                Console.WriteLine(ex);
+               // The file is closed even when the flush fails, and the failing writer dropped.
+               try { _writer.Close(); } catch(Exception closing) { Console.WriteLine(closing); }
+               _writer  = null;
             }
          }
       }
@@ -123,6 +128,8 @@ namespace Pelrimex.Common
          catch (Exception ex)
          {
             Console.WriteLine(ex);
+            // Locked first, so that Close does not write through the failing writer again.
+            _locked  = true;
             Close();
          }
       }
@@ -137,13 +144,13 @@ namespace Pelrimex.Common
             _writer.WriteLine("{0} [{1}] {2}", CurrentDate, CurrentPid, "Rotation du fichier journal");
             _writer.Close();
             String filename            = Path.GetFileName(_filename);
-            // The "?" wildcard matches one character after the dot, so this finds the numbered
-            // copies such as ".1" to ".7".
+            // The "?" wildcard at the end matches one character after the dot or none, so this
+            // finds the live file and its numbered copies such as ".1" to ".7".
             System.Collections.Generic.List<String> files   = new System.Collections.Generic.List<String>(Directory.GetFiles(Settings.LogPath, filename + ".?"));
             files.Sort();
-            // Goes from the highest index down, so each copy moves to a free number: the copy at
-            // index 0 becomes ".1", the one at index 6 becomes ".7", and any beyond the first
-            // seven are deleted.
+            // Goes from the highest index down, so each file moves to a free number: the live
+            // file at index 0 becomes ".1", the copy at index 6 becomes ".7", and any beyond the
+            // first seven are deleted.
             for(long count = files.Count - 1; count >= 0; --count)
             {
                try
