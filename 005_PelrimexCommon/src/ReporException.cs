@@ -15,6 +15,7 @@ namespace Pelrimex.Common
         /// </summary>
         public static void CreateReport(Exception exc)
         {
+            FileStream fs = null;
             try
             {
                 DateTime dt = DateTime.UtcNow;
@@ -22,16 +23,20 @@ namespace Pelrimex.Common
 
                 filename = Settings.BugFile(filename);
 
-                FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None);
+                fs = new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.None);
                 // Serializes through WebException because System.Exception cannot be written by
                 // XmlSerializer.
                 XmlSerializer xs = new XmlSerializer(typeof(WebException));
                 xs.Serialize(fs, new WebException(exc));
-                fs.Close();
             }
             catch (Exception e)
             {
                 Log.Write(LogType.Admin, LogLevel.Critical, e);
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
         }
 
@@ -52,13 +57,20 @@ namespace Pelrimex.Common
                 return;
 
             // Each file is deleted after reportBug, and reportBug swallows errors, so a failed
-            // upload still deletes the report.
+            // upload still deletes the report; a report that cannot be read or deleted is kept.
             string[] flds = Directory.GetFiles(Settings.BugPath, "*.xml", SearchOption.TopDirectoryOnly);
             foreach (string field in flds)
             {
-                string exception = Convert.ToBase64String(File.ReadAllBytes(field), Base64FormattingOptions.InsertLineBreaks);
-                licence.reportBug(system, version, exception);
-                File.Delete(field);
+                try
+                {
+                    string exception = Convert.ToBase64String(File.ReadAllBytes(field), Base64FormattingOptions.InsertLineBreaks);
+                    licence.reportBug(system, version, exception);
+                    File.Delete(field);
+                }
+                catch (Exception e)
+                {
+                    Log.Write(LogType.Admin, LogLevel.Critical, e);
+                }
             }  
         }
 
