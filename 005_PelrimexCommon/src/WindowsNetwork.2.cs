@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace Pelrimex.Common
 {
@@ -26,7 +27,7 @@ namespace Pelrimex.Common
         private static extern uint WNetEnumResource(IntPtr hEnum, ref uint lpcCount, IntPtr lpBuffer, ref uint lpBufferSize);
 
         [DllImport("mpr.dll")]
-        private static extern uint WNetGetLastError(ref uint lpError, ref string lpErrorBuf, uint nErrorBufSize, ref string lpNameBuf, uint nNameBufSize);
+        private static extern uint WNetGetLastError(ref uint lpError, StringBuilder lpErrorBuf, uint nErrorBufSize, StringBuilder lpNameBuf, uint nNameBufSize);
 
         [DllImport("advapi32.dll")]
         private static extern bool LogonUser(string lpszUsername, string lpszDomain, string lpszPassword, LogonType dwLogonType, LogonProvider dwLogonProvider, out IntPtr phToken);
@@ -146,7 +147,6 @@ namespace Pelrimex.Common
 
             uint sizeofresource = 0x4000;
 
-            IntPtr allocatedMemory = Marshal.AllocHGlobal((int)sizeofresource); //16384
             IntPtr hEnum = IntPtr.Zero;
 
             uint countresource = 1;
@@ -155,6 +155,8 @@ namespace Pelrimex.Common
             result = WNetOpenEnum(WNetResourceScope.Connected, WNetResourceType.Any, WNetResourceUsage.All, ref root, out hEnum);
             if (result != 0)
                 throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
+
+            IntPtr allocatedMemory = Marshal.AllocHGlobal((int)sizeofresource); //16384
 
             while (true)
             {
@@ -166,11 +168,11 @@ namespace Pelrimex.Common
                 resources.Add(root);
             }
 
-            if (result != 259L)
-                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
-
             WNetCloseEnum(hEnum);
             Marshal.FreeHGlobal(allocatedMemory);
+
+            if (result != 259L)
+                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
 
             return resources.ToArray();
         }
@@ -187,7 +189,6 @@ namespace Pelrimex.Common
 
             uint sizeofresource = 0x4000;
            
-            IntPtr allocatedMemory = Marshal.AllocHGlobal((int)sizeofresource); //16384
             IntPtr hEnum = IntPtr.Zero;
 
             uint countresource = 1;
@@ -196,6 +197,8 @@ namespace Pelrimex.Common
             result = WNetOpenEnum(WNetResourceScope.Context, WNetResourceType.Disk, WNetResourceUsage.All, ref root, out hEnum);
             if (result != 0)
                 throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
+
+            IntPtr allocatedMemory = Marshal.AllocHGlobal((int)sizeofresource); //16384
 
             while (true)
             {
@@ -207,11 +210,11 @@ namespace Pelrimex.Common
                 resources.Add(root);
             }
 
-            if (result != 259L)
-                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
-
             WNetCloseEnum(hEnum);
             Marshal.FreeHGlobal(allocatedMemory);
+
+            if (result != 259L)
+                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
 
             return resources.ToArray();
         }
@@ -224,18 +227,18 @@ namespace Pelrimex.Common
         {
             WNetError error = new WNetError();
             uint code = 0;
-            string b = "";
-            string c = "";
             uint bBufferSize = 4096;
+            StringBuilder b = new StringBuilder((int)bBufferSize);
+            StringBuilder c = new StringBuilder((int)bBufferSize);
 
-            uint result = WNetGetLastError(ref code, ref b, bBufferSize, ref c, bBufferSize);
+            uint result = WNetGetLastError(ref code, b, bBufferSize, c, bBufferSize);
 
             if (result != 0)
                 throw new WNetException((WNetErrorCode)result, "previous", "default");
 
             error.code = code;
-            error.error = b;
-            error.name = c;
+            error.error = b.ToString();
+            error.name = c.ToString();
 
             return error;
         }

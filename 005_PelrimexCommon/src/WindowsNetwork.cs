@@ -54,6 +54,13 @@ namespace Pelrimex.Common
         public WNetException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context)
         {
+            this.code = (WNetErrorCode)info.GetUInt32("ErrorCode");
+        }
+
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("ErrorCode", (uint)this.code);
         }
         #endregion
         #region Public Properties
