@@ -74,8 +74,9 @@ namespace Pelrimex.Common
 
         private static void fireWriteLog(string line)
         {
-            if (c != null)
-                c(line);
+            EventWriteLog listeners = c;
+            if (listeners != null)
+                listeners(line);
         }
 
         /// <summary>

@@ -70,8 +70,8 @@ namespace Pelrimex.Common
                 XmlDocument i_xmldoc1 = new XmlDocument();
                 // External DTDs and entities are not resolved while loading the report.
                 i_xmldoc1.XmlResolver = null;
-                i_xmldoc1.Load(fs1);
-                fs1.Close();
+                try { i_xmldoc1.Load(fs1); }
+                finally { fs1.Close(); }
 
                 XslCompiledTransform i_xsl = new XslCompiledTransform();
                 i_xsl.Load(System.IO.Path.Combine(Settings.StyleReportPath, "reportmail.xsl"));

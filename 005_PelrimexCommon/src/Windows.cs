@@ -70,9 +70,9 @@ namespace Pelrimex.Common
                 int bufferSize = 4096;
                 byte[] buffer = new byte[bufferSize];
 
-                // The loop relies on Length staying fixed; if the file grows while being read, the
-                // loop simply keeps going until it catches up.
-                while (source.Length != source.Position)
+                // If the file grows while being read, the loop simply keeps going until it catches
+                // up; if it shrinks, the loop ends at its new end.
+                while (source.Position < source.Length)
                 {
                     int read = source.Read(buffer, 0, bufferSize);
                     Compressor.Write(buffer, 0, read);

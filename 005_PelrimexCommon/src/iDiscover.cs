@@ -250,7 +250,7 @@ namespace Pelrimex.Common
                 catch(SocketException e)
                 {
                     Log.Write(LogType.Network, LogLevel.Error, e);
-                    return;
+                    break;
                 }
 
                 if (this.ResponseSingleMessage == true)

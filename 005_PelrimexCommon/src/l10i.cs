@@ -47,7 +47,7 @@ namespace Pelrimex.Common
                 int h = span.Hours;
                 return h.ToString() + i18n.GetString(" hour(s).");
             }
-            else if (span.TotalHours > 24)
+            else if (span.TotalHours >= 24)
             {
                 return span.Days.ToString() + i18n.GetString(" day(s).");
             }
