@@ -233,7 +233,7 @@ namespace Pelrimex.Common
             else
                 Thread.Sleep(2000);
 
-            while (ResponseClient.Available > 0)
+            while (ResponseClient.Client.Poll(0, SelectMode.SelectRead))
             {
                 try
                 {
@@ -306,7 +306,7 @@ namespace Pelrimex.Common
             {
                 Match result_field = regle_field.Match(line);
                 if (result_field.Success)
-                    fields.Add(result_field.Groups["key"].ToString(), result_field.Groups["value"].ToString());
+                    fields[result_field.Groups["key"].ToString()] = result_field.Groups["value"].ToString();
             }
             
             return new DicoverHardware(header, fields);
