@@ -1,14 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Lifetime;
 using System.Threading;
 using System.Windows.Forms;
 using Pelrimex.Common;
 using Pelrimex.Common.Configuration;
 using Pelrimex.Common.Design;
 using Pelrimex.Common.Runtime;
+using Pelrimex.Common.Runtime.Remoting;
 using Pelrimex.Common.VFS;
 using Xunit;
 
@@ -174,9 +177,40 @@ namespace Pelrimex.Tests
 				foreach (Control card in items.Controls.Cast<Control>().Skip(1))
 					Assert.Equal(want[int.Parse(All(card).Select(c => c.Tag).OfType<ReportItem>().First().Profile)],
 						((RoundedContainer)All(card).First(l => l.Text.Contains(" : ")).Parent).BackColorInner);
+				Control[] cards = items.Controls.Cast<Control>().ToArray();
 				mc.GoLast();
 				Assert.Equal("3 / 3", mc.GetPosition);
 				Assert.Equal(4, items.Controls.Count);
+				// The first page's cards are disposed as they are cleared, every one of them.
+				Assert.All(cards, c => Assert.True(c.IsDisposed));
+			});
+		}
+
+		[Fact]
+		public void ExplorerReleasesTheNodesOfCollapsedAndVanishedFolders()
+		{
+			string dir = Configure(BackupOption.None, 2, c => { });
+			Sta(() =>
+			{
+				BrowserForm b = new BrowserForm(fx.Frontend);
+				b.Show();
+				List<ILease> leases = F<List<ILease>>(F<SponsorshipManager>(b, "SManager"), "LeaseOjects");
+				TreeNode root = F<TreeView>(b, "treeViewFolder").Nodes[0];
+				root.Expand();
+				root.Nodes[0].Expand();
+				TreeNode src = root.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "src");
+				src.Expand();
+				src.Nodes.Cast<TreeNode>().First(n => n.Text == "sub").Expand();
+				int open = leases.Count;
+				// Collapsed, src drops its nodes; expanded again, it builds new ones.
+				src.Collapse();
+				src.Expand();
+				src.Nodes.Cast<TreeNode>().First(n => n.Text == "sub").Expand();
+				Assert.Equal(open, leases.Count);
+				// The refresh drops the nodes of sub, gone from the disk, and of its two files.
+				Directory.Delete(dir + "/sub", true);
+				Click(b, "buttonRefresh_Click");
+				Assert.Equal(open - 3, leases.Count);
 			});
 		}
 

@@ -80,6 +80,7 @@ namespace Pelrimex.Common.Design
 				foreach (BackupTreeNode btn in chldn)
 				{
 					btn.DiscardChildren();
+					SManager.Unregister(btn.BcNode);
 				}
 			}
 
@@ -136,6 +137,7 @@ namespace Pelrimex.Common.Design
 				if (qk2btn.ContainsKey(qk))
 				{
 					btn=qk2btn[qk];
+					qk2btn.Remove(qk);
 					recsel|=btn.Reload(bnt, tv, oldsel);
 				}
 				else
@@ -143,6 +145,14 @@ namespace Pelrimex.Common.Design
 					btn=new BackupTreeNode(tv, bnt, ref SManager);
 				}
 				chldn.Add(btn);
+			}
+
+			// The old children left unmatched are gone from the source: they and their loaded
+			// children give up their registrations.
+			foreach (BackupTreeNode btn in qk2btn.Values)
+			{
+				btn.DiscardChildren();
+				SManager.Unregister(btn.BcNode);
 			}
 
 			if(showChildren)

@@ -264,8 +264,9 @@ namespace Pelrimex.Common.Design
 		{
 			panelItems.Hide();
 
-			foreach(Control control in panelItems.Controls)
-				control.Dispose();
+			// From the last: each card leaves the collection as it is disposed.
+			for(int i=panelItems.Controls.Count-1; i>=0; i--)
+				panelItems.Controls[i].Dispose();
 
 			panelItems.Controls.Clear();
 			panelItems.Show();
