@@ -624,7 +624,8 @@ namespace Pelrimex.Common.Design
 		}
 
 		/// <summary>
-		/// Reacts to service watcher states. Running connects to the backend and fills the view.
+		/// Reacts to service watcher states. Running connects to the backend and, once it has a
+		/// master, fills the view.
 		/// Idle disconnects and shows "nc." placeholders again. Stopped only changes the buttons
 		/// and colour and keeps the connection. Any other state hides every service button and
 		/// disconnects.
@@ -638,7 +639,8 @@ namespace Pelrimex.Common.Design
 				panelServiceTitle.Render = SpecialRender.StatusOk;
 
 				BackendConnect();
-				InitFrontendView();
+				if (Backend != null)
+					InitFrontendView();
 			} else if (s == BackupServiceState.Stopped) {
 				panelServiceTitle.Render = SpecialRender.StatusFailed;
 				buttonServiceStart.Visible = false;
@@ -686,13 +688,14 @@ namespace Pelrimex.Common.Design
 			Client = new RemotingClient();
 			Client.Connect(Frontend);
 			// The half-second pause gives the remoting link time to fill in Master before it is
-			// checked; without it the loop below would always run at least once.
+			// checked; without it the reconnect below would always run.
 			System.Threading.Thread.Sleep(500);
 			
-			// Loops until the remote side answers with a non-null Master: each pass drops the
-			// client and frontend and builds fresh ones, sleeping 500 ms, so this call blocks the
-			// UI thread for as long as the service never publishes a master.
-			while (((Pelrimex.Common.Runtime.IFrontend)Frontend).Master == null)
+			// Reconnects once when the remote side answered without a Master, as when another
+			// frontend holds the service's registration, which the disconnect gives up: it drops
+			// the client and frontend and builds fresh ones, sleeping 500 ms, so the UI thread
+			// does not wait on a service that never publishes a master.
+			if (((Pelrimex.Common.Runtime.IFrontend)Frontend).Master == null)
 			{
 				Frontend = null ;
 				Client.Disconnect();
@@ -705,9 +708,14 @@ namespace Pelrimex.Common.Design
 				System.Threading.Thread.Sleep(500);
 			}
 			
-			// Backend is taken only after the loop, so it always refers to the same master object
-			// as the frontend whose events are hooked next.
+			// Backend is taken only after the reconnect, so it always refers to the same master
+			// object as the frontend whose events are hooked next. Still without one, the
+			// connection is dropped and the view stays disconnected.
 			Backend = ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master;
+			if (Backend == null) {
+				BackendDisconnect();
+				return;
+			}
 			
 			Frontend.StateChanged += new EventStateChanged(Frontend_ReportState);
 			Frontend.LogPublished += new EventLogPublished(Frontend_ReportLog);
