@@ -169,12 +169,21 @@ namespace Pelrimex.Common.Design
 		}
 		
 		
+		protected override void Dispose(bool disposing)
+		{
+			// The timer stops with the control and no longer holds it.
+			if (disposing)
+				Animator.Dispose();
+			base.Dispose(disposing);
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			e.Graphics.CompositingQuality=System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
 			e.Graphics.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.Low;
 			
-			e.Graphics.FillRectangle(new SolidBrush(this.BackColor),new Rectangle(new Point(0,0),this.Size));
+			using (SolidBrush back=new SolidBrush(this.BackColor))
+				e.Graphics.FillRectangle(back,new Rectangle(new Point(0,0),this.Size));
 			
 			if (SelectStatic)
 			{

@@ -110,6 +110,7 @@ namespace Pelrimex.Common.Design
 				Frontend.Master.CommitConfiguration( c, true );
 			else
 				Frontend.Master.CommitConfiguration( c, false );
+			config_form.Dispose();
 		}
 
 		protected virtual void notify_menu_service_start_Click( object sender, EventArgs e ) {}

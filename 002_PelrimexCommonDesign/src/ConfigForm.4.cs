@@ -179,7 +179,7 @@ namespace Pelrimex.Common.Design
             OCFile.Title = i18n.GetString("Load encryption key");
             // The save dialog's text goes into Tag, not Title, so it does not appear as that
             // dialog's caption by this assignment.
-            SCFile.Tag = i18n.GetString("Save encryption key");
+            SCFile.Title = i18n.GetString("Save encryption key");
             linkHelp.Text = i18n.GetString("Help");
             linkCancel.Text = i18n.GetString("Cancel");
             linkSave.Text = i18n.GetString("Apply");

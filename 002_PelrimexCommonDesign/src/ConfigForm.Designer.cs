@@ -528,7 +528,7 @@ namespace Pelrimex.Common.Design
             // 
             SCFile.FileName = "keys.bin";
             SCFile.Filter = "Keys File|keys.bin";
-            SCFile.Tag = "Save Encryption Key";
+            SCFile.Title = "Save Encryption Key";
             // 
             // panelFennotroFill
             // 

@@ -89,13 +89,13 @@ namespace Pelrimex.Common.Design
 				XslCompiledTransform xslt=new XslCompiledTransform();
 				xslt.Load(Path.Combine(Settings.StyleReportPath, "report.xsl"));
 
-				// The transform writes UTF-8 bytes into memory; GetBuffer still works after Close
-				// and returns the whole backing array, which can run past the written length.
+				// The transform writes UTF-8 bytes into memory; ToArray still works after Close
+				// and returns only the written bytes.
 				MemoryStream ms=new MemoryStream();
 				xslt.Transform(xmldoc, null, ms);
 				ms.Close();
 
-				string html=Encoding.UTF8.GetString(ms.GetBuffer());
+				string html=Encoding.UTF8.GetString(ms.ToArray());
 				ms.Dispose();
 
 				// Line breaks are removed and the text trimmed before it is handed to the browser

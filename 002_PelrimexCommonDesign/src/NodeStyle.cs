@@ -45,6 +45,9 @@ namespace Pelrimex.Common.Design
 					Color=Color.Gray;
 					break;	
 			}
+			// Only a node styled bold keeps the bold font.
+			if (Font!=bold)
+				bold.Dispose();
 
 			// A ConfigNode always gets icon 9, whatever its status.
 			if (bn is ConfigNode)

@@ -160,8 +160,8 @@ namespace Pelrimex.Common.Design
 			
 			Point p = parent.Location;
 			int x, y;
-			x = parent.Size.Width / 2 - 530;
-			y = parent.Size.Height / 2 - 270;
+			x = parent.Size.Width / 2 - Size.Width / 2;
+			y = parent.Size.Height / 2 - Size.Height / 2;
 			Location = new Point( p.X + x, p.Y + y );
 			
 			EnableCancel = false;

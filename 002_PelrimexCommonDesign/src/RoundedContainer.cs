@@ -94,15 +94,18 @@ namespace Pelrimex.Common.Design {
 			gfx.SmoothingMode = SmoothingMode.AntiAlias;
 			// BackColor fills the full rectangle first; it is what remains visible in the cut-away
 			// rounded corners.
-			gfx.FillRectangle(new SolidBrush(base.BackColor), base.ClientRectangle);
+			using (SolidBrush back = new SolidBrush(base.BackColor))
+				gfx.FillRectangle(back, base.ClientRectangle);
 			Brush brush = new SolidBrush(BackColorInner);
 			if (GradientParams.Enable) {
 				// GradientBrush returns null for a zero width or height, and in that case the
 				// inner fill is skipped.
+				brush.Dispose();
 				brush = GradientParams.GradientBrush(this.ClientRectangle);
 			}
 			if (brush != null) {
-				gfx.FillPath(brush, RoundParams.RoundRectanglePath(this.ClientRectangle));
+				using (GraphicsPath path = RoundParams.RoundRectanglePath(this.ClientRectangle))
+					gfx.FillPath(brush, path);
 				brush.Dispose();
 			}
 			// Lines are drawn last, so they sit on top of the fill.

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Pelrimex.Common.Design
@@ -27,12 +28,13 @@ namespace Pelrimex.Common.Design
 		
 		protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
 		{
-			// The cursor only changes when an item's text is repainted.
+			// The cursor only changes when an item's text is repainted; an unselected item resets
+			// it only while no item of the strip is selected.
 			if (e.Item.Selected)
 			{
 				e.ToolStrip.Cursor=Cursors.Hand;
 			}
-			else
+			else if (!e.ToolStrip.Items.Cast<ToolStripItem>().Any(i => i.Selected))
 			{
 				e.ToolStrip.Cursor=Cursors.Default;
 			}

@@ -56,9 +56,9 @@ namespace Pelrimex.Common.Design
 			try
 			{
 				// Blocks the calling thread until the elevated program exits.
-				Process process = Process.Start(psi);
-				//Wait for the process to exit
-				process.WaitForExit();
+				using (Process process = Process.Start(psi))
+					//Wait for the process to exit
+					process.WaitForExit();
 			}
 			//This will be thrown if the users chooses not help app as admin
 			catch (System.ComponentModel.Win32Exception ex)
