@@ -230,7 +230,8 @@ namespace Pelrimex.Common.Design {
 				} else if (lp.Direction == LineDirection.Vertical) {
 					end = new Point(lp.Location.X, this.Size.Height);
 				}
-				gfx.DrawLine(new Pen(lp.Color, lp.PenWidth), start, end);
+				using (Pen pen = new Pen(lp.Color, lp.PenWidth))
+					gfx.DrawLine(pen, start, end);
 			}
 		}
 
