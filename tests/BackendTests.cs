@@ -3,7 +3,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.Remoting.Channels;
 using System.ServiceProcess;
 using System.Threading;
 using System.Windows.Forms;
@@ -230,6 +232,47 @@ namespace Pelrimex.Tests
 			ask.Join();
 			Assert.Null(asked);
 			Assert.Equal(MasterState.Idle, Master.Status);
+		}
+
+		/// <summary>
+		/// A second frontend connected after the first (as the monitor after the tray) gets the master
+		/// and its broadcasts, and its leaving takes only its own registration.
+		/// </summary>
+		[Fact]
+		public void SecondFrontendRegistersAndLeavesTheFirstRegistered()
+		{
+			GuiFrontend second = new GuiFrontend();
+			RemotingClient client = new RemotingClient();
+			client.Connect(second);
+			int first = 0, other = 0;
+			EventStateChanged count = (s, i) => first++;
+			fx.Frontend.StateChanged += count;
+			second.StateChanged += (s, i) => other++;
+			try
+			{
+				Assert.NotNull(((IFrontend)second).Master);
+				Master.Refresh();
+				Assert.True(first > 0 && other > 0);
+				client.Disconnect();
+				first = 0;
+				Master.Refresh();
+				Assert.True(first > 0, "the first frontend lost its registration");
+			}
+			finally { fx.Frontend.StateChanged -= count; }
+		}
+
+		/// <summary>The frontends' callback channels, on which the backend calls them, take connections on loopback only.</summary>
+		[Fact]
+		public void FrontendCallbackChannelsListenOnLoopbackOnly()
+		{
+			int[] ports = ChannelServices.RegisteredChannels.OfType<IChannelReceiver>().Select(c => c.ChannelData).OfType<ChannelDataStore>()
+				.Select(d => new Uri(d.ChannelUris[0]).Port).ToArray();
+			Assert.NotEmpty(ports);
+			foreach (int port in ports)
+			{
+				new TcpClient("127.0.0.1", port).Close();
+				Assert.Throws<SocketException>(() => new TcpClient("10.77.0.1", port));
+			}
 		}
 
 		[Fact]

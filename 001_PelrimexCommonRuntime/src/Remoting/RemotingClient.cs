@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Remoting.Activation;
 using System.Runtime.Remoting.Lifetime;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
@@ -27,6 +28,8 @@ namespace Pelrimex.Common.Runtime.Remoting
             // Unnamed, so that the tray and the monitor it opens can each register a client channel.
             ClientConfig["name"] = String.Empty;
             ClientConfig["port"] = 0;
+            // The backend calls the frontends back on this channel from the same machine only.
+            ClientConfig["bindTo"] = "127.0.0.1";
             ClientChannel = new TcpChannel(ClientConfig, ClientFromatter, ServerFormatter);
             ChannelServices.RegisterChannel(ClientChannel, false);
         }
@@ -41,7 +44,7 @@ namespace Pelrimex.Common.Runtime.Remoting
             string uri = string.Format("tcp://{0}:{1}/{2}", host, PORT, NAME);
             try
             {
-                ClientAccess = (RemotingAccess)Activator.GetObject(typeof(RemotingAccess), uri);
+                ClientAccess = (RemotingAccess)Activator.CreateInstance(typeof(RemotingServerAccess), null, new object[] { new UrlAttribute(uri) });
                 
                 while (!ClientAccess.MasterReady())
                 {

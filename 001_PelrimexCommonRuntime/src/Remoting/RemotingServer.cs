@@ -31,7 +31,9 @@ namespace Pelrimex.Common.Runtime.Remoting
 
         public void Listen()
         {
-            RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemotingServerAccess), NAME, WellKnownObjectMode.Singleton);
+            // Each frontend activates an access object of its own, which holds its registration.
+            RemotingConfiguration.ApplicationName = NAME;
+            RemotingConfiguration.RegisterActivatedServiceType(typeof(RemotingServerAccess));
             ChannelDataStore channelData = (ChannelDataStore)ServerChannel.ChannelData;
             foreach (string uri in channelData.ChannelUris)
             {
