@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceProcess;
 using System.Threading;
@@ -269,8 +271,8 @@ namespace Pelrimex.Tests
 			R.Do(() => b.Close());
 		}
 
-		// The service restarts and another frontend (as the monitor) takes its one registration
-		// before the tray connects: the tray's Explorer still reaches the new service.
+		// The service restarts and another frontend (as the monitor) registers before the tray
+		// connects: the tray's Explorer still reaches the new service.
 		[Fact]
 		public void ExplorerReachesARestartedServiceWhoseRegistrationAnotherFrontendHolds()
 		{
@@ -315,6 +317,48 @@ namespace Pelrimex.Tests
 			string exe = Settings.StartupFile("VelveVan.exe");
 			UACButton.RunAs(exe, Path.GetDirectoryName(exe), "/start");
 			Reconnected();
+		}
+
+		// Runs what is given with the service stopped and its remoting port taken by another
+		// program, so that a start of the service fails.
+		void StartFails(Action a)
+		{
+			F.Svc.Stop();
+			Until(() => R.Tip == "Service: " + S.Stopped);
+			TcpListener taken = new TcpListener(IPAddress.Loopback, 9905);
+			taken.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+			taken.Start();
+			try { a(); }
+			finally { taken.Stop(); }
+		}
+
+		// An entry that offered to start the service returns to the tray once the start fails.
+		[Fact]
+		public void EntryReturnsWhenTheStartItOfferedFails()
+		{
+			StartFails(() =>
+			{
+				R.Post(R, "notify_menu_monitor_Click");
+				R.Answer(DialogResult.Yes);
+				Assert.Null(R.Open("MainForm"));
+			});
+		}
+
+		// ServiceForm, which Service > Start runs (this program with /start), reports a start that
+		// fails in its window and ends.
+		[Fact]
+		public void ServiceFormReportsAFailedStartAndEnds()
+		{
+			StartFails(() =>
+			{
+				Process p = Process.Start(Settings.StartupFile("VelveVan.exe"), "/start");
+				try
+				{
+					Assert.True(p.WaitForExit(90000), "ServiceForm still waits");
+					Assert.Equal(0, p.ExitCode);
+				}
+				finally { if (!p.HasExited) p.Kill(); }
+			});
 		}
 
 		[Fact]

@@ -20,7 +20,9 @@ namespace Pelrimex.Common.Runtime
 		protected override void OnStart ( string[] args )
 		{
 			Backend = new MasterBackend ();
-			Server = new RemotingServer ();
+			// A start that fails stops the backend's cron too, whose thread would keep the process.
+			try { Server = new RemotingServer (); }
+			catch { Backend.Dispose (); throw; }
 			Server.Listen ();
 		}
 

@@ -184,8 +184,8 @@ namespace VelveVan
         }
 
         /// <summary>
-        /// Returns false only when the user declines to start the service. Otherwise it blocks the
-        /// UI thread until the service reports Running, with no timeout.
+        /// Returns false when the user declines to start the service or when the service stops
+        /// before it runs. Otherwise it blocks the UI thread until the service reports Running.
         /// </summary>
         private bool CheckService()
         {
@@ -200,8 +200,10 @@ namespace VelveVan
                 Service.Start();
              }
              // This is reached with the service running or being started, and it waits for the
-             // Running notification that sets the handle.
-             WaitBackend.WaitOne();
+             // Running notification that sets the handle, or for a failed start to stop it.
+             while (!WaitBackend.WaitOne(500))
+                 if (Service.Status == BackupServiceState.Stopped)
+                     return false;
              // If the connect made on the state change left no master, try again once.
              if (Service.Status == BackupServiceState.Running &&
                 ((IFrontend)Frontend).Master == null)

@@ -119,9 +119,9 @@ namespace VelveVan
                     case ServiceAction.Start:
                         this.FireActionProgress("Service Starting ...");
                         this.service.Start();
-                        // No timeout is given, so a service that never reaches Running keeps the
-                        // form open indefinitely.
-                        this.service.WaitForStatus(ServiceControllerStatus.Running);
+                        // A service that is not Running within the 30 s the service manager gives a
+                        // start has failed, and the wait throws.
+                        this.service.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 30));
                         this.FireActionProgress("Service Started.");
                         break;
                     case ServiceAction.Stop:
@@ -169,7 +169,7 @@ namespace VelveVan
                         Thread.Sleep(2000);
                         this.FireActionProgress("Starting Service ...");
                         this.service.Start();
-                        this.service.WaitForStatus(ServiceControllerStatus.Running);
+                        this.service.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 30));
                         this.FireActionProgress("Service Started.");
                         
                         break;
@@ -182,10 +182,11 @@ namespace VelveVan
             {
                 ReporException.CreateReport(e);
                 ReporException.UploadReports();
+                // The failure is shown in the form for 4 s, which then closes as after a command
+                // that succeeded.
+                this.FireActionProgress("Error code 41: " + e.Message);
                 Thread.Sleep(4000);
-                // This exception ends on the worker thread, and complete is never set, so the form
-                // cannot be closed by the user.
-                throw new Exception("Error code 41", e);
+                this.FireActionComplete();
             }
         }
 
