@@ -214,9 +214,9 @@ namespace Pelrimex.Common.Runtime
         private void tick(DateTime top)
         {
             // Only the first due tick fires on each pass and the loop returns right after removing
-            // it, which avoids changing the list while it is being enumerated; other due ticks
-            // wait for later seconds.
-            foreach (CronTick tick in this.cron_tick)
+            // it; other due ticks wait for later seconds. A copy is enumerated, which other threads'
+            // AddTick, RemoveTick and Stop leave whole.
+            foreach (CronTick tick in this.cron_tick.ToArray())
             {
                 if (tick.Check(top))
                 {

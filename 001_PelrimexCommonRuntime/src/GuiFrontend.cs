@@ -198,13 +198,15 @@ namespace Pelrimex.Common.Runtime
 
         private string RequestPrivateKeyDialog()
         {
-            var File = new OpenFileDialog();
-            File.Title = i18n.GetString("Select your private key.");
-            File.Filter = "Private key file|*.pvk|All files|*.*";
-            File.Multiselect = false;
-            if (File.ShowDialog() == DialogResult.OK)
+            using (var File = new OpenFileDialog())
             {
-                return File.FileName;
+                File.Title = i18n.GetString("Select your private key.");
+                File.Filter = "Private key file|*.pvk|All files|*.*";
+                File.Multiselect = false;
+                if (File.ShowDialog() == DialogResult.OK)
+                {
+                    return File.FileName;
+                }
             }
             return null;
         }

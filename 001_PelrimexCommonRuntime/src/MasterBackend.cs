@@ -84,6 +84,8 @@ namespace Pelrimex.Common.Runtime
 
 		public void Dispose ()
 		{
+			Log.WriteLog -= new EventWriteLog ( Log_WriteLog );
+			if ( BackupProgressTimer != null ) BackupProgressTimer.Dispose ();
 			MasterInformation = null;
 
 			MasterConfiguration = null;
@@ -111,13 +113,15 @@ namespace Pelrimex.Common.Runtime
 			proxy.Frontend.RegisterBackend ( this );
 
 			// enregistrer la référence
-			Proxyes.Add ( proxy );
+			// The list is replaced, never changed, so that a broadcast's ToArray on another thread
+			// reads a whole list.
+			lock ( this ) Proxyes = new List<ProxyAccess> ( Proxyes ) { proxy };
 		}
 
 		public void Unregister ( ProxyAccess proxy )
 		{
 			proxy.Disconnect ();
-			Proxyes.Remove ( proxy );
+			lock ( this ) Proxyes = Proxyes.FindAll ( p => p != proxy );
 		}
 
 		#endregion
