@@ -25,8 +25,6 @@ namespace Pelrimex.Tests
 		public MonitorExplorerTests(ServiceFixture fx)
 		{
 			this.fx = fx;
-			// The service keeps one frontend; a closed monitor took it and gave it up.
-			fx.Client.Connect(fx.Frontend);
 			foreach (string d in new[] { Box, Work })
 				foreach (FileSystemInfo e in Directory.CreateDirectory(d).GetFileSystemInfos())
 					if (e is DirectoryInfo) ((DirectoryInfo)e).Delete(true); else e.Delete();
