@@ -148,8 +148,10 @@ namespace Pelrimex.Common.VFS
 
 			// Run real job
 			try {
-				// The post-script is skipped if Do or the config backup throws.
-				info.status = node.Do(this, op);
+				// The post-script is skipped if Do or the config backup throws. A failed pre-script
+				// keeps the Error status.
+				BackupStatus status = node.Do(this, op);
+				if(info.error==null) info.status = status;
 
 				// The config is backed up as a sub-process with zero progress weight, after the
 				// main job.
@@ -162,8 +164,7 @@ namespace Pelrimex.Common.VFS
 				reportError(info, e);
 			}
 
-			BackupEvents.Invoke(evts.Finished, this, info);
-
+			// The full backup's post-script runs before Finished, so the report sees its error.
 			if(Depth==0) {
 				try {
 					runScript("Post-FullBackup", options.AfterScript);
@@ -171,9 +172,11 @@ namespace Pelrimex.Common.VFS
 					reportError(info, e);
 				}
 				LiveDebug.Write("Execute full backup after script", 1);
-
-				BackupProviderManager.ClearResources();
 			}
+
+			BackupEvents.Invoke(evts.Finished, this, info);
+
+			if(Depth==0) BackupProviderManager.ClearResources();
 
 			// The flag is cleared under the mutex so Progress reads a consistent value.
 			mutex.WaitOne();
