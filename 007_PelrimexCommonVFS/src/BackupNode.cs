@@ -223,8 +223,7 @@ namespace Pelrimex.Common.VFS
 		}
 
 		/// <summary>
-		/// Leaves captured unchanged. A new resource that reuses the same id would then be skipped
-		/// by CaptureResource until another id is captured.
+		/// Also clears captured, so a new resource that reuses an id is captured.
 		/// </summary>
 		static public void ClearResources()
 		{
@@ -236,6 +235,7 @@ namespace Pelrimex.Common.VFS
 			}
 			list.Clear();
 			resources = 0;
+			captured = -1;
 		}
 
 		static public void ReleaseAll()
@@ -604,8 +604,9 @@ namespace Pelrimex.Common.VFS
 			//
 			if (op.purge)
 			{
-				// Purge removes the remote side and returns before any marking or copying happens.
-				Remote.Delete();
+				// Purge removes the remote side, if any, and returns before any marking or copying
+				// happens.
+				if (Remote != null) Remote.Delete();
 				return BackupStatus.Deleted;
 			}
 
