@@ -106,7 +106,17 @@ namespace Pelrimex.Common.VFS
 		private static void ProcessCreate()
 		{
 			FireCreateProcess(i18n.GetString("Creating RSA encryption keys."));
-			Create();
+			// A failure is logged here, where it would end the process; the completion handlers
+			// take any call as a success, so they are not called then.
+			try
+			{
+				Create();
+			}
+			catch (Exception exc)
+			{
+				Log.Write(LogType.File, LogLevel.Error, exc);
+				return;
+			}
 			FireCreateComplete(i18n.GetString("Creation complete."), null);
 		}
 
@@ -122,7 +132,7 @@ namespace Pelrimex.Common.VFS
 					{
 						ISynchronizeInvoke i = (d.Target as ISynchronizeInvoke);
 						if (i != null)
-							i.Invoke(CreateProgress, new object[] { message });
+							i.Invoke(d, new object[] { message });
 						else
 							d.DynamicInvoke(new object[] { message });
 					}
@@ -144,7 +154,7 @@ namespace Pelrimex.Common.VFS
 					{
 						ISynchronizeInvoke i = (d.Target as ISynchronizeInvoke);
 						if (i != null)
-							i.Invoke(CreateComplete, new object[] { message, hash });
+							i.Invoke(d, new object[] { message, hash });
 						else
 							d.DynamicInvoke(new object[] { message, hash });
 					}
@@ -199,6 +209,8 @@ namespace Pelrimex.Common.VFS
 			{
 				Log.Write(LogType.Console, LogLevel.Fatal, ex);
 				ReporException.CreateReport(ex);
+				// Not returned as a null provider, which the streams would fail on later.
+				throw;
 			}
 			return provider;
 		}
