@@ -7,6 +7,7 @@ namespace Pelrimex.Common.VFS.Tools
 	public class Checksum
 	{
 		MD5 hash;
+		bool ended;
 
 		/**
 		 * Init a streaming MD5 computation.
@@ -25,10 +26,12 @@ namespace Pelrimex.Common.VFS.Tools
 		}
 
 		/**
-		 * Close the hash process.
+		 * Close the hash process, once.
 		 */
 		public void End()
 		{
+			if (ended) return;
+			ended = true;
 			byte[] nul = new byte[0];
 			hash.TransformFinalBlock(nul, 0, 0);
 		}
