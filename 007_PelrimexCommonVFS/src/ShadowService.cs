@@ -330,8 +330,8 @@ namespace Pelrimex.Common.VFS
 		// local vars...
 		private static ShadowService VolumeShadow;
 		/// <summary>
-		/// Result of the last Create for the current static snapshot; false makes BuildVolume
-		/// return the plain long-form drive.
+		/// Result of the last Create for the current static snapshot; false, also after a Create
+		/// that threw, makes BuildVolume return the plain long-form drive.
 		/// </summary>
 		private static bool CreateSuccess;
 
@@ -351,6 +351,7 @@ namespace Pelrimex.Common.VFS
 			// dispose may have been called somewhere...
 			if (VolumeShadow == null || VolumeShadow.Disposed) {
 				VolumeShadow = new ShadowService(drive);
+				CreateSuccess = false;
 				CreateSuccess = VolumeShadow.Create();
 
 				LiveDebug.Write("ShadowService.BuildVolume: Create " + drive + "|" + CreateSuccess.ToString(), 1);

@@ -89,11 +89,12 @@ namespace Pelrimex.Common.VFS.Vss
       _component.PrepareForBackup().Wait();
       _component.DoSnapshotSet().Wait();
 
-      // Every drive is queried here, including drives never added to the set, which still hold an
-      // empty snapshot id.
+      // Only the drives added to the set are queried; the others keep no device path.
       foreach (SnapDrive sdrive in _csset.Drives)
       {
         cdrive = sdrive as SnapDrive;
+        if (!cdrive.Existed || !cdrive.Supported)
+          continue;
         VssSnapshotProperties snapshot = _component.GetSnapshotProperties(cdrive.SnapshotId);
         // The trailing backslash lets the device path be used as a directory root.
         cdrive.Device = snapshot.SnapshotDeviceObject + @"\";
