@@ -86,7 +86,7 @@ namespace Pelrimex.Common.VFS {
 
 		public override AccessNode CreateChild(string name, NodeType type) {
 			if (type == NodeType.Directory)
-				ftp.DirectoryMake(path + "/" + name);
+				ftp.DirectoryMake(FtpPath.Combine(path, name));
 			return subNode(name, type);
 		}
 

@@ -161,10 +161,8 @@ namespace Pelrimex.Common.VFS
 			{
 				XmlSerializer xls = new XmlSerializer(typeof(NodeMeta));
 				if (File.Exists(MetaFilename + ".meta")) File.Delete(MetaFilename + ".meta");
-				System.IO.Stream dst = File.Open(MetaFilename + ".meta", FileMode.Create, FileAccess.Write);
-				xls.Serialize(dst, m);
-
-				dst.Close();
+				using (System.IO.Stream dst = File.Open(MetaFilename + ".meta", FileMode.Create, FileAccess.Write))
+					xls.Serialize(dst, m);
 			}
 			catch (Exception exc)
 			{
