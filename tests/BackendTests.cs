@@ -197,6 +197,61 @@ namespace Pelrimex.Tests
 			Assert.Null(gone.Local);
 			Run(gone, BackupOperation.Purge);
 			Assert.False(Directory.Exists(Path.Combine(Box, "P1/a0/old")));
+
+			// A file not yet backed up has nothing to purge.
+			File.WriteAllText(Path.Combine(dir, "new.txt"), "new");
+			Exception error = null;
+			BackupEvents.Event finished = (s, e) => error = error ?? e.error;
+			fx.Frontend.OnBackupFinished += finished;
+			Run(Node("a0", "new.txt"), BackupOperation.Purge);
+			fx.Frontend.OnBackupFinished -= finished;
+			Assert.Null(error);
+			Assert.Equal("new", File.ReadAllText(Path.Combine(dir, "new.txt")));
+		}
+
+		/// <summary>
+		/// A failing post-script of the whole backup fails the run, and a failing pre-script of an
+		/// alias fails its folder; the report counts each failure once.
+		/// </summary>
+		[Fact]
+		public void FailingScriptsFailTheReport()
+		{
+			string dir = Directory.CreateDirectory(Path.Combine(Work, "s")).FullName;
+			File.WriteAllText(Path.Combine(dir, "a.txt"), "a");
+			Configure("10.77.0.2", c =>
+			{
+				c.Options.AfterScript = "/bin/false";
+				c.Aliases.AddValid(new AliasItem { Name = "s", Localpath = dir, Type = NodeType.Folder, Profiles = BackupProfile.Profile1,
+					BeforeScript = "/bin/false", AfterScript = "" });
+			});
+			try
+			{
+				ReportItem m = Backup();
+				Assert.Equal(StopStatus.Failed, m.StopStat);
+				Assert.Contains("Post-FullBackup script exited", m.Error);
+				string xml = File.ReadAllText(m.ReportFile);
+				Assert.Contains("Pre-backup script exited", xml);
+				Assert.Equal(2, m.ErrorCount);
+				Assert.Contains("<FolderFailed>2</FolderFailed>", xml);
+			}
+			finally { Configure("10.77.0.2", c => c.Options.AfterScript = "", BackupOption.None); }
+		}
+
+		/// <summary>A backup stopped as the monitor's cancel button does is reported as aborted.</summary>
+		[Fact]
+		public void StoppedBackupIsAborted()
+		{
+			string dir = Configure("10.77.0.2", null, BackupOption.None)[0];
+			for (int i = 0; i < 300; i++) File.WriteAllText(Path.Combine(dir, "f" + i), "f");
+			BackupContextInformation ctx = new BackupContextInformation { profile = BackupProfile.Profile1, profileName = "Daily" };
+			BackupProcess p = Master.BackupOperation(Master.RootNode.ProfileNode(BackupProfile.Profile1), BackupOperation.TBackup(ctx));
+			for (int i = 0; i < 100 && !Directory.Exists(Path.Combine(Box, "P1/a0")); i++) Thread.Sleep(100);
+			Master.BackupProcess.Terminate();
+			for (Stopwatch w = Stopwatch.StartNew(); !float.IsPositiveInfinity(p.Progress); Thread.Sleep(200))
+				Assert.True(w.Elapsed.TotalSeconds < 120, "operation still running");
+			Thread.Sleep(500);
+			Assert.True(Directory.GetFiles(Path.Combine(Box, "P1/a0"), "f*").Count(f => !f.EndsWith(".meta")) < 300, "the backup ran to its end");
+			Assert.Equal(StopStatus.Aborted, Master.Messages[0].StopStat);
 		}
 
 		/// <summary>
