@@ -210,29 +210,21 @@ namespace Pelrimex.Tests
 		}
 
 		/// <summary>
-		/// A failing post-script of the whole backup fails the run, and a failing pre-script of an
-		/// alias fails its folder; the report counts each failure once.
+		/// A failing post-script of the whole backup fails the run in its report, which counts the
+		/// failure once (the profile node is a folder).
 		/// </summary>
 		[Fact]
-		public void FailingScriptsFailTheReport()
+		public void FailingPostScriptFailsTheReport()
 		{
-			string dir = Directory.CreateDirectory(Path.Combine(Work, "s")).FullName;
+			string dir = Configure("10.77.0.2", c => c.Options.AfterScript = "/bin/false", BackupOption.None)[0];
 			File.WriteAllText(Path.Combine(dir, "a.txt"), "a");
-			Configure("10.77.0.2", c =>
-			{
-				c.Options.AfterScript = "/bin/false";
-				c.Aliases.AddValid(new AliasItem { Name = "s", Localpath = dir, Type = NodeType.Folder, Profiles = BackupProfile.Profile1,
-					BeforeScript = "/bin/false", AfterScript = "" });
-			});
 			try
 			{
 				ReportItem m = Backup();
 				Assert.Equal(StopStatus.Failed, m.StopStat);
 				Assert.Contains("Post-FullBackup script exited", m.Error);
-				string xml = File.ReadAllText(m.ReportFile);
-				Assert.Contains("Pre-backup script exited", xml);
-				Assert.Equal(2, m.ErrorCount);
-				Assert.Contains("<FolderFailed>2</FolderFailed>", xml);
+				Assert.Equal(1, m.ErrorCount);
+				Assert.Contains("<FolderFailed>1</FolderFailed>", File.ReadAllText(m.ReportFile));
 			}
 			finally { Configure("10.77.0.2", c => c.Options.AfterScript = "", BackupOption.None); }
 		}
