@@ -177,8 +177,6 @@ namespace Pelrimex.Common.Design
             FBDAlias.Description = i18n.GetString("Choose a folder to be backed up");
             OFDAlias.Title = i18n.GetString("Choose a file to be backed up");
             OCFile.Title = i18n.GetString("Load encryption key");
-            // The save dialog's text goes into Tag, not Title, so it does not appear as that
-            // dialog's caption by this assignment.
             SCFile.Title = i18n.GetString("Save encryption key");
             linkHelp.Text = i18n.GetString("Help");
             linkCancel.Text = i18n.GetString("Cancel");

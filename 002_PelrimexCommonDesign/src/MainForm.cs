@@ -691,8 +691,7 @@ namespace Pelrimex.Common.Design
 			// checked; without it the reconnect below would always run.
 			System.Threading.Thread.Sleep(500);
 			
-			// Reconnects once when the remote side answered without a Master, as when another
-			// frontend holds the service's registration, which the disconnect gives up: it drops
+			// Reconnects once when the remote side answered without a Master: it drops
 			// the client and frontend and builds fresh ones, sleeping 500 ms, so the UI thread
 			// does not wait on a service that never publishes a master.
 			if (((Pelrimex.Common.Runtime.IFrontend)Frontend).Master == null)
