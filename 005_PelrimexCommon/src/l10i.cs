@@ -27,8 +27,7 @@ namespace Pelrimex.Common
         }
 
         /// <summary>
-        /// Shows only the largest unit, truncated: 90 s gives "1 min.". A span of exactly 24 hours
-        /// fails both branches and reaches the fallback text.
+        /// Shows only the largest unit, truncated: 90 s gives "1 min."; 24 hours or more give days.
         /// </summary>
         public static string FormatTime(TimeSpan span)
         {
