@@ -20,7 +20,7 @@ using I = System.Windows.Forms.ToolTipIcon;
 
 namespace Pelrimex.Tests
 {
-	// The tray (003's PELRIMEXRunner) on an STA thread with its own message loop; its menu
+	// The tray (VelveVan's PELRIMEXRunner) on an STA thread with its own message loop; its menu
 	// handlers and the forms they open are driven on that thread, with bounded waits.
 	public class Tray : VelveVan.PELRIMEXRunner
 	{
