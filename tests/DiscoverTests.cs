@@ -14,7 +14,7 @@ using Xunit;
 namespace Pelrimex.Tests
 {
     /// <summary>
-    /// The discovery datagrams of both versions (005 iDiscover, BoxDiscover), answered by a box
+    /// The discovery datagrams of both versions (Pelrimex.Common iDiscover, BoxDiscover), answered by a box
     /// played by the test on UDP 9904. Runs in the "pc" namespace of stubs/lan.sh, where the
     /// broadcast reaches this process too.
     /// </summary>
@@ -59,7 +59,7 @@ namespace Pelrimex.Tests
         }
 
         [Fact]
-        public void Discover005SendsHashedRequestAndSkipsForgedReply()
+        public void DiscoverSendsHashedRequestAndSkipsForgedReply()
         {
             Dictionary<string, string> seen = new Dictionary<string, string>();
             Thread box = AnswerOnce("101", "FennoTro", seen);

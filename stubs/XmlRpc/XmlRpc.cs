@@ -1,6 +1,6 @@
 // Stand-in for CookComputing.XmlRpc, the XML-RPC client that reaches the licence server.
 // The licence server cannot be had here: every call made through a proxy fails as refused,
-// it never answers. Only the members that 005 calls are present.
+// it never answers. Only the members that Pelrimex.Common calls are present.
 using System;
 using System.Net;
 using System.Runtime.Remoting.Messaging;
