@@ -2,7 +2,7 @@
 // A snapshot of a volume exposes the live volume: its device object is "\\?\" and the volume
 // without its trailing separator ("\\?\C:" for "C:\", "\\?\" for "/"), so device + "\" read
 // through the AlphaFS stand-in names the volume root. Snapshots are kept for the process; there
-// are no writers to gather or notify. Only the members that 007 calls are present.
+// are no writers to gather or notify. Only the members that Pelrimex.Common.VFS calls are present.
 using System;
 using System.Collections.Generic;
 
