@@ -14,8 +14,8 @@ using Xunit;
 namespace Pelrimex.Tests
 {
     /// <summary>
-    /// The discovery datagrams of both versions (Pelrimex.Common iDiscover, BoxDiscover), answered by a box
-    /// played by the test on UDP 9904. Runs in the "pc" namespace of stubs/lan.sh, where the
+    /// The discovery datagrams of both versions (Pelrimex.Common iDiscover, BoxDiscover), answered by
+    /// a box played by the test on UDP 9904. Runs in the "pc" namespace of stubs/lan.sh, where the
     /// broadcast reaches this process too.
     /// </summary>
     [Collection("udp9904")]

@@ -1,5 +1,6 @@
 // Stand-in for AlphaFS 1.x (Alphaleonis.Win32.Filesystem), which calls the Win32 API and rejects
-// Linux paths. Only the members that Pelrimex.Common.VFS calls are present; they forward to System.IO.
+// Linux paths. Only the members that Pelrimex.Common.VFS calls are present; they forward to
+// System.IO.
 // Paths arrive in Win32 long form: "\\?\" before a root ("\\?\C:\", and on Linux "\\?\/" before
 // every "/", see LocalFSNode) and "\\?\UNC\server\share\". Before System.IO is called the "\\?\"
 // parts are dropped, "\\?\UNC\" becomes "\\", and on Linux the Win32 separator "\" becomes "/"

@@ -1,8 +1,9 @@
 // Stand-in for System.Management (WMI), which Mono does not implement.
 // It answers the Win32_Processor, Win32_OperatingSystem and Win32_ComputerSystem properties that
-// Pelrimex.Common reads from this machine's /proc/cpuinfo, /etc/os-release and /etc/machine-id. The Windows
-// edition caption is the stand-in's own setting, since the product knows no other. A method call
-// (Win32Shutdown) is appended to the stand-in's log, /tmp/wmi-stand-in.log, and never carried out.
+// Pelrimex.Common reads from this machine's /proc/cpuinfo, /etc/os-release and /etc/machine-id.
+// The Windows edition caption is the stand-in's own setting, since the product knows no other. A
+// method call (Win32Shutdown) is appended to the stand-in's log, /tmp/wmi-stand-in.log, and never
+// carried out.
 // Only the members that Pelrimex.Common calls are present.
 using System;
 using System.Collections;

@@ -1,7 +1,8 @@
 // Stand-in for System.ServiceProcess.ServiceController, the client of the Windows service control
 // manager, which Mono does not implement on Linux. A service is the exe named after it in the
 // programs' folder (the folder of this assembly), run by Mono's mono-service with a lock file that
-// holds its pid; SIGTERM makes mono-service call OnStop. Only the members Pelrimex.Common.Runtime and VelveVan call.
+// holds its pid; SIGTERM makes mono-service call OnStop. Only the members Pelrimex.Common.Runtime
+// and VelveVan call.
 using System;
 using System.Diagnostics;
 using System.IO;

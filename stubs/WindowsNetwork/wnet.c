@@ -1,7 +1,7 @@
 /* Stand-in for the Windows network redirector (mpr.dll WNet*) and logon (advapi32.dll LogonUser,
-   ImpersonateLoggedOnUser), as WindowsNetwork (Pelrimex.Common) calls them. A share \\server\share is the
-   folder /server/share; an account is a "user password" line of the file ACCOUNTS (stubs/
-   WindowsNetwork/accounts, compiled in). Connections are held by this process. */
+   ImpersonateLoggedOnUser), as WindowsNetwork (Pelrimex.Common) calls them. A share
+   \\server\share is the folder /server/share; an account is a "user password" line of the file
+   ACCOUNTS (stubs/WindowsNetwork/accounts, compiled in). Connections are held by this process. */
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>

@@ -1,5 +1,6 @@
 #!/usr/bin/env python3
-# The box's answer to iDiscover datagrams (Pelrimex.Common iDiscover.cs, BoxDiscover BoxDiscover.cs) on UDP 9904:
+# The box's answer to iDiscover datagrams (Pelrimex.Common iDiscover.cs, BoxDiscover BoxDiscover.cs)
+# on UDP 9904:
 # CODE=101 (discover) is answered with 201, CODE=151 (resolve) with 251 when NAME is this box's.
 # Values come from the box's settings, which box.sh puts into the environment.
 # "discover.py CODE" instead announces the box once to the LAN's broadcast address on UDP 9904:
