@@ -1,5 +1,5 @@
 #!/bin/bash
-# The project's own small LAN (../shared/BUILD.md): two network namespaces joined by a veth pair,
+# The project's own small LAN: two network namespaces joined by a veth pair,
 # "pc" (10.77.0.1/24, the computer the programs run on) and "box" (10.77.0.2/24, where the box
 # stand-in runs). Broadcasts and connections made inside them never reach the machine's network.
 #   stubs/lan.sh up      make the namespaces (nothing happens when they exist)

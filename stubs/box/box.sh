@@ -1,5 +1,5 @@
 #!/bin/bash
-# The FennoTro box stand-in (../../shared GAPS.md §2.7.7) inside netns "box" (../lan.sh): vsftpd
+# The FennoTro box stand-in inside netns "box" (../lan.sh): vsftpd
 # on ADDRESS:7021 (plain) and :7023 (implicit TLS, self-signed certificate made at start) storing
 # into STORE, and discover.py answering iDiscover datagrams on UDP 9904.
 #   stubs/box/box.sh start|stop [settings]    settings: box.conf (default), box2.conf, ...
