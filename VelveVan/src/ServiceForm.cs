@@ -30,7 +30,7 @@ namespace VelveVan
         private ServiceController service = null;
         private bool complete = false;
         private ServiceAction action;
-        private Thread action_thead;
+        private Thread action_thread;
 
         private event EventActionComplete OnActionComplete;
         private event EventActionProgess OnActionProgress;
@@ -52,8 +52,8 @@ namespace VelveVan
 
                 // The action runs on a worker thread so the form can keep painting; its results
                 // come back through the events below.
-                this.action_thead = new Thread(new ThreadStart(this.actionProcess));
-                this.action_thead.Start();
+                this.action_thread = new Thread(new ThreadStart(this.actionProcess));
+                this.action_thread.Start();
             }
             catch (Exception e)
             {
