@@ -9,7 +9,7 @@ using Pelrimex.Common;
 namespace VelveVan
 {
     public delegate void EventActionComplete();
-    public delegate void EventActionProgess(string message);
+    public delegate void EventActionProgress(string message);
 
     public partial class ServiceForm : Form
     {
@@ -33,7 +33,7 @@ namespace VelveVan
         private Thread action_thread;
 
         private event EventActionComplete OnActionComplete;
-        private event EventActionProgess OnActionProgress;
+        private event EventActionProgress OnActionProgress;
 
         public ServiceForm(ServiceAction action)
 		{
@@ -41,7 +41,7 @@ namespace VelveVan
             try
             {
                 this.OnActionComplete += new EventActionComplete(ServiceForm_OnActionComplete);
-                this.OnActionProgress += new EventActionProgess(ServiceForm_OnActionProgress);
+                this.OnActionProgress += new EventActionProgress(ServiceForm_OnActionProgress);
 
                 // The name must match the installed service name, or the ServiceController calls
                 // throw and this constructor reports the error and rethrows it.
