@@ -206,7 +206,7 @@ namespace VelveVan
                      return false;
              // If the connect made on the state change left no master, try again once.
              if (Service.Status == BackupServiceState.Running &&
-                ((IFrontend)Frontend).Master == null)
+                Frontend.Master == null)
                  BackendReconnect();
 
              return true;
@@ -216,7 +216,7 @@ namespace VelveVan
         {
             Client = new RemotingClient();
             Client.Connect(Frontend);
-            Backend = ((IFrontend)Frontend).Master;
+            Backend = Frontend.Master;
         }
         private void BackendDisconnect()
         {
@@ -224,7 +224,7 @@ namespace VelveVan
                 return;
             Client.Disconnect();
             // The stopped service's master goes too, so that CheckService connects again.
-            ((IFrontend)Frontend).RegisterBackend(null);
+            Frontend.RegisterBackend(null);
         }
         private void BackendReconnect()
         {
