@@ -17,12 +17,12 @@ namespace VelveVan
             // service command.
             if (args.Length == 0)
             {
-                bool mut;
-                // The Local\ mutex allows one tray instance per session; mut is true only when
+                bool createdNew;
+                // The Local\ mutex allows one tray instance per session; createdNew is true only when
                 // this process created and owns it.
-                System.Threading.Mutex m = new System.Threading.Mutex(true, "Local\\VelveVan", out mut);
+                System.Threading.Mutex m = new System.Threading.Mutex(true, "Local\\VelveVan", out createdNew);
                 
-                if (mut)
+                if (createdNew)
                 {
                     i18n.Load(Application.CurrentCulture.TwoLetterISOLanguageName);
                     Application.EnableVisualStyles();
