@@ -18,8 +18,8 @@ namespace VelveVan
             if (args.Length == 0)
             {
                 bool createdNew;
-                // The Local\ mutex allows one tray instance per session; createdNew is true only when
-                // this process created and owns it.
+                // The Local\ mutex allows one tray instance per session; createdNew is true only
+                // when this process created and owns it.
                 System.Threading.Mutex m = new System.Threading.Mutex(true, "Local\\VelveVan", out createdNew);
                 
                 if (createdNew)
