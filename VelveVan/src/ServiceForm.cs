@@ -9,7 +9,7 @@ using Pelrimex.Common;
 namespace VelveVan
 {
     public delegate void EventActionComplete();
-    public delegate void EventActionProgess(string message);
+    public delegate void EventActionProgress(string message);
 
     public partial class ServiceForm : Form
     {
@@ -30,10 +30,10 @@ namespace VelveVan
         private ServiceController service = null;
         private bool complete = false;
         private ServiceAction action;
-        private Thread action_thead;
+        private Thread action_thread;
 
         private event EventActionComplete OnActionComplete;
-        private event EventActionProgess OnActionProgress;
+        private event EventActionProgress OnActionProgress;
 
         public ServiceForm(ServiceAction action)
 		{
@@ -41,7 +41,7 @@ namespace VelveVan
             try
             {
                 this.OnActionComplete += new EventActionComplete(ServiceForm_OnActionComplete);
-                this.OnActionProgress += new EventActionProgess(ServiceForm_OnActionProgress);
+                this.OnActionProgress += new EventActionProgress(ServiceForm_OnActionProgress);
 
                 // The name must match the installed service name, or the ServiceController calls
                 // throw and this constructor reports the error and rethrows it.
@@ -52,8 +52,8 @@ namespace VelveVan
 
                 // The action runs on a worker thread so the form can keep painting; its results
                 // come back through the events below.
-                this.action_thead = new Thread(new ThreadStart(this.actionProcess));
-                this.action_thead.Start();
+                this.action_thread = new Thread(new ThreadStart(this.actionProcess));
+                this.action_thread.Start();
             }
             catch (Exception e)
             {
