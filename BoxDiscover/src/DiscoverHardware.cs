@@ -35,11 +35,11 @@ namespace BoxDiscover {
         
             // Keys are word characters only and the value runs to the end of the line, so
             // "OS=Linux x=1" stores the whole "Linux x=1" under OS.
-            Regex line = new Regex(@"(?<key>[\w]+)=(?<value>.+)");
+            Regex pattern = new Regex(@"(?<key>[\w]+)=(?<value>.+)");
 
             Match match;
-            foreach (string k in lines) {
-                match = line.Match(k);
+            foreach (string line in lines) {
+                match = pattern.Match(line);
                 if (match.Success) {                    
                     // A repeated key keeps its last value, as the listener's checks read it.
                     fields[match.Groups["key"].ToString()] = match.Groups["value"].ToString();
