@@ -13,7 +13,7 @@ namespace Pelrimex.Common.Runtime.Remoting
         const string NAME = "PELRIMEXBackend";
 
         BinaryServerFormatterSinkProvider ServerFormatter;
-        BinaryClientFormatterSinkProvider ClientFromatter;
+        BinaryClientFormatterSinkProvider ClientFormatter;
         TcpChannel ClientChannel;
         Hashtable ClientConfig;
         RemotingAccess ClientAccess;
@@ -23,14 +23,14 @@ namespace Pelrimex.Common.Runtime.Remoting
             Lifetime.Init();
             ServerFormatter = new BinaryServerFormatterSinkProvider();
             ServerFormatter.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
-            ClientFromatter = new BinaryClientFormatterSinkProvider();
+            ClientFormatter = new BinaryClientFormatterSinkProvider();
             ClientConfig = new Hashtable();
             // Unnamed, so that the tray and the monitor it opens can each register a client channel.
             ClientConfig["name"] = String.Empty;
             ClientConfig["port"] = 0;
             // The backend calls the frontends back on this channel from the same machine only.
             ClientConfig["bindTo"] = "127.0.0.1";
-            ClientChannel = new TcpChannel(ClientConfig, ClientFromatter, ServerFormatter);
+            ClientChannel = new TcpChannel(ClientConfig, ClientFormatter, ServerFormatter);
             ChannelServices.RegisterChannel(ClientChannel, false);
         }
 

@@ -11,7 +11,7 @@ namespace Pelrimex.Common.Runtime.Remoting
         const string NAME = "PELRIMEXBackend";
 
         BinaryServerFormatterSinkProvider ServerFormatter;
-        BinaryClientFormatterSinkProvider ClientFromatter;
+        BinaryClientFormatterSinkProvider ClientFormatter;
         Hashtable ServerConfig;
         TcpChannel ServerChannel;
 
@@ -20,12 +20,12 @@ namespace Pelrimex.Common.Runtime.Remoting
             Lifetime.Init();
             ServerFormatter = new BinaryServerFormatterSinkProvider();
             ServerFormatter.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
-            ClientFromatter = new BinaryClientFormatterSinkProvider();
+            ClientFormatter = new BinaryClientFormatterSinkProvider();
             ServerConfig = new Hashtable();
             ServerConfig["name"] = NAME;
             ServerConfig["port"] = PORT;
             ServerConfig["bindTo"] = "127.0.0.1";
-            ServerChannel = new TcpChannel(ServerConfig, ClientFromatter, ServerFormatter);
+            ServerChannel = new TcpChannel(ServerConfig, ClientFormatter, ServerFormatter);
             ChannelServices.RegisterChannel(ServerChannel, false);
         }
 

@@ -15,7 +15,7 @@ namespace Pelrimex.Common.Runtime.Remoting
 
         public RemotingServerAccess()
         {
-            GenrateHash();
+            GenerateHash();
             Log.Write(LogType.Remoting, LogLevel.Debug, new Exception("Client Connection: " + ConnectHash));
         }
 
@@ -61,7 +61,7 @@ namespace Pelrimex.Common.Runtime.Remoting
             return true;
         }
         
-        private void GenrateHash()
+        private void GenerateHash()
         {
             Random Randy = new Random();
             string random = Randy.Next(10000, 99999).ToString();
