@@ -199,7 +199,7 @@ namespace Pelrimex.Tests
 			{
 				BrowserForm b = new BrowserForm(fx.Frontend);
 				b.Show();
-				List<ILease> leases = F<List<ILease>>(F<SponsorshipManager>(b, "SManager"), "LeaseOjects");
+				List<ILease> leases = F<List<ILease>>(F<SponsorshipManager>(b, "SManager"), "LeaseObjects");
 				TreeNode root = F<TreeView>(b, "treeViewFolder").Nodes[0];
 				root.Expand();
 				root.Nodes[0].Expand();

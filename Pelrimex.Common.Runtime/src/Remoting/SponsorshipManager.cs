@@ -8,10 +8,10 @@ namespace Pelrimex.Common.Runtime.Remoting
 {
     public class SponsorshipManager : EternalMarshalByRefObject, ISponsor
     {
-        private List<ILease> LeaseOjects;
+        private List<ILease> LeaseObjects;
         public SponsorshipManager()
         {
-            LeaseOjects = new System.Collections.Generic.List<ILease>();
+            LeaseObjects = new System.Collections.Generic.List<ILease>();
         }
         ~SponsorshipManager()
         {
@@ -36,7 +36,7 @@ namespace Pelrimex.Common.Runtime.Remoting
             
             lock (this)
             {
-                LeaseOjects.Add(lease);
+                LeaseObjects.Add(lease);
             }
         }
         public void Unregister(MarshalByRefObject obj)
@@ -51,19 +51,19 @@ namespace Pelrimex.Common.Runtime.Remoting
             {
                 // By reference: Equals on a lease proxy is a remote call, and under Mono the
                 // proxies kept here expire with the lease objects' own leases.
-                LeaseOjects.RemoveAll(l => ReferenceEquals(l, lease));
+                LeaseObjects.RemoveAll(l => ReferenceEquals(l, lease));
             }
             LiveDebug.Write("SponsorshipManager.Unregister", 1);
         }
         public void UnregisterAll()
         {
-            if (LeaseOjects.Count == 0)
+            if (LeaseObjects.Count == 0)
                 return;
 
             lock (this)
             {
-                int Counter = LeaseOjects.Count;
-                ILease[] Copy = LeaseOjects.ToArray();
+                int Counter = LeaseObjects.Count;
+                ILease[] Copy = LeaseObjects.ToArray();
                 foreach (ILease lease in Copy)
                 {
                     try
@@ -76,7 +76,7 @@ namespace Pelrimex.Common.Runtime.Remoting
                     }
                     finally
                     {
-                        LeaseOjects.RemoveAll(l => ReferenceEquals(l, lease));
+                        LeaseObjects.RemoveAll(l => ReferenceEquals(l, lease));
                     }
                 }
                 LiveDebug.Write("SponsorshipManager.UnregisterAll: " + Counter.ToString(), 1);
