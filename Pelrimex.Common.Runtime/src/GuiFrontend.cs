@@ -213,8 +213,7 @@ namespace Pelrimex.Common.Runtime
 
         public override string RequestPrivateKey()
         {
-            string path = (string)DialogHandle.Invoke(new RequestPrivateKey(RequestPrivateKeyDialog));
-            return path;
+            return (string)DialogHandle.Invoke(new RequestPrivateKey(RequestPrivateKeyDialog));
         }
     }
 }
