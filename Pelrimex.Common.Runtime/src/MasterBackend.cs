@@ -264,8 +264,8 @@ namespace Pelrimex.Common.Runtime
 
 		public void Refresh ()
 		{
-			// Update may replace the cron and configuration references, which is why both are
-			// passed by ref.
+			// Update takes the cron and configuration by ref, though it replaces neither
+			// reference.
 			MasterInformation.Update ( ref MasterCron, ref MasterConfiguration );
 
 			foreach ( ProxyAccess proxy in Proxyes.ToArray() )
