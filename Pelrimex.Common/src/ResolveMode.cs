@@ -20,11 +20,5 @@ namespace Pelrimex.Common
         Manual = Standart
     }
 
-    public enum WebCertificateStore
-    {
-        Authority,
-        Client
-    }
-
     #endregion
 }

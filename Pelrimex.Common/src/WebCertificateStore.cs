@@ -1,0 +1,8 @@
+namespace Pelrimex.Common
+{
+    public enum WebCertificateStore
+    {
+        Authority,
+        Client
+    }
+}
