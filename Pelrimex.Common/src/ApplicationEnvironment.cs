@@ -5,7 +5,7 @@
 
 namespace Pelrimex.Common
 {
-    public enum ApplicationEnvironement
+    public enum ApplicationEnvironment
     {
         Standalone, Daemon
     }
