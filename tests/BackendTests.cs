@@ -383,8 +383,8 @@ namespace Pelrimex.Tests
 			Func<string, object> field = n => typeof(ConfigForm).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 			((RadioButton)field("radioPELRIMEXBoxiDiscover")).Checked = true;
 			ComboBox names = (ComboBox)field("valueFennoTroName");
-			Assert.Equal(new[] { "FennoTro1", "FennoTro2" }, names.Items.Cast<DicoverHardware>().Select(h => h.Name).OrderBy(n => n));
-			names.SelectedItem = names.Items.Cast<DicoverHardware>().Single(h => h.Name == "FennoTro2");
+			Assert.Equal(new[] { "FennoTro1", "FennoTro2" }, names.Items.Cast<DiscoverHardware>().Select(h => h.Name).OrderBy(n => n));
+			names.SelectedItem = names.Items.Cast<DiscoverHardware>().Single(h => h.Name == "FennoTro2");
 			Assert.Equal("10.77.0.3", ((TextBox)field("valueFennoTroAddress")).Text);
 			Assert.Equal("FennoTro2", names.Text);
 			Assert.Equal(ResolveMode.IDiscover, f.GetFennoTroMode());

@@ -63,13 +63,13 @@ namespace Pelrimex.Tests
         {
             Dictionary<string, string> seen = new Dictionary<string, string>();
             Thread box = AnswerOnce("101", "FennoTro", seen);
-            Pelrimex.Common.DicoverHardware[] found = Pelrimex.Common.iDiscover.Discover();
+            Pelrimex.Common.DiscoverHardware[] found = Pelrimex.Common.iDiscover.Discover();
             box.Join();
 
             Assert.Equal("True", seen["hashOk"]);
             Assert.Equal("101", seen["CODE"]);
             Assert.Equal("FennoTro", seen["PRODUCT"]);
-            Pelrimex.Common.DicoverHardware hw = Assert.Single(found, h => h.Name == "TESTBOX" || h.Name == "FORGED");
+            Pelrimex.Common.DiscoverHardware hw = Assert.Single(found, h => h.Name == "TESTBOX" || h.Name == "FORGED");
             Assert.Equal("TESTBOX", hw.Name);
             Assert.Equal(IPAddress.Parse("10.77.0.1"), hw.Address);
         }

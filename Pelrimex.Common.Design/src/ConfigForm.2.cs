@@ -213,7 +213,7 @@ namespace Pelrimex.Common.Design
 		/// </summary>
 		private void valueFennoTroName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			DicoverHardware hard = valueFennoTroName.SelectedItem as DicoverHardware;
+			DiscoverHardware hard = valueFennoTroName.SelectedItem as DiscoverHardware;
 			if (hard == null) {
 				return;
 			}
@@ -277,7 +277,7 @@ namespace Pelrimex.Common.Design
 			this.valueFennoTroName.Items.Clear();
 			
 		    var cbs = ((IFrontend)Frontend).Master.DiscoverBoxes();
-		    foreach( DicoverHardware box in cbs ) {
+		    foreach( DiscoverHardware box in cbs ) {
 				this.valueFennoTroName.Items.Add( box );
 		    }
 		    

@@ -535,12 +535,12 @@ namespace Pelrimex.Common.Runtime
 
 		#region Découverte
 
-		public DicoverHardware[] DiscoverBoxes ()
+		public DiscoverHardware[] DiscoverBoxes ()
 		{
 			return iDiscover.Discover ();
 		}
 
-		public DicoverHardware ResolveBox ( String name )
+		public DiscoverHardware ResolveBox ( String name )
 		{
 			return iDiscover.Resolve ( name );
 		}

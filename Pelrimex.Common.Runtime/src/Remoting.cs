@@ -38,8 +38,8 @@ namespace Pelrimex.Common.Runtime
         ConfigurationProvider CheckoutConfiguration();
         void CommitConfiguration(ConfigurationProvider config, bool save);
 
-        DicoverHardware[] DiscoverBoxes();
-        DicoverHardware ResolveBox(string name);
+        DiscoverHardware[] DiscoverBoxes();
+        DiscoverHardware ResolveBox(string name);
 
         PelrimexToken License { get; }
         void ActiveLicense(String response);

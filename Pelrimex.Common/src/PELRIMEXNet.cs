@@ -12,7 +12,7 @@ namespace Pelrimex.Common
 
             if (Mode == ResolveMode.iDiscover)
             {
-                DicoverHardware hard = iDiscover.Resolve(Host);
+                DiscoverHardware hard = iDiscover.Resolve(Host);
                 address = hard.Address;
             }
             else if (Mode == ResolveMode.Standart && (!IPAddress.TryParse(Host, out address)))

@@ -23,19 +23,19 @@ namespace Pelrimex.Common
         public const string CRLF = "\r\n";
 
 
-        public static DicoverHardware[] Discover()
+        public static DiscoverHardware[] Discover()
         {
             DiscoverRequest req = new DiscoverRequest(iDiscoverCode.Discover, iDiscoverProduct.FennoTro);
-            DicoverResponse res = req.SendRequest();
+            DiscoverResponse res = req.SendRequest();
 
             res.WaitResponse();
             return res.Hardware;
         }
 
-        public static DicoverHardware Resolve(string name)
+        public static DiscoverHardware Resolve(string name)
         {
             DiscoverRequest req = new DiscoverRequest(iDiscoverCode.Resolve, iDiscoverProduct.FennoTro, name);
-            DicoverResponse res = req.SendRequest();
+            DiscoverResponse res = req.SendRequest();
 
             res.WaitResponse();
             if (res.Hardware.Length == 0)
@@ -77,9 +77,9 @@ namespace Pelrimex.Common
             this.RequestFields = new Dictionary<string, string>();
         }
 
-        public DicoverResponse SendRequest()
+        public DiscoverResponse SendRequest()
         {
-            DicoverResponse res = new DicoverResponse(this.RequestCode);
+            DiscoverResponse res = new DiscoverResponse(this.RequestCode);
             this.PrepareRequest(res);
             this.ForgeRequest();
             this.HashRequest();
@@ -100,7 +100,7 @@ namespace Pelrimex.Common
             return res;
         }
 
-        private void PrepareRequest(DicoverResponse Response)
+        private void PrepareRequest(DiscoverResponse Response)
         {
             this.RequestFields.Add("CODE", this.RequestCode.ToString());
             this.RequestFields.Add("PRODUCT", this.RequestProduct);
@@ -193,27 +193,27 @@ namespace Pelrimex.Common
 
     }
 
-    public class DicoverResponse
+    public class DiscoverResponse
     {
         private int ResponsePort;
         private UdpClient ResponseClient;
         private int ResponseCode;
         private bool ResponseSingleMessage;
-        private List<DicoverHardware> ResponseHardware;
+        private List<DiscoverHardware> ResponseHardware;
 
         public int Port
         {
             get { return this.ResponsePort; }
         }
 
-        public DicoverHardware[] Hardware
+        public DiscoverHardware[] Hardware
         {
             get { return this.ResponseHardware.ToArray(); }
         }
 
-        public DicoverResponse(int Code)
+        public DiscoverResponse(int Code)
         {
-            this.ResponseHardware = new List<DicoverHardware>();
+            this.ResponseHardware = new List<DiscoverHardware>();
 
             if (Code < 150 && Code > 100)
                 this.ResponseSingleMessage = false;
@@ -240,10 +240,10 @@ namespace Pelrimex.Common
                     IPEndPoint ep = new IPEndPoint(IPAddress.Any, 0);
 
                     init = this.ResponseClient.Receive(ref ep);
-                    LiveDebug.Write("DicoverResponse.WaitResponse: Message Receive.", 5);
+                    LiveDebug.Write("DiscoverResponse.WaitResponse: Message Receive.", 5);
                     LiveDebug.Write(Encoding.Default.GetString(init), 7);
                     
-                    DicoverHardware hardware = this.ParseResponse(init);
+                    DiscoverHardware hardware = this.ParseResponse(init);
                     if (hardware != null)
                         this.ResponseHardware.Add(hardware);
                 }
@@ -290,7 +290,7 @@ namespace Pelrimex.Common
             }
         }
 
-        public DicoverHardware ParseResponse(byte[] buffer)
+        public DiscoverHardware ParseResponse(byte[] buffer)
         {
             string message = Encoding.Default.GetString(buffer);
 
@@ -309,7 +309,7 @@ namespace Pelrimex.Common
                     fields[result_field.Groups["key"].ToString()] = result_field.Groups["value"].ToString();
             }
             
-            return new DicoverHardware(header, fields);
+            return new DiscoverHardware(header, fields);
         }
 
         public bool AuthResponse(string[] lines)
@@ -336,18 +336,18 @@ namespace Pelrimex.Common
     }
 
     [Serializable]
-    public class DicoverHardware : ISerializable
+    public class DiscoverHardware : ISerializable
     {
         private string HardwareHeader;
         private Dictionary<string, string> HardwareFields;
 
-        public DicoverHardware(string header, Dictionary<string, string> fields)
+        public DiscoverHardware(string header, Dictionary<string, string> fields)
         {
             this.HardwareHeader = header;
             this.HardwareFields = fields;
         }
 
-        public DicoverHardware(SerializationInfo info, StreamingContext context)
+        public DiscoverHardware(SerializationInfo info, StreamingContext context)
         {
             this.HardwareHeader = info.GetString("HardwareHeader");
             this.HardwareFields = info.GetValue("HardwareFields", typeof(Dictionary<string,string>)) as  Dictionary<string,string>;
