@@ -406,14 +406,14 @@ namespace Pelrimex.Tests
 			Assert.NotEmpty(Directory.GetFiles(Path.Combine(store, "a0"), "a.txt*"));
 			Box2("stop");
 			ReportItem m = Backup(Master.RootNode.ErrLaterProfileNode(BackupProfile.Profile1));
-			// FatalOperationExecption is an OperationInterrupedException, which the report counts as Aborted.
+			// FatalOperationException is an OperationInterruptedException, which the report counts as Aborted.
 			Assert.Equal(StopStatus.Aborted, m.StopStat);
 			Assert.Contains("FennoTro2 not found on the network", m.Error);
 
 			Reporter r = new Reporter();
 			new FennoTro { Mode = ResolveMode.iDiscover, Host = "FennoTro9", Username = "backup", Password = "backup" }.CreateTest().Start(r);
 			Assert.True(r.Done.WaitOne(10000));
-			Assert.IsType<FatalOperationExecption>(r.Error);
+			Assert.IsType<FatalOperationException>(r.Error);
 			Assert.Contains("FennoTro9 not found on the network", r.Error.Message);
 
 			r = new Reporter();

@@ -171,7 +171,7 @@ namespace Pelrimex.Common.Configuration
 			// true to connect before Ready.
 			if((testing == false) && (Ready == false))
 			{
-				throw(new FatalOperationExecption(i18n.GetString("FennoTro connection not ready.")));
+				throw(new FatalOperationException(i18n.GetString("FennoTro connection not ready.")));
 			}
 
 			FtpConnectionParameters Settings = new FtpConnectionParameters();

@@ -203,7 +203,7 @@ namespace Pelrimex.Common.Runtime
 				}
 
 				// arrêter l'ordinateur
-				if ( !( args.error is OperationInterrupedException ) )
+				if ( !( args.error is OperationInterruptedException ) )
 				if ( args.Operation.info.automatique && !args.Operation.info.delayed && args.Operation.info.shutdown )
 				{
 					Windows.ShutdownNow ();

@@ -213,7 +213,7 @@ namespace Pelrimex.Common.VFS
 
 			// A requested stop is checked only after the progress is counted and the event is
 			// raised.
-			if(terminated) throw new OperationInterrupedException();
+			if(terminated) throw new OperationInterruptedException();
 		}
 
 		//
@@ -231,7 +231,7 @@ namespace Pelrimex.Common.VFS
 			if(terminated)
 			{
 				mutex.ReleaseMutex();
-				throw new OperationInterrupedException();
+				throw new OperationInterruptedException();
 			}
 
 			subwin = w;

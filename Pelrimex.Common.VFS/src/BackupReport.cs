@@ -68,7 +68,7 @@ namespace Pelrimex.Common.VFS
 		{
 			BackupProcess bp = (BackupProcess)sender;
 
-			if (args.error is OperationInterrupedException)
+			if (args.error is OperationInterruptedException)
 				terminate_mode = StopStatus.Aborted;
 
 			if (bp.Depth == 0)
@@ -76,7 +76,7 @@ namespace Pelrimex.Common.VFS
 				stop_time = DateTime.Now;
 				if (args.error == null)
 					terminate_mode = StopStatus.Complete;
-				else if (!(args.error is OperationInterrupedException))
+				else if (!(args.error is OperationInterruptedException))
 					terminate_mode = StopStatus.Failed;
 			}
 

@@ -175,11 +175,11 @@ namespace Pelrimex.Common.VFS
 			{
 				if (mode == SecureMode.Decrypt)
 				{
-					throw new FatalOperationExecption(i18n.GetString("Private key file not found: {0}", filename));
+					throw new FatalOperationException(i18n.GetString("Private key file not found: {0}", filename));
 				}
 				else
 				{
-					throw new FatalOperationExecption(i18n.GetString("Public key file not found: {0}", filename));
+					throw new FatalOperationException(i18n.GetString("Public key file not found: {0}", filename));
 				}
 			}
 
@@ -187,12 +187,12 @@ namespace Pelrimex.Common.VFS
 			if (mode == SecureMode.Decrypt)
 			{
 				if (!hash.Equals(ConfigurationProvider.MainConfig.Options.PrivateKeyHash))
-					throw new FatalOperationExecption(i18n.GetString("Private key does not match with the registered file. Please try another file."));
+					throw new FatalOperationException(i18n.GetString("Private key does not match with the registered file. Please try another file."));
 			}
 			else
 			{
 				if (!hash.Equals(ConfigurationProvider.MainConfig.Options.PublicKeyHash))
-					throw new FatalOperationExecption(i18n.GetString("Public key does not match with the recorded one. Please check your configuration."));
+					throw new FatalOperationException(i18n.GetString("Public key does not match with the recorded one. Please check your configuration."));
 			}
 
 			RSACryptoServiceProvider provider = null;

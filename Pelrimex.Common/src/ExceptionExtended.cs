@@ -8,31 +8,31 @@ namespace Pelrimex.Common
     /// The serialization constructor lets the exception cross AppDomain or remoting boundaries.
     /// </summary>
     [Serializable]
-    public class OperationInterrupedException:Exception
+    public class OperationInterruptedException:Exception
     {
-        public OperationInterrupedException( string message ) : base( message )
+        public OperationInterruptedException( string message ) : base( message )
         { }
 
-        public OperationInterrupedException()
+        public OperationInterruptedException()
             : base( i18n.GetString("Operation interrupted" ) )
         { }
 
-        public OperationInterrupedException(SerializationInfo info, StreamingContext context)
+        public OperationInterruptedException(SerializationInfo info, StreamingContext context)
             : base( info, context )
         { }
     }
 
     /// <summary>
-    /// Derives from OperationInterrupedException, so handlers that catch that type also catch fatal
+    /// Derives from OperationInterruptedException, so handlers that catch that type also catch fatal
     /// errors.
     /// </summary>
     [Serializable]
-    public class FatalOperationExecption : OperationInterrupedException
+    public class FatalOperationException : OperationInterruptedException
     {
-        public FatalOperationExecption(string message)
+        public FatalOperationException(string message)
             : base( i18n.GetString("Fatal error: ")+message )
         { }
-                public FatalOperationExecption(SerializationInfo info, StreamingContext context)
+                public FatalOperationException(SerializationInfo info, StreamingContext context)
             : base(info, context)
         { }
     }

@@ -23,7 +23,7 @@ namespace Pelrimex.Common
                     IPAddress[] hostEntries = Dns.GetHostAddresses(Host);
 
                     if (hostEntries.Length == 0)
-                        throw new FatalOperationExecption("DNS: Host \"" + Host + "\" cannot been resolved.");
+                        throw new FatalOperationException("DNS: Host \"" + Host + "\" cannot been resolved.");
 
                     address = hostEntries[0];
                }
@@ -36,7 +36,7 @@ namespace Pelrimex.Common
 
             //check against the local broadcast address
             if (address == IPAddress.None)
-                throw new FatalOperationExecption(i18n.GetString("Bad IP Address: cannot connect to FennoTro"));
+                throw new FatalOperationException(i18n.GetString("Bad IP Address: cannot connect to FennoTro"));
 
             return address;   
         }

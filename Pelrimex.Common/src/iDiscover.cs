@@ -39,7 +39,7 @@ namespace Pelrimex.Common
 
             res.WaitResponse();
             if (res.Hardware.Length == 0)
-                throw new FatalOperationExecption(i18n.GetString("iDiscoverd FennoTro {0} not found on the network", name));
+                throw new FatalOperationException(i18n.GetString("iDiscoverd FennoTro {0} not found on the network", name));
 
             return res.Hardware[0];
         }
