@@ -878,7 +878,7 @@ namespace Pelrimex.Common.Design
 			valueBackupAlias.Text = i18n.GetString("Alias: ") + ((node!=null) ? node.DisplayName : "");
 			valueBackupFiles.Text = i18n.GetString("Files: ") + report.Counter(NodeType.Item) ;
 			valueBackupFolders.Text = i18n.GetString("Folders: ") + report.Counter(NodeType.Filesystem) ;
-			valueBackupTime.Text = l10i.FormatLenght(report.Delta);
+			valueBackupTime.Text = l10i.FormatLength(report.Delta);
 
 			value_backup = (double) report.Counter(NodeType.Item,BackupStatus.OK) + (double) report.Counter(NodeType.Item,BackupStatus.NoChange) ;
 			value_files = (double) report.Counter(NodeType.Item) ;

@@ -196,7 +196,7 @@ namespace Pelrimex.Common.Design
 
 			innerlefttop.Dock=DockStyle.Fill;
 			// The bar reads e.g. "SUCCESS : " followed by the formatted duration of the run.
-			innerlefttop.Text=item.StopStat.ToString().ToUpper()+" : "+l10i.FormatLenght(item.Delta);
+			innerlefttop.Text=item.StopStat.ToString().ToUpper()+" : "+l10i.FormatLength(item.Delta);
 			innerlefttop.TextAlign=ContentAlignment.MiddleCenter;
 			innerlefttop.Font=new Font(FontFamily.GenericSansSerif, 7, FontStyle.Bold);
 			innerlefttop.BackColor=Color.Transparent;

@@ -90,7 +90,7 @@ namespace Pelrimex.Common.VFS
 				xmlOut.WriteEndElement();
 
 				xmlOut.WriteStartElement("Delta");
-				xmlOut.WriteString( l10i.FormatLenght(report.Delta) );
+				xmlOut.WriteString( l10i.FormatLength(report.Delta) );
 				xmlOut.WriteEndElement();
 
 				xmlOut.WriteStartElement("TerminateMode");

@@ -59,7 +59,7 @@ namespace Pelrimex.Common
         /// <summary>
         /// Fixed "dd:hh:mm:ss" layout; days above 99 widen the first field.
         /// </summary>
-        public static string FormatLenght(TimeSpan span)
+        public static string FormatLength(TimeSpan span)
         {
             return span.Days.ToString("00") + ":" + span.Hours.ToString("00") + ":" + span.Minutes.ToString("00") + ":" + span.Seconds.ToString("00");
         }
