@@ -112,7 +112,7 @@ namespace Pelrimex.Common
             byte[] aeskey = RSADecrypt(kfs, key_encrypted);
 
             //decrypt the end key stream
-            byte[] buffer = AESDerypt(aeskey, data_encrypted);
+            byte[] buffer = AESDecrypt(aeskey, data_encrypted);
 
             //check if the file matches with the original
             if (Hash2Str(hash_encrypted) != Hash2Str(HashMD5(buffer)))
@@ -180,7 +180,7 @@ namespace Pelrimex.Common
 
         /// <summary>
         /// RijndaelManaged defaults to a 128-bit block, CBC mode and PKCS7 padding, so a 32-byte
-        /// key gives AES-256. The IV is 16 zero bytes, and AESDerypt must use the same IV.
+        /// key gives AES-256. The IV is 16 zero bytes, and AESDecrypt must use the same IV.
         /// </summary>
         private byte[] AESEncrypt(byte[] key, byte[] data)
         {
@@ -200,7 +200,7 @@ namespace Pelrimex.Common
             return buffer;
         }
 
-        private byte[] AESDerypt(byte[] key, byte[] data)
+        private byte[] AESDecrypt(byte[] key, byte[] data)
         {
             //format the iv
             byte[] iv = new byte[16];
