@@ -60,21 +60,21 @@ namespace Pelrimex.Common
         }
 
 
-        private static EventWriteLog c;
+        private static EventWriteLog writeLog;
         /// <summary>
         /// Subscription is synchronized, but fireWriteLog reads the delegate without a lock.
         /// </summary>
         public static event EventWriteLog WriteLog
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { c += value; }
+            add { writeLog += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { c -= value; }
+            remove { writeLog -= value; }
         }
 
         private static void fireWriteLog(string line)
         {
-            EventWriteLog listeners = c;
+            EventWriteLog listeners = writeLog;
             if (listeners != null)
                 listeners(line);
         }
