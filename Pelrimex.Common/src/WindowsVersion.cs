@@ -31,18 +31,18 @@ namespace Pelrimex.Common
         
         public static WindowsVersion GetCurrent()
         {
-            string r_up = Windows.OperatingSystemCaption;
+            string caption = Windows.OperatingSystemCaption;
             foreach (string ed in WindowsVersion.Editions)
             {
                 // "Windows XP" becomes ".+Windows.*XP.*"; the leading ".+" requires at least one
                 // character before "Windows".
                 string pattern = ".+" + ed.Replace(" ", ".*") + ".*";
                 Regex reg = new Regex(pattern);
-                Match mat = reg.Match(r_up);
+                Match mat = reg.Match(caption);
                 if (mat.Success)
                     return new WindowsVersion(ed);
             }
-            ReporException.CreateReport(new Exception(r_up + "Not Match"));
+            ReporException.CreateReport(new Exception(caption + "Not Match"));
             // An unrecognised caption, including an empty one from a failed WMI read, is reported
             // and then thrown.
             throw new Exception("Unknown windows edition");
