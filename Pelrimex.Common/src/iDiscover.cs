@@ -149,7 +149,7 @@ namespace Pelrimex.Common
                         {
                             broadaddress = u.Address.GetAddressBytes();
                             subnetmask = u.IPv4Mask.GetAddressBytes();
-                            notsubnetmask = No(subnetmask);
+                            notsubnetmask = Not(subnetmask);
                             prenetwork = And(broadaddress, subnetmask);
                             network = Or(prenetwork, notsubnetmask);
                             baddresses.Add(new IPAddress(network));
@@ -181,7 +181,7 @@ namespace Pelrimex.Common
             return r;
         }
 
-        private static byte[] No(byte[] a)
+        private static byte[] Not(byte[] a)
         {
             byte[] r = new byte[a.Length];
             for (int i = 0; i < a.Length; i++)
