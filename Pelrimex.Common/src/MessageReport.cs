@@ -77,7 +77,7 @@ namespace Pelrimex.Common
                 i_xsl.Load(System.IO.Path.Combine(Settings.StyleReportPath, "reportmail.xsl"));
 
                 MemoryStream fs2 = new MemoryStream();
-                i_xsl.Transform((IXPathNavigable)i_xmldoc1, (XsltArgumentList)null, fs2);
+                i_xsl.Transform(i_xmldoc1, null, fs2);
                 // Assumes the stylesheet writes UTF-8; other output encodings would be decoded
                 // wrongly.
                 return Encoding.UTF8.GetString(fs2.ToArray());

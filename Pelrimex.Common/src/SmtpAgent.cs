@@ -36,7 +36,7 @@ namespace Pelrimex.Common
             }
             catch (Exception ex)
             {
-                Log.Write(LogType.Network, LogLevel.Error, (Exception)ex);
+                Log.Write(LogType.Network, LogLevel.Error, ex);
                 throw ex;
             }
         }
@@ -60,7 +60,7 @@ namespace Pelrimex.Common
                     }
                     catch (Exception e)
                     {
-                        Log.Write(LogType.Network, LogLevel.Error, (Exception)e);
+                        Log.Write(LogType.Network, LogLevel.Error, e);
                         throw e;
                     }
                 }
@@ -72,7 +72,7 @@ namespace Pelrimex.Common
             }
             catch (Exception ex)
             {
-                Log.Write(LogType.Network, LogLevel.Error, (Exception)ex);
+                Log.Write(LogType.Network, LogLevel.Error, ex);
                 throw ex;
             }
 
