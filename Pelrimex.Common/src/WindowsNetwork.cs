@@ -171,7 +171,7 @@ namespace Pelrimex.Common
             WNetCloseEnum(hEnum);
             Marshal.FreeHGlobal(allocatedMemory);
 
-            if (result != 259L)
+            if (result != (uint)WNetErrorCode.ERROR_NO_MORE_ITEMS)
                 throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
 
             return resources.ToArray();
@@ -213,7 +213,7 @@ namespace Pelrimex.Common
             WNetCloseEnum(hEnum);
             Marshal.FreeHGlobal(allocatedMemory);
 
-            if (result != 259L)
+            if (result != (uint)WNetErrorCode.ERROR_NO_MORE_ITEMS)
                 throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
 
             return resources.ToArray();
