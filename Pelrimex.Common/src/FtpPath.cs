@@ -54,7 +54,7 @@ namespace Pelrimex.Common
         /// Removes a numeric last extension that serves as a version: "f.txt.3" gives "f.txt".
         /// "f.txt" and "3" are returned unchanged.
         /// </summary>
-        public static string GetGeneriqueFilename(string filename)
+        public static string GetGenericFilename(string filename)
         {
             string[] flds = filename.Split('.');
             int v;
