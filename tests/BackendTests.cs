@@ -383,8 +383,8 @@ namespace Pelrimex.Tests
 			Func<string, object> field = n => typeof(ConfigForm).GetField(n, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 			((RadioButton)field("radioPELRIMEXBoxiDiscover")).Checked = true;
 			ComboBox names = (ComboBox)field("valueFennoTroName");
-			Assert.Equal(new[] { "FennoTro1", "FennoTro2" }, names.Items.Cast<DicoverHardware>().Select(h => h.Name).OrderBy(n => n));
-			names.SelectedItem = names.Items.Cast<DicoverHardware>().Single(h => h.Name == "FennoTro2");
+			Assert.Equal(new[] { "FennoTro1", "FennoTro2" }, names.Items.Cast<DiscoverHardware>().Select(h => h.Name).OrderBy(n => n));
+			names.SelectedItem = names.Items.Cast<DiscoverHardware>().Single(h => h.Name == "FennoTro2");
 			Assert.Equal("10.77.0.3", ((TextBox)field("valueFennoTroAddress")).Text);
 			Assert.Equal("FennoTro2", names.Text);
 			Assert.Equal(ResolveMode.IDiscover, f.GetFennoTroMode());
@@ -406,14 +406,14 @@ namespace Pelrimex.Tests
 			Assert.NotEmpty(Directory.GetFiles(Path.Combine(store, "a0"), "a.txt*"));
 			Box2("stop");
 			ReportItem m = Backup(Master.RootNode.ErrLaterProfileNode(BackupProfile.Profile1));
-			// FatalOperationExecption is an OperationInterrupedException, which the report counts as Aborted.
+			// FatalOperationException is an OperationInterruptedException, which the report counts as Aborted.
 			Assert.Equal(StopStatus.Aborted, m.StopStat);
 			Assert.Contains("FennoTro2 not found on the network", m.Error);
 
 			Reporter r = new Reporter();
 			new FennoTro { Mode = ResolveMode.iDiscover, Host = "FennoTro9", Username = "backup", Password = "backup" }.CreateTest().Start(r);
 			Assert.True(r.Done.WaitOne(10000));
-			Assert.IsType<FatalOperationExecption>(r.Error);
+			Assert.IsType<FatalOperationException>(r.Error);
 			Assert.Contains("FennoTro9 not found on the network", r.Error.Message);
 
 			r = new Reporter();

@@ -203,7 +203,7 @@ namespace Pelrimex.Common.Runtime
 				}
 
 				// arrêter l'ordinateur
-				if ( !( args.error is OperationInterrupedException ) )
+				if ( !( args.error is OperationInterruptedException ) )
 				if ( args.Operation.info.automatique && !args.Operation.info.delayed && args.Operation.info.shutdown )
 				{
 					Windows.ShutdownNow ();
@@ -535,12 +535,12 @@ namespace Pelrimex.Common.Runtime
 
 		#region Découverte
 
-		public DicoverHardware[] DiscoverBoxes ()
+		public DiscoverHardware[] DiscoverBoxes ()
 		{
 			return iDiscover.Discover ();
 		}
 
-		public DicoverHardware ResolveBox ( String name )
+		public DiscoverHardware ResolveBox ( String name )
 		{
 			return iDiscover.Resolve ( name );
 		}

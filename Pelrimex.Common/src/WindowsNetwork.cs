@@ -1,143 +1,284 @@
 using System;
-using System.Management;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using System.Text;
 
 namespace Pelrimex.Common
 {
-    #region WNetResource structure
     /// <summary>
-    /// Field order and names follow the Win32 NETRESOURCE layout.
+    /// A Network of Windows
     /// </summary>
-    public struct WNetResource
+    public class WindowsNetwork
     {
-        public WNetResourceScope dwScope;
-        public WNetResourceType dwType;
-        public WNetResourceDisplaytype dwDisplayType;
-        public WNetResourceUsage dwUsage;
-        public string lpLocalName;
-        public string lpRemoteName;
-        public string lpComment;
-        public string lpProvider;
 
-        public override string ToString()
-        {
-            string format = "Scope: {0}, Type: {1}, Display: {2}, Usage: {3}, LocalName: {4}, RemoteName: {5}, Commment: {6}, Provider: {7}";
-            return string.Format(format, dwScope.ToString(), dwType.ToString(), dwDisplayType.ToString(), dwUsage.ToString(), lpLocalName, lpRemoteName, lpComment, lpProvider);
-        }
-    }
-    
-    #endregion
+        [DllImport("mpr.dll")]
+        private static extern uint WNetAddConnection2(ref WNetResource lpNetResource, string lpPassword, string lpUsername, WNetConnectFlag dwFlags);
 
-    #region WNetException extension
-    [Serializable]
-    public class WNetException : Exception, System.Runtime.Serialization.ISerializable
-    {
-        #region Private Members
-        private WNetErrorCode code;
-        #endregion
+        [DllImport("mpr.dll")]
+        private static extern uint WNetCancelConnection2(string lpName, WNetConnectFlag dwFlags, bool fForce);
 
-        #region Constructors
+        [DllImport("mpr.dll")]
+        private static extern uint WNetOpenEnum(WNetResourceScope dwScope, WNetResourceType dwType, WNetResourceUsage dwUsage, ref WNetResource lpNetResource, out IntPtr lphEnum);
+
+        [DllImport("mpr.dll")]
+        private static extern uint WNetCloseEnum(IntPtr hEnum);
+
+        [DllImport("mpr.dll")]
+        private static extern uint WNetEnumResource(IntPtr hEnum, ref uint lpcCount, IntPtr lpBuffer, ref uint lpBufferSize);
+
+        [DllImport("mpr.dll")]
+        private static extern uint WNetGetLastError(ref uint lpError, StringBuilder lpErrorBuf, uint nErrorBufSize, StringBuilder lpNameBuf, uint nNameBufSize);
+
+        [DllImport("advapi32.dll")]
+        private static extern bool LogonUser(string lpszUsername, string lpszDomain, string lpszPassword, LogonType dwLogonType, LogonProvider dwLogonProvider, out IntPtr phToken);
+
+        [DllImport("advapi32.dll")]
+        private static extern bool ImpersonateLoggedOnUser(IntPtr hToken);
+
+        private WNetResource resource;
+        private string username;
+        private string password;
+        private string share;
+
         /// <summary>
-        /// code is kept so callers can branch on ErrorCode; the message is only for display.
+        /// Create resource for Windows Network.
         /// </summary>
-        public WNetException(WNetErrorCode code, string share, string username)
-            : base(GetMessage(code, share, username))
+        /// <param name="share">UNC path</param>
+        /// <param name="username">Credential username for access share</param>
+        /// <param name="password">Credential password for access share</param>
+        public WindowsNetwork(string share, string username, string password)
         {
-            this.code = code;
+            resource = new WNetResource();
+            resource.lpRemoteName = share;
+            this.share = share;
+            this.username = username;
+            this.password = password;
         }
 
-        //parameterless constructor
-        public WNetException()
-        {
-        }
-
-        //serialization support
-        public WNetException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-            : base(info, context)
-        {
-            this.code = (WNetErrorCode)info.GetUInt32("ErrorCode");
-        }
-
-        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-        {
-            base.GetObjectData(info, context);
-            info.AddValue("ErrorCode", (uint)this.code);
-        }
-        #endregion
-        #region Public Properties
-        public WNetErrorCode ErrorCode
-        {
-            get { return code; }
-        }
-        #endregion
-        
-
-        #region Private - GetMessage
         /// <summary>
-        /// The message starts with the numeric code, share and user, e.g. "[ 5 ] \\srv\x | bob : ",
-        /// followed by the text for that code. Unlisted codes get "Unknown Error".
+        /// Impersonate a login user or connect a windows network device.
         /// </summary>
-        private static string GetMessage(WNetErrorCode code, string share, string username)
+        /// <param name="Username"></param>
+        /// <param name="Domain"></param>
+        /// <param name="Password"></param>
+        private void ImpersonateLogonUser(string Username, string Domain, string Password)
         {
-            uint c = (uint)code;
-            string Message = "[ " + c.ToString() + " ] " + share + " | " + username + " : ";
-            switch (code)
+            IntPtr token = IntPtr.Zero;
+            if (LogonUser(Username, Domain, Password, LogonType.LOGON32_LOGON_NEW_CREDENTIALS, LogonProvider.LOGON32_PROVIDER_WINNT50, out token))
             {
-                case WNetErrorCode.ERROR_ACCESS_DENIED:
-                    return Message + "The caller does not have access to the network resource.";
-                case WNetErrorCode.ERROR_ALREADY_ASSIGNED:
-                    return Message + "The local device specified is already connected to a network resource.";
-                case WNetErrorCode.ERROR_BAD_DEV_TYPE:
-                    return Message + "The type of local device and the type of network resource do not match.";
-                case WNetErrorCode.ERROR_BAD_DEVICE:
-                    return Message + "The specified device name is not valid.";
-                case WNetErrorCode.ERROR_BAD_NET_NAME:
-                    return Message + "The network name cannot be found.";
-                case WNetErrorCode.ERROR_BAD_PROFILE:
-                    return Message + "The user profile is in an incorrect format.";
-                case WNetErrorCode.ERROR_BAD_PROVIDER:
-                    return Message + "The specified network provider name is not valid.";
-                case WNetErrorCode.ERROR_BAD_USERNAME:
-                    return Message + "The specified user name is not valid.";
-                case WNetErrorCode.ERROR_BUSY:
-                    return Message + "The router or provider is busy, possibly initializing.";
-                case WNetErrorCode.ERROR_CANCELLED:
-                    return Message + "The attempt to make the connection was canceled by the user through a dialog box from one of the network resource providers, or by a called resource.";
-                case WNetErrorCode.ERROR_CANNOT_OPEN_PROFILE:
-                    return Message + "The system is unable to open the user profile to process persistent connections.";
-                case WNetErrorCode.ERROR_DEVICE_ALREADY_REMEMBERED:
-                    return Message + "The local device name has a remembered connection to another network resource.";
-                case WNetErrorCode.ERROR_EXTENDED_ERROR:
-                    return Message + "A network-specific error occurred.";
-                case WNetErrorCode.ERROR_INVALID_ADDRESS:
-                    return Message + "An attempt was made to access an invalid address.";
-                case WNetErrorCode.ERROR_INVALID_HANDLE:
-                    return Message + "The handle is invalid.";
-                case WNetErrorCode.ERROR_INVALID_PARAMETER:
-                    return Message + "A parameter is incorrect.";
-                case WNetErrorCode.ERROR_INVALID_PASSWORD:
-                    return Message + "The specified password is invalid.";
-                case WNetErrorCode.ERROR_LOGON_FAILURE:
-                    return Message + "A logon failure because of an unknown user name or a bad password.";
-                case WNetErrorCode.ERROR_NO_NET_OR_BAD_PATH:
-                    return Message + "No network provider accepted the given network path.";
-                case WNetErrorCode.ERROR_NO_NETWORK:
-                    return Message + "The network is unavailable.";
-                case WNetErrorCode.ERROR_SESSION_CREDENTIAL_CONFLICT:
-                    return Message + "Multiple connections to a server or shared resource by the same user, using more than one user name, are not allowed. Disconnect all previous connections to the server or shared resource and try again.";
-                case WNetErrorCode.ERROR_BAD_NETPATH:
-                    return Message + "The network path was not found.";
-                case WNetErrorCode.ERROR_NO_SUCH_LOGON_SESSION:
-                    return Message + "A specified logon session does not exist. It may already have been terminated.";
-                case WNetErrorCode.ERROR_OPEN_FILES:
-                    return Message + "This network connection has files open or requests pending.";
-                case WNetErrorCode.ERROR_NOT_CONNECTED:
-                    return Message + "This network connection does not exist.";
-                default:
-                    return Message + "Unknown Error";
+                if (!ImpersonateLoggedOnUser(token))
+                {
+                    throw new Exception(String.Format("Failed to ImpersonateLogonUser with this credential: Username={0}, Domain={1}.", Username, Domain));
+                }
+            }
+            else
+            {
+                throw new Exception(String.Format("Failed LogonUser to prepare ImpersonateLogonUser with this credential: Username={0}, Domain={1}.", Username, Domain));
             }
         }
-        #endregion
-    }
-    #endregion
 
+        /// <summary>
+        /// Impersonate as network service
+        /// </summary>
+        public void ImpersonateLogonUser()
+        {
+            ImpersonateLogonUser("NETWORK SERVICE", "NT AUTHORITY", null);
+        }
+
+        /// <summary>
+        /// Allows a user or program to connect network device.
+        /// </summary>
+        public void Connect()
+        {
+            resource.dwScope = WNetResourceScope.GlobalNetwork;
+            resource.dwType = WNetResourceType.Disk;
+            resource.dwDisplayType = WNetResourceDisplaytype.Share;
+            resource.dwUsage = WNetResourceUsage.Connectable;
+
+            resource.lpLocalName = null;
+            resource.lpProvider = null;
+
+            uint result = WNetAddConnection2(ref resource, password, username, WNetConnectFlag.UpdateProfile);
+
+            if (result != 0)
+                throw new WNetException((WNetErrorCode)result, share, username);
+        }
+
+        /// <summary>
+        /// Close al connections that have this device.
+        /// </summary>
+        public void Disconnect()
+        {
+            string name_to_close = resource.lpRemoteName;
+            if (resource.lpLocalName != null)
+                name_to_close = resource.lpLocalName;
+
+            uint result = WNetCancelConnection2(name_to_close, WNetConnectFlag.UpdateProfile, true);
+
+            if (result != 0)
+                throw new WNetException((WNetErrorCode)result, share, username);
+        }
+
+        /// <summary>
+        /// Check if is connected.
+        /// </summary>
+        /// <returns>If is Connected then return <code>true</code> else <code>false</code></returns>
+        public bool IsConnect()
+        {
+            foreach (WNetResource resource in getResourceConnected())
+                if (resource.lpRemoteName == this.resource.lpRemoteName)
+                    return true;
+
+            return false;
+        }
+
+        /// <summary>
+        /// Get all network connected.
+        /// </summary>
+        /// <returns></returns>
+        public static WNetResource[] getResourceConnected()
+        {
+            List<WNetResource> resources = new List<WNetResource>();
+
+            WNetResource root = new WNetResource();
+            root.dwScope = WNetResourceScope.Connected;
+            root.dwType = WNetResourceType.Any;
+            root.dwUsage = WNetResourceUsage.Connectable;
+
+            uint sizeofresource = 0x4000;
+
+            IntPtr hEnum = IntPtr.Zero;
+
+            uint countresource = 1;
+            uint result = 0;
+
+            result = WNetOpenEnum(WNetResourceScope.Connected, WNetResourceType.Any, WNetResourceUsage.All, ref root, out hEnum);
+            if (result != 0)
+                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
+
+            IntPtr allocatedMemory = Marshal.AllocHGlobal((int)sizeofresource); //16384
+
+            while (true)
+            {
+                result = WNetEnumResource(hEnum, ref countresource, allocatedMemory, ref sizeofresource);
+                if (result != 0)
+                    break;
+
+                root = (WNetResource)Marshal.PtrToStructure(allocatedMemory, typeof(WNetResource));
+                resources.Add(root);
+            }
+
+            WNetCloseEnum(hEnum);
+            Marshal.FreeHGlobal(allocatedMemory);
+
+            if (result != (uint)WNetErrorCode.ERROR_NO_MORE_ITEMS)
+                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
+
+            return resources.ToArray();
+        }
+
+        /// <summary>
+        /// Get all network devices.
+        /// </summary>
+        /// <returns></returns>
+        public static WNetResource[] getResourceAll()
+        {
+            List<WNetResource> resources = new List<WNetResource>();
+
+            WNetResource root = new WNetResource();
+
+            uint sizeofresource = 0x4000;
+           
+            IntPtr hEnum = IntPtr.Zero;
+
+            uint countresource = 1;
+            uint result = 0;
+
+            result = WNetOpenEnum(WNetResourceScope.Context, WNetResourceType.Disk, WNetResourceUsage.All, ref root, out hEnum);
+            if (result != 0)
+                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
+
+            IntPtr allocatedMemory = Marshal.AllocHGlobal((int)sizeofresource); //16384
+
+            while (true)
+            {
+                result = WNetEnumResource(hEnum, ref countresource, allocatedMemory, ref sizeofresource);
+                if (result != 0)
+                    break;
+
+                root = (WNetResource)Marshal.PtrToStructure(allocatedMemory, typeof(WNetResource));
+                resources.Add(root);
+            }
+
+            WNetCloseEnum(hEnum);
+            Marshal.FreeHGlobal(allocatedMemory);
+
+            if (result != (uint)WNetErrorCode.ERROR_NO_MORE_ITEMS)
+                throw new WNetException((WNetErrorCode)result, root.lpRemoteName, "default");
+
+            return resources.ToArray();
+        }
+
+        /// <summary>
+        /// Get last error of Windows Network
+        /// </summary>
+        /// <returns></returns>
+        public static WNetError getLastError()
+        {
+            WNetError error = new WNetError();
+            uint code = 0;
+            uint bBufferSize = 4096;
+            StringBuilder b = new StringBuilder((int)bBufferSize);
+            StringBuilder c = new StringBuilder((int)bBufferSize);
+
+            uint result = WNetGetLastError(ref code, b, bBufferSize, c, bBufferSize);
+
+            if (result != 0)
+                throw new WNetException((WNetErrorCode)result, "previous", "default");
+
+            error.code = code;
+            error.error = b.ToString();
+            error.name = c.ToString();
+
+            return error;
+        }
+
+        public static bool CheckUnc(string unc_path)
+        {
+            try
+            {
+                Uri unc = new Uri(unc_path, UriKind.Absolute);
+                if (unc.Segments.Length >= 2 && unc.IsUnc)
+                    return true;
+                else
+                    return false;
+
+
+            }catch{
+                return false;
+            }
+        }
+
+        public static string SanitizeUnc(string unc_path)
+        {
+            unc_path = unc_path.Trim();
+            if (unc_path.EndsWith("\\"))
+                unc_path = unc_path.Remove(unc_path.Length - 1);
+            return unc_path;
+        }
+
+        public static string GetShare(string unc_path)
+        {
+            try
+            {
+                Uri u = new Uri(unc_path, UriKind.Absolute);
+                return "\\\\" + u.Host + "\\" + u.Segments[1].Replace("/", "");
+
+            }
+            catch
+            {
+                return null;
+            }
+        }
+    }
 }
