@@ -179,7 +179,7 @@ namespace Pelrimex.Common.VFS
 		static List<IBackupProvider> list = new List<IBackupProvider>();
 
 		/// <summary>
-		/// Resource pelrimex start at 1 and grow until ClearResources, which resets the count. The value
+		/// Resource ids start at 1 and grow until ClearResources, which resets the count. The value
 		/// -1 means nothing is captured.
 		/// </summary>
 		static public int AddResource(IBackupProvider prov)
