@@ -34,10 +34,8 @@ namespace Pelrimex.Common.VFS.Vss
     {
       // Drives that do not exist are skipped for the rest of the run but stay in the set with an
       // error recorded.
-      SnapDrive cdrive;
-      foreach (SnapDrive sdrive in _csset.Drives)
+      foreach (SnapDrive cdrive in _csset.Drives)
       {
-        cdrive = sdrive as SnapDrive;
         cdrive.Existed = Directory.Exists(cdrive.Drive);
         if (!cdrive.Existed)
         {
@@ -47,14 +45,11 @@ namespace Pelrimex.Common.VFS.Vss
       }
       _implementation = VssUtils.LoadImplementation();
       _component = _implementation.CreateVssBackupComponents();
-      string xmlload = null;
-      var backuptype = VssBackupType.Full;
       // Backup components must be initialized before volume support can be queried.
-      _component.InitializeForBackup(xmlload);
+      _component.InitializeForBackup(null);
       
-      foreach (SnapDrive sdrive in _csset.Drives)
+      foreach (SnapDrive cdrive in _csset.Drives)
       {
-        cdrive = sdrive as SnapDrive;
         if (!cdrive.Existed)
           continue;
         cdrive.Supported = _component.IsVolumeSupported(cdrive.Drive);
@@ -65,7 +60,7 @@ namespace Pelrimex.Common.VFS.Vss
         }
       }
 
-      _component.SetBackupState(true, true, backuptype, false);
+      _component.SetBackupState(true, true, VssBackupType.Full, false);
       // The backup context is not set on Windows XP.
       if (OperatingSystemInfo.OSVersionName != OSVersionName.WindowsXP)
         _component.SetContext(VssSnapshotContext.Backup);
@@ -77,9 +72,8 @@ namespace Pelrimex.Common.VFS.Vss
       _csset.SnapshotSetId = _component.StartSnapshotSet();
 
       Logger.Write("Vss Snapshot Set: Id={0}, DriveCount={1}, Provider={2}.", new object[] { _csset.SnapshotSetId, _csset.Drives.Count, _csset.Provider });
-      foreach (SnapDrive sdrive in _csset.Drives)
+      foreach (SnapDrive cdrive in _csset.Drives)
       {
-        cdrive = sdrive as SnapDrive;
         // Only existing and supported volumes are added; the others keep an empty snapshot id.
         if (!cdrive.Existed || !cdrive.Supported)
           continue;
@@ -90,9 +84,8 @@ namespace Pelrimex.Common.VFS.Vss
       _component.DoSnapshotSet().Wait();
 
       // Only the drives added to the set are queried; the others keep no device path.
-      foreach (SnapDrive sdrive in _csset.Drives)
+      foreach (SnapDrive cdrive in _csset.Drives)
       {
-        cdrive = sdrive as SnapDrive;
         if (!cdrive.Existed || !cdrive.Supported)
           continue;
         VssSnapshotProperties snapshot = _component.GetSnapshotProperties(cdrive.SnapshotId);
