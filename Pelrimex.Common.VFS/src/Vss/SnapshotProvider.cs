@@ -144,18 +144,18 @@ namespace Pelrimex.Common.VFS.Vss
     /// Removes snapshots by id through a fresh set of components, independent of this instance's
     /// state; each failure is logged and the rest still proceed.
     /// </summary>
-    public void Delete(Guid SnapshotSetId, List<Guid> SnapshotId)
+    public void Delete(Guid snapshotSetId, List<Guid> snapshotIds)
     {
-      IVssImplementation _implementation = VssUtils.LoadImplementation();
-      IVssBackupComponents _component = _implementation.CreateVssBackupComponents();
-      _component.InitializeForBackup(null);
+      IVssImplementation implementation = VssUtils.LoadImplementation();
+      IVssBackupComponents component = implementation.CreateVssBackupComponents();
+      component.InitializeForBackup(null);
       try
       {
-        foreach (Guid snapid in SnapshotId)
+        foreach (Guid snapid in snapshotIds)
         {
           try
           {
-            _component.DeleteSnapshot(snapid, true);
+            component.DeleteSnapshot(snapid, true);
           }
           catch (Exception ex)
           {
@@ -164,7 +164,7 @@ namespace Pelrimex.Common.VFS.Vss
         }
         try
         {
-          _component.DeleteSnapshotSet(SnapshotSetId, true);
+          component.DeleteSnapshotSet(snapshotSetId, true);
         }
         catch (Exception ex)
         {
@@ -173,7 +173,7 @@ namespace Pelrimex.Common.VFS.Vss
       }
       finally
       {
-        _component.Dispose();
+        component.Dispose();
       }
     }
     public SnapSet GetSnapshotSet()
