@@ -110,8 +110,8 @@ namespace Pelrimex.Common.VFS
 		public long Counter(NodeType type)
 		{
 			long cnt = 0;
-			foreach (object obj in Enum.GetValues(typeof(BackupStatus)).Cast<BackupStatus>().Distinct())
-				cnt += Counter(type, (BackupStatus)obj);
+			foreach (BackupStatus status in Enum.GetValues(typeof(BackupStatus)).Cast<BackupStatus>().Distinct())
+				cnt += Counter(type, status);
 
 			return cnt;
 		}

@@ -24,7 +24,7 @@ namespace Pelrimex.Common.VFS
 		public override AccessNode CreateChild (string name, NodeType type)
 		{
 			return Type==NodeType.File 
-				? (AccessNode) new RenamedVersionNode(this, Int64.Parse(name))
+				? new RenamedVersionNode(this, Int64.Parse(name))
 				: base.CreateChild(name, type);
 		}
 
