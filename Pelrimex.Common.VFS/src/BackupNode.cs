@@ -762,8 +762,7 @@ namespace Pelrimex.Common.VFS
 		#region Do
 		override public BackupStatus Do(BackupProcess p, BackupOperation op)
 		{
-			BackupStatus ret = base.Do(p, op);
-			return ret;
+			return base.Do(p, op);
 		}
 		#endregion
 	} 

@@ -113,11 +113,10 @@ namespace Pelrimex.Common.VFS
 			}
 			catch
 			{
-				AccessNode[] an = new AccessNode[] {
+				ac = new AccessNode[] {
 					Local.Lookup(profileName(p)),
 					null
 				};
-				ac = an;
 			}
 
 			return CreateChild(ac);

@@ -151,14 +151,12 @@ namespace Pelrimex.Common.VFS
 			// Add every failed files to report
 			List<string>	fileList;
 			// A null error list for a type writes nothing for that type.
-			string spath;
 			if ( (fileList = report.Error(NodeType.Version)) != null ) {
 				foreach( string e in fileList )
 				{
-					spath = e;
 					xmlOut.WriteStartElement("FailedFile");
 					xmlOut.WriteStartElement("LocalPath");
-					xmlOut.WriteString(spath);
+					xmlOut.WriteString(e);
 					xmlOut.WriteEndElement();
 					xmlOut.WriteEndElement();
 				}
@@ -168,10 +166,9 @@ namespace Pelrimex.Common.VFS
 			if ( (fileList = report.Error(NodeType.Directory)) != null ) {
 				foreach( string e in fileList )
 				{
-					spath = e;
 					xmlOut.WriteStartElement("FailedFolder");
 					xmlOut.WriteStartElement("LocalPath");
-					xmlOut.WriteString(spath);
+					xmlOut.WriteString(e);
 					xmlOut.WriteEndElement();
 					xmlOut.WriteEndElement();
 				}
@@ -182,10 +179,9 @@ namespace Pelrimex.Common.VFS
 				if (nt == NodeType.Directory || nt == NodeType.Version) continue;
 				if ( (fileList = report.Error(nt)) != null ) {
 					foreach( string e in fileList ) {
-						spath = e;
 						xmlOut.WriteStartElement("OtherErrors");
 						xmlOut.WriteStartElement("Error");
-						xmlOut.WriteString(spath);
+						xmlOut.WriteString(e);
 						xmlOut.WriteEndElement();
 						xmlOut.WriteEndElement();
 					}
