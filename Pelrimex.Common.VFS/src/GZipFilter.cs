@@ -58,7 +58,7 @@ namespace Pelrimex.Common.VFS
 			if (IsCompress)
 			{
 				if (access == System.IO.FileAccess.Read) return new GZipInputStream(base.Open(access)); 
-				if (access == System.IO.FileAccess.Write) return new GZipOutputStream(base.Open(access), 32768);
+				if (access == System.IO.FileAccess.Write) return new GZipOutputStream(base.Open(access), BackupNode.BUFSIZE);
 				throw new Exception("Cannot use Read/Write access on GZipFilter");
 			}
 			return base.Open(access);
