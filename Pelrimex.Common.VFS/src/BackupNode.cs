@@ -187,7 +187,7 @@ namespace Pelrimex.Common.VFS
 			LiveDebug.Write("Backup Provider Manager: Add Resource");
 			resources++;
 			int nres = resources;
-			prov.Assigne(nres);
+			prov.Assign(nres);
 			list.Add(prov);
 
 			return nres;

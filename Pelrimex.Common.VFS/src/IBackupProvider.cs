@@ -10,7 +10,7 @@ namespace Pelrimex.Common.VFS
 		/// <summary>
 		/// Capture and Release return whether they succeeded.
 		/// </summary>
-		void Assigne(int resource);
+		void Assign(int resource);
 		void Destruct();
 		bool Capture();
 		bool Release();

@@ -35,7 +35,7 @@ namespace Pelrimex.Common.VFS
 		#region IBackupProvider Members
 
 
-		public void Assigne(int resource)
+		public void Assign(int resource)
 		{
 			this.resource = resource;
 
