@@ -12,7 +12,7 @@ namespace Pelrimex.Common.VFS
 		Stream BaseStream;
 		CryptoStream CrStream;
 		private SecureMode SecureMode;
-		private RSACryptoServiceProvider SecureProvider;
+		private RSACryptoServiceProvider RsaProvider;
 		private System.IO.BinaryReader HeadReader;
 		private System.IO.BinaryWriter HeadWriter;
 		private bool HeaderPass = false;
@@ -20,7 +20,7 @@ namespace Pelrimex.Common.VFS
 		public SecureStream(Stream stream, RSACryptoServiceProvider provider, SecureMode mode)
 		{
 			this.BaseStream = stream;
-			this.SecureProvider = provider;
+			this.RsaProvider = provider;
 			this.SecureMode = mode;
 		}
 
@@ -136,7 +136,7 @@ namespace Pelrimex.Common.VFS
 			rng.GetBytes(randomSource);
 			SHA512Managed sha512 = new SHA512Managed();
 			byte[] randomHash = sha512.ComputeHash(randomSource);
-			byte[] randomCrypted = this.SecureProvider.Encrypt(randomSource, false);
+			byte[] randomCrypted = this.RsaProvider.Encrypt(randomSource, false);
 
 			// ヘッダ書き込み
 			this.HeadWriter = new BinaryWriter(this.BaseStream);
@@ -161,7 +161,7 @@ namespace Pelrimex.Common.VFS
 			int randomHashSz = this.HeadReader.ReadInt32();
 			byte[] randomHash = this.HeadReader.ReadBytes(randomHashSz);
 
-			byte[] randomSource = this.SecureProvider.Decrypt(randomCrypted, false);
+			byte[] randomSource = this.RsaProvider.Decrypt(randomCrypted, false);
 
 			RijndaelManaged rijndael = new RijndaelManaged();
 			byte[] IV = new byte[16];
