@@ -179,7 +179,7 @@ namespace Pelrimex.Common.VFS
 		static List<IBackupProvider> list = new List<IBackupProvider>();
 
 		/// <summary>
-		/// Resource pelrimex start at 1 and grow until ClearResources, which resets the count. The value
+		/// Resource ids start at 1 and grow until ClearResources, which resets the count. The value
 		/// -1 means nothing is captured.
 		/// </summary>
 		static public int AddResource(IBackupProvider prov)
@@ -187,7 +187,7 @@ namespace Pelrimex.Common.VFS
 			LiveDebug.Write("Backup Provider Manager: Add Resource");
 			resources++;
 			int nres = resources;
-			prov.Assigne(nres);
+			prov.Assign(nres);
 			list.Add(prov);
 
 			return nres;
@@ -762,8 +762,7 @@ namespace Pelrimex.Common.VFS
 		#region Do
 		override public BackupStatus Do(BackupProcess p, BackupOperation op)
 		{
-			BackupStatus ret = base.Do(p, op);
-			return ret;
+			return base.Do(p, op);
 		}
 		#endregion
 	} 
