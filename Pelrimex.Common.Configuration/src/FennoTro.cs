@@ -174,16 +174,16 @@ namespace Pelrimex.Common.Configuration
 				throw(new FatalOperationExecption(i18n.GetString("FennoTro connection not ready.")));
 			}
 
-			FtpConnectionParameters Settings = new FtpConnectionParameters();
+			FtpConnectionParameters parameters = new FtpConnectionParameters();
 
-			Settings.username = Username;
-			Settings.password = Password;
-			Settings.mode = Mode;
-			Settings.host = Host;
-			Settings.ssl = UseSSL;
-			Settings.unicode = UseUnicode;
+			parameters.username = Username;
+			parameters.password = Password;
+			parameters.mode = Mode;
+			parameters.host = Host;
+			parameters.ssl = UseSSL;
+			parameters.unicode = UseUnicode;
 
-			return(Pelrimex.Common.FtpConnection.GetConnection(Settings));
+			return(Pelrimex.Common.FtpConnection.GetConnection(parameters));
 		}
 		
 		public FtpConnection GetFtpConnection()
