@@ -9,8 +9,6 @@ using System.Xml.Xsl;
 
 namespace Pelrimex.Common.Design
 {
-	public delegate void EventOnShow();
-
 	/// <summary>
 	/// Lists one page of runs from a ReportIndex as stacked cards, and shows a run's report in the
 	/// embedded browser on the same surface; only one view is brought to the front at a time.
