@@ -440,7 +440,7 @@ namespace Pelrimex.Common.Design {
             SManager = new SponsorshipManager();
             this.frontend = frontend;
 
-            backend = ((IFrontend)frontend).Master;
+            backend = frontend.Master;
 
             InitializeComponent();
             InitializeGlobalization();

@@ -276,7 +276,7 @@ namespace Pelrimex.Common.Design
 		    this.buttoniDiscoverRefresh.Enabled = false;
 			this.valueFennoTroName.Items.Clear();
 			
-		    var cbs = ((IFrontend)Frontend).Master.DiscoverBoxes();
+		    var cbs = Frontend.Master.DiscoverBoxes();
 		    foreach( DicoverHardware box in cbs ) {
 				this.valueFennoTroName.Items.Add( box );
 		    }

@@ -326,7 +326,7 @@ namespace Pelrimex.Common.Design
 		{
 			ConfigurationProvider cnf = null;
 			try {
-				cnf = ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.CheckoutConfiguration();
+				cnf = Frontend.Master.CheckoutConfiguration();
 			} catch (Exception ex) {
 				MessageBox.Show(ex.Message,"PELRIMEXBackup",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return ;
@@ -335,9 +335,9 @@ namespace Pelrimex.Common.Design
 			config_form.Activate();
 			config_form.WindowState = FormWindowState.Normal;
 			if (config_form.ShowDialog() == DialogResult.OK) {
-				((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.CommitConfiguration(cnf,true);
+				Frontend.Master.CommitConfiguration(cnf,true);
 			} else {
-				((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.CommitConfiguration(cnf,false);
+				Frontend.Master.CommitConfiguration(cnf,false);
 			}
 		}
 
@@ -398,7 +398,7 @@ namespace Pelrimex.Common.Design
 		private void buttonBackupCancel_Click(object sender, EventArgs e) {
 			buttonBackupCancel.Enabled = false;
 
-			BackupProcess p = ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.BackupProcess;
+			BackupProcess p = Frontend.Master.BackupProcess;
 			if (p!=null) {
 				p.Terminate();
 			}
@@ -694,7 +694,7 @@ namespace Pelrimex.Common.Design
 			// Reconnects once when the remote side answered without a Master: it drops
 			// the client and frontend and builds fresh ones, sleeping 500 ms, so the UI thread
 			// does not wait on a service that never publishes a master.
-			if (((Pelrimex.Common.Runtime.IFrontend)Frontend).Master == null)
+			if (Frontend.Master == null)
 			{
 				Frontend = null ;
 				Client.Disconnect();
@@ -710,7 +710,7 @@ namespace Pelrimex.Common.Design
 			// Backend is taken only after the reconnect, so it always refers to the same master
 			// object as the frontend whose events are hooked next. Still without one, the
 			// connection is dropped and the view stays disconnected.
-			Backend = ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master;
+			Backend = Frontend.Master;
 			if (Backend == null) {
 				BackendDisconnect();
 				return;
@@ -745,11 +745,11 @@ namespace Pelrimex.Common.Design
 		/// between the two calls drives both the menu and the window title.
 		/// </summary>
 		private void InitFrontendView() {
-			((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.Refresh();
+			Frontend.Master.Refresh();
 			LoadLicence(((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.License.Edition);
 			this.Text = Pelrimex.Common.i18n.GetString("PELRIMEXBackup {0} Ed.",((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.License.Edition);
-			MessagesConsole.Source = ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.Messages;
-			((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.Refresh();
+			MessagesConsole.Source = Frontend.Master.Messages;
+			Frontend.Master.Refresh();
 			UpdateProfileMenu();
 		}
 
@@ -872,7 +872,7 @@ namespace Pelrimex.Common.Design
 			
 			
 			
-			BackupReport report = ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.BackupReport ;
+			BackupReport report = Frontend.Master.BackupReport ;
 			BackupNode node = P.CurrentNode.AliasNode ;
 			
 			valueBackupAlias.Text = i18n.GetString("Alias: ") + ((node!=null) ? node.DisplayName : "");
@@ -973,7 +973,7 @@ namespace Pelrimex.Common.Design
 		private void UpdateProfileMenu() {
 			buttonBackupStart.DropDownItems.Clear();
 
-			BackupProfile used = ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.UsedProfiles;
+			BackupProfile used = Frontend.Master.UsedProfiles;
 			foreach (BackupProfile p in ((Pelrimex.Common.Runtime.IFrontend)Frontend).Master.License.EditionInfo.profiles) {
 				ToolStripItem menu ;
 				if (p == BackupProfile.Undefined) {
@@ -984,7 +984,7 @@ namespace Pelrimex.Common.Design
 					menu = new ToolStripMenuItem(p.ToString()) ;
 					menu.Size = new System.Drawing.Size(129, 22) ;
 
-					menu.Click += new EventHandler(new ProfileLauncher(((Pelrimex.Common.Runtime.IFrontend)Frontend).Master,p).Go) ;
+					menu.Click += new EventHandler(new ProfileLauncher(Frontend.Master,p).Go) ;
 					menu.Enabled = ((int)p & (int)used)!=0 ; 
 
 					buttonBackupStart.DropDownItems.Add(menu);

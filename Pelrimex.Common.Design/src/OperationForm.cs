@@ -219,7 +219,7 @@ namespace Pelrimex.Common.Design
 			{
 				// -1 means unknown progress and switches to a marquee. Other values are fractions,
 				// so 0.25 shows 25.
-				if( value == ( float )-1 )
+				if( value == -1 )
 				{
 					valueProgress.Value = 0;
 					valueProgress.Style = ProgressBarStyle.Marquee;
