@@ -791,7 +791,7 @@ namespace Pelrimex.Common.Design {
 
         /// <summary>
         /// Shows the placeholder as readable gray text by turning off the password mask.
-        /// Test2WritePassword undoes this before the user types.
+        /// Text2WritePassword undoes this before the user types.
         /// </summary>
         private void Text2WaitPassword(TextBox textbox) {
             textbox.PasswordChar = '\0';
@@ -799,7 +799,7 @@ namespace Pelrimex.Common.Design {
             textbox.ForeColor = Color.Gray;
         }
 
-        private void Test2WritePassword(TextBox textbox) {
+        private void Text2WritePassword(TextBox textbox) {
             textbox.Text = "";
             textbox.PasswordChar = '●';
             textbox.ForeColor = Color.Black;

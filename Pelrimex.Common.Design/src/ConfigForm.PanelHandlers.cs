@@ -239,7 +239,7 @@ namespace Pelrimex.Common.Design
 			// A password box that still shows the placeholder is switched to input mode on focus,
 			// and on leaving it gets the placeholder back if it was left empty.
 			if (valueFennoTroPassword.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueFennoTroPassword);
+				Text2WritePassword(valueFennoTroPassword);
 			}
 		}
 		private void valueFennoTroPassword_Leave(object sender, System.EventArgs e)
@@ -252,7 +252,7 @@ namespace Pelrimex.Common.Design
 		private void valueFennoTroValidation_Enter(object sender, System.EventArgs e)
 		{
 			if (valueFennoTroValidation.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueFennoTroValidation);
+				Text2WritePassword(valueFennoTroValidation);
 			}
 		}
 		private void valueFennoTroValidation_Leave(object sender, System.EventArgs e)
@@ -296,7 +296,7 @@ namespace Pelrimex.Common.Design
 		private void valueNotificationPassword_Enter(object sender, System.EventArgs e)
 		{
 			if (valueNotificationPassword.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueNotificationPassword);
+				Text2WritePassword(valueNotificationPassword);
 			}
 		}
 		private void valueNotificationPassword_Leave(object sender, System.EventArgs e)
@@ -308,7 +308,7 @@ namespace Pelrimex.Common.Design
 		private void valueNotificationValidation_Enter(object sender, System.EventArgs e)
 		{
 			if (valueNotificationValidation.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueNotificationValidation);
+				Text2WritePassword(valueNotificationValidation);
 			}
 		}
 		private void valueNotificationValidation_Leave(object sender, System.EventArgs e)
