@@ -505,10 +505,10 @@ namespace Pelrimex.Common.Design
 		/// Selects the first entry whose Frequency matches; if nothing matches, the current
 		/// selection stays as it is.
 		/// </summary>
-		public void SetProfileFreqency(Frequency freqency, ComboBox combo)
+		public void SetProfileFrequency(Frequency frequency, ComboBox combo)
 		{
 			foreach (ScheduleFrequency sf in combo.Items) {
-				if (sf.Frequency.Equals(freqency)) {
+				if (sf.Frequency.Equals(frequency)) {
 					combo.SelectedItem = sf;
 					break;
 				}

@@ -468,25 +468,25 @@ namespace Pelrimex.Common.Design
 			//Profiles panel
 			checkProfileSchedule1.Checked = Config.Schedule1.Enable;
 			valueProfileName1.Text = Config.Schedule1.Name;
-			SetProfileFreqency(Config.Schedule1.Frequency,valueProfileFrequency1);
+			SetProfileFrequency(Config.Schedule1.Frequency,valueProfileFrequency1);
 			valueProfileHour1.Text = Config.Schedule1.Hour;
 			checkProfileShutdown1.Checked = Config.Schedule1.Shutdown;
 				
 			checkProfileSchedule2.Checked = Config.Schedule2.Enable;
 			valueProfileName2.Text = Config.Schedule2.Name;
-			SetProfileFreqency(Config.Schedule2.Frequency,valueProfileFrequency2);
+			SetProfileFrequency(Config.Schedule2.Frequency,valueProfileFrequency2);
 			valueProfileHour2.Text = Config.Schedule2.Hour;
 			checkProfileShutdown2.Checked = Config.Schedule2.Shutdown;
 			
 			checkProfileSchedule3.Checked = Config.Schedule3.Enable;
 			valueProfileName3.Text = Config.Schedule3.Name;
-			SetProfileFreqency(Config.Schedule3.Frequency,valueProfileFrequency3);
+			SetProfileFrequency(Config.Schedule3.Frequency,valueProfileFrequency3);
 			valueProfileHour3.Text = Config.Schedule3.Hour;
 			checkProfileShutdown3.Checked = Config.Schedule3.Shutdown;
 			
 			checkProfileSchedule4.Checked = Config.Schedule4.Enable;
 			valueProfileName4.Text = Config.Schedule4.Name;
-			SetProfileFreqency(Config.Schedule4.Frequency,valueProfileFrequency4);
+			SetProfileFrequency(Config.Schedule4.Frequency,valueProfileFrequency4);
 			valueProfileHour4.Text = Config.Schedule4.Hour;
 			checkProfileShutdown4.Checked = Config.Schedule4.Shutdown;
 			
