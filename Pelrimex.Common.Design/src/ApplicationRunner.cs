@@ -246,7 +246,7 @@ namespace Pelrimex.Common.Design
 		/// <summary>
 		/// Only valid after InitializeComponent(true). Without a service these items are null.
 		/// </summary>
-		protected void ToogleEnableServiceOperation( bool on )
+		protected void ToggleEnableServiceOperation( bool on )
 		{
 			notify_menu_service.Enabled = false;
 			notify_menu_service_start.Enabled = false;
@@ -264,9 +264,9 @@ namespace Pelrimex.Common.Design
 		/// True leaves only Start enabled and false leaves only Stop, with the Service menu itself
 		/// enabled either way.
 		/// </summary>
-		protected void ToogleStartStopServiceOperation( bool on )
+		protected void ToggleStartStopServiceOperation( bool on )
 		{
-			ToogleEnableServiceOperation( true );
+			ToggleEnableServiceOperation( true );
 			
 			notify_menu_service_start.Enabled = false;
 			notify_menu_service_stop.Enabled = false;
@@ -280,7 +280,7 @@ namespace Pelrimex.Common.Design
 		/// <summary>
 		/// The timer ticks every 500 ms once started.
 		/// </summary>
-		protected void ToogleServiceTimer( bool on )
+		protected void ToggleServiceTimer( bool on )
 		{
 			if( on )
 				service_timer.Start();

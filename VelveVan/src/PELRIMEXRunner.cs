@@ -40,7 +40,7 @@ namespace VelveVan
             Service.StartWatcher();
 
             // The timer polls Service.Status to enable or disable the start and stop menu entries.
-            this.ToogleServiceTimer(true);
+            this.ToggleServiceTimer(true);
         }
 
         protected override void DisposeRunner()
@@ -48,7 +48,7 @@ namespace VelveVan
             try
             {
                 // Stop the timer first so a tick cannot read Service after it has been disposed.
-                ToogleServiceTimer(false);
+                ToggleServiceTimer(false);
 
                 Service.Dispose();
 
@@ -141,13 +141,13 @@ namespace VelveVan
                 // While the state is transitional or unknown, every service operation is disabled
                 // until a stable state comes back.
                 case BackupServiceState.NotFound:
-                    ToogleEnableServiceOperation(false);
+                    ToggleEnableServiceOperation(false);
                     break;
                 case BackupServiceState.Running:
-                    ToogleStartStopServiceOperation(false);
+                    ToggleStartStopServiceOperation(false);
                     break;
                 case BackupServiceState.Stopped:
-                    ToogleStartStopServiceOperation(true);
+                    ToggleStartStopServiceOperation(true);
                     break;
                 case BackupServiceState.Paused:
                 case BackupServiceState.Pausing:
