@@ -144,11 +144,11 @@ namespace Pelrimex.Common.Design
 			Dictionary<BackupProfile, Control[]> availableProfilePart  = new Dictionary<BackupProfile, Control[]>();
 			availableProfilePart.Add(BackupProfile.Profile1, new Control[]{checkProfileSchedule1});
 			availableProfilePart.Add(BackupProfile.Profile2, new Control[]{checkProfileSchedule2});
-			// The profile values are bit flags (1, 2, 4, 8) mapped to schedules 1 to 4, so _4 is
-			// the third schedule and _8 the fourth.
+			// The profile values are bit flags (1, 2, 4, 8) mapped to schedules 1 to 4, so
+			// Profile3 (4) is the third schedule and Profile4 (8) the fourth.
 			availableProfilePart.Add(BackupProfile.Profile3, new Control[]{checkProfileSchedule3});
 			availableProfilePart.Add(BackupProfile.Profile4, new Control[]{checkProfileSchedule4});
-			// Null maps to an empty array so that any lookup of it succeeds and changes nothing.
+			// None maps to an empty array so that any lookup of it succeeds and changes nothing.
 			availableProfilePart.Add(BackupProfile.None, new Control[]{});
 
 			Dictionary<BackupProfile, Control[]> availableShowProfileArray  = new Dictionary<BackupProfile, Control[]>();
