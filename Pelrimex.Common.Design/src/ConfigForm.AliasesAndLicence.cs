@@ -756,8 +756,8 @@ namespace Pelrimex.Common.Design {
                             MessageBoxIcon.Question
                         ) == DialogResult.Yes
                     ) {
-                        // bypass is set before Close, and the close path presumably checks it to
-                        // skip a second confirmation prompt.
+                        // bypass is set before Close, so ConfigForm_FormClosing lets this close through
+                        // instead of cancelling it with the Save or Cancel message.
                         this.bypass = true;
                         this.DialogResult = DialogResult.OK;
                         this.Close();

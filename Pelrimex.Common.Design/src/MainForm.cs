@@ -495,7 +495,7 @@ namespace Pelrimex.Common.Design
 		private void InitViewAdminLogs() {
 			comboBoxLogHistory.Items.Clear();
 			// Entries from LogReader.List replace the whole list, including the "Current" entry
-			// that the globalization step added, so the index mapping above depends on what List
+			// that the globalization step added, so the index mapping below depends on what List
 			// returns first.
 			foreach(string hist in LogReader.List(Settings.LogPath))
 				comboBoxLogHistory.Items.Add(hist);

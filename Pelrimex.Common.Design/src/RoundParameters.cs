@@ -15,7 +15,7 @@ namespace Pelrimex.Common.Design {
 
 		private bool rdtl, rdbl, rdtr, rdbr;
 		/// <summary>
-		/// The initial value must match DefaultValue(20) above. The radius is in pixels, and the
+		/// The initial value must match DefaultValue(20) below. The radius is in pixels, and the
 		/// arc box is twice this size.
 		/// </summary>
 		private int csize = 20;
