@@ -763,10 +763,9 @@ namespace Pelrimex.Common.Design {
 
             AccessNode an;
             try {
-                BackupOption bo = BackupOption.None;
                 // The export target is wrapped in a filter node. Any failure opening the chosen
                 // path aborts the export before the confirmation is shown.
-                an = new LocalFSNode(fbd.SelectedPath, bo);
+                an = new LocalFSNode(fbd.SelectedPath, BackupOption.None);
                 an = new SingleVersionFilterNode(an);
 
             } catch(Exception ex) {
