@@ -814,11 +814,11 @@ namespace Pelrimex.Common.Design {
         /// turns it back on. A panel that is neither storage nor notification keeps the placeholder
         /// title.
         /// </summary>
-        private void Frontend_OnTestProgress(string message, ConfigPanel componant) {
+        private void Frontend_OnTestProgress(string message, ConfigPanel panel) {
             string titre = "FIXME";
             this.Enabled = false;
 
-            switch (componant) {
+            switch (panel) {
                 case ConfigPanel.FennoTro:
                     titre = "FennoTro";
                     break;
@@ -835,7 +835,7 @@ namespace Pelrimex.Common.Design {
         /// An exception means the test failed and a null exception means it passed. The result is
         /// saved into the config, and linkSave reads it back to decide whether saving may go ahead.
         /// </summary>
-        private void Frontend_OnTestComplete(ConfigPanel componant, Exception err) {
+        private void Frontend_OnTestComplete(ConfigPanel panel, Exception err) {
             TestState state = TestState.Success;
 
             if (err != null) {
@@ -849,7 +849,7 @@ namespace Pelrimex.Common.Design {
                 );
             }
 
-            switch (componant) {
+            switch (panel) {
                 case ConfigPanel.FennoTro:
                     this.Config.FennoTro.Test = state;
                     this.valueFennoTroTest.Text = state.ToString();
