@@ -144,11 +144,11 @@ namespace Pelrimex.Common.Design
 			Dictionary<BackupProfile, Control[]> availableProfilePart  = new Dictionary<BackupProfile, Control[]>();
 			availableProfilePart.Add(BackupProfile.Profile1, new Control[]{checkProfileSchedule1});
 			availableProfilePart.Add(BackupProfile.Profile2, new Control[]{checkProfileSchedule2});
-			// The profile values are bit flags (1, 2, 4, 8) mapped to schedules 1 to 4, so _4 is
-			// the third schedule and _8 the fourth.
+			// The profile values are bit flags (1, 2, 4, 8) mapped to schedules 1 to 4, so
+			// Profile3 (4) is the third schedule and Profile4 (8) the fourth.
 			availableProfilePart.Add(BackupProfile.Profile3, new Control[]{checkProfileSchedule3});
 			availableProfilePart.Add(BackupProfile.Profile4, new Control[]{checkProfileSchedule4});
-			// Null maps to an empty array so that any lookup of it succeeds and changes nothing.
+			// None maps to an empty array so that any lookup of it succeeds and changes nothing.
 			availableProfilePart.Add(BackupProfile.None, new Control[]{});
 
 			Dictionary<BackupProfile, Control[]> availableShowProfileArray  = new Dictionary<BackupProfile, Control[]>();
@@ -239,7 +239,7 @@ namespace Pelrimex.Common.Design
 			// A password box that still shows the placeholder is switched to input mode on focus,
 			// and on leaving it gets the placeholder back if it was left empty.
 			if (valueFennoTroPassword.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueFennoTroPassword);
+				Text2WritePassword(valueFennoTroPassword);
 			}
 		}
 		private void valueFennoTroPassword_Leave(object sender, System.EventArgs e)
@@ -252,7 +252,7 @@ namespace Pelrimex.Common.Design
 		private void valueFennoTroValidation_Enter(object sender, System.EventArgs e)
 		{
 			if (valueFennoTroValidation.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueFennoTroValidation);
+				Text2WritePassword(valueFennoTroValidation);
 			}
 		}
 		private void valueFennoTroValidation_Leave(object sender, System.EventArgs e)
@@ -276,7 +276,7 @@ namespace Pelrimex.Common.Design
 		    this.buttoniDiscoverRefresh.Enabled = false;
 			this.valueFennoTroName.Items.Clear();
 			
-		    var cbs = ((IFrontend)Frontend).Master.DiscoverBoxes();
+		    var cbs = Frontend.Master.DiscoverBoxes();
 		    foreach( DiscoverHardware box in cbs ) {
 				this.valueFennoTroName.Items.Add( box );
 		    }
@@ -296,7 +296,7 @@ namespace Pelrimex.Common.Design
 		private void valueNotificationPassword_Enter(object sender, System.EventArgs e)
 		{
 			if (valueNotificationPassword.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueNotificationPassword);
+				Text2WritePassword(valueNotificationPassword);
 			}
 		}
 		private void valueNotificationPassword_Leave(object sender, System.EventArgs e)
@@ -308,7 +308,7 @@ namespace Pelrimex.Common.Design
 		private void valueNotificationValidation_Enter(object sender, System.EventArgs e)
 		{
 			if (valueNotificationValidation.Text.Trim().Equals(password_shader)) {
-				Test2WritePassword(valueNotificationValidation);
+				Text2WritePassword(valueNotificationValidation);
 			}
 		}
 		private void valueNotificationValidation_Leave(object sender, System.EventArgs e)
@@ -505,10 +505,10 @@ namespace Pelrimex.Common.Design
 		/// Selects the first entry whose Frequency matches; if nothing matches, the current
 		/// selection stays as it is.
 		/// </summary>
-		public void SetProfileFreqency(Frequency freqency, ComboBox combo)
+		public void SetProfileFrequency(Frequency frequency, ComboBox combo)
 		{
 			foreach (ScheduleFrequency sf in combo.Items) {
-				if (sf.Frequency.Equals(freqency)) {
+				if (sf.Frequency.Equals(frequency)) {
 					combo.SelectedItem = sf;
 					break;
 				}

@@ -756,8 +756,8 @@ namespace Pelrimex.Common.Design {
                             MessageBoxIcon.Question
                         ) == DialogResult.Yes
                     ) {
-                        // bypass is set before Close, and the close path presumably checks it to
-                        // skip a second confirmation prompt.
+                        // bypass is set before Close, so ConfigForm_FormClosing lets this close through
+                        // instead of cancelling it with the Save or Cancel message.
                         this.bypass = true;
                         this.DialogResult = DialogResult.OK;
                         this.Close();
@@ -791,7 +791,7 @@ namespace Pelrimex.Common.Design {
 
         /// <summary>
         /// Shows the placeholder as readable gray text by turning off the password mask.
-        /// Test2WritePassword undoes this before the user types.
+        /// Text2WritePassword undoes this before the user types.
         /// </summary>
         private void Text2WaitPassword(TextBox textbox) {
             textbox.PasswordChar = '\0';
@@ -799,7 +799,7 @@ namespace Pelrimex.Common.Design {
             textbox.ForeColor = Color.Gray;
         }
 
-        private void Test2WritePassword(TextBox textbox) {
+        private void Text2WritePassword(TextBox textbox) {
             textbox.Text = "";
             textbox.PasswordChar = '●';
             textbox.ForeColor = Color.Black;
@@ -814,11 +814,11 @@ namespace Pelrimex.Common.Design {
         /// turns it back on. A panel that is neither storage nor notification keeps the placeholder
         /// title.
         /// </summary>
-        private void Frontend_OnTestProgress(string message, ConfigPanel componant) {
+        private void Frontend_OnTestProgress(string message, ConfigPanel panel) {
             string titre = "FIXME";
             this.Enabled = false;
 
-            switch (componant) {
+            switch (panel) {
                 case ConfigPanel.FennoTro:
                     titre = "FennoTro";
                     break;
@@ -835,7 +835,7 @@ namespace Pelrimex.Common.Design {
         /// An exception means the test failed and a null exception means it passed. The result is
         /// saved into the config, and linkSave reads it back to decide whether saving may go ahead.
         /// </summary>
-        private void Frontend_OnTestComplete(ConfigPanel componant, Exception err) {
+        private void Frontend_OnTestComplete(ConfigPanel panel, Exception err) {
             TestState state = TestState.Success;
 
             if (err != null) {
@@ -849,7 +849,7 @@ namespace Pelrimex.Common.Design {
                 );
             }
 
-            switch (componant) {
+            switch (panel) {
                 case ConfigPanel.FennoTro:
                     this.Config.FennoTro.Test = state;
                     this.valueFennoTroTest.Text = state.ToString();
